@@ -1,0 +1,7 @@
+using UnityEngine;
+
+/// <summary>
+/// Parameterless callback run when an action finishes.
+/// </summary>
+[AddComponentMenu("Strategy/Trade Ship")]
+public delegate void FinishActionDelegate();

@@ -1,0 +1,35 @@
+using System.Collections;
+using System.Collections.Specialized;
+
+/// <summary>
+/// One node can act as a list or as an ordered object. The Is flags and GetJsonType tell which
+/// value it holds; ToJson either returns text or writes to a JsonWriter.
+/// </summary>
+public interface IJsonWrapper :
+    IList, IOrderedDictionary
+{
+    bool IsArray { get; }
+    bool IsBoolean { get; }
+    bool IsDouble { get; }
+    bool IsInt { get; }
+    bool IsLong { get; }
+    bool IsObject { get; }
+    bool IsString { get; }
+
+    bool GetBoolean();
+    double GetDouble();
+    int GetInt();
+    JsonType GetJsonType();
+    long GetLong();
+    string GetString();
+
+    void SetBoolean(bool val);
+    void SetDouble(double val);
+    void SetInt(int val);
+    void SetJsonType(JsonType type);
+    void SetLong(long val);
+    void SetString(string val);
+
+    string ToJson();
+    void ToJson(JsonWriter writer);
+}

@@ -1,0 +1,4 @@
+/// <summary>
+/// Creates a new IJsonWrapper node on demand.
+/// </summary>
+public delegate IJsonWrapper WrapperFactory();
