@@ -1,4 +1,3 @@
-using com.dornevex.map;
 
 using Map = System.Collections.Hashtable;
 

@@ -1,0 +1,21 @@
+// Stand-in for Unity's TouchScreenKeyboard (with TouchScreenKeyboardType): the on-screen keyboard's text.
+namespace UnityEngine
+{
+	public enum TouchScreenKeyboardType { Default, NumberPad }
+
+	// No keyboard is shown on this machine: the text stays what it was opened with.
+	public class TouchScreenKeyboard
+	{
+		public string text { get; set; }
+
+		public TouchScreenKeyboard(string text, TouchScreenKeyboardType keyboardType, bool autocorrection, bool multiline, bool secure, bool alert, string textPlaceholder)
+		{
+			this.text = text;
+		}
+
+		public static TouchScreenKeyboard Open(string text, TouchScreenKeyboardType keyboardType)
+		{
+			return new TouchScreenKeyboard(text, keyboardType, true, false, false, false, string.Empty);
+		}
+	}
+}
