@@ -1,18 +1,5 @@
 using UnityEngine;
 
-public class GoPool : AbstractObjectPool<GameObject> {
-    /// <summary>
-    /// Each call adds an empty GameObject to the active scene.
-    /// </summary>
-    public override GameObject createObject() {
-        return new GameObject ();
-    }
-
-    public override GameObject resetObject(GameObject go) {
-        return null;
-    }
-}
-
 public class CannonballPool : AbstractObjectPool<MyCannonball> {
     public override MyCannonball createObject() {
         // Loads from a Resources folder. A missing prefab makes Instantiate throw, and a prefab

@@ -1,5 +1,4 @@
 using PBS;
-using P31;
 using UnityEngine;
 using PDB2;
 

@@ -1,7 +1,9 @@
 using UnityEngine;
 using Xunit;
 
-// The engine stand-in keeps one scene for the process, so these tests run one after another.
+// The engine stand-in keeps one scene for the process, so these tests run one after another,
+// in one collection with the other tests that set the screen.
+[Collection("Scene")]
 public class SceneBehavioursTests
 {
     static float Signed(float degrees) { return degrees > 180 ? degrees - 360 : degrees; }
