@@ -190,7 +190,7 @@ public class NGUIGlobal : MonoBehaviour
 	{
 		if (LocalDataService.IsTGS)
 		{
-			GlobalMemoryVar.seasocket = new Net.USocket("203.0.113.6", 12081);
+			GlobalMemoryVar.seasocket = new Net.USocket(Config.host, Config.port);
 			GlobalMemoryVar.seasocket.connectAsync(UserRegister);
 		}
 	}

@@ -1,12 +1,10 @@
 using UnityEngine;
 using System;
 using System.Collections.Generic;
-using Xft;
 using SeaPublic;
 using SeaGlobal;
 using SeaGUI;
 using Net;
-using sea.net.whole;
 
 /// <summary>
 /// First state: checks the device, plays the login audio, signs in through the platform where

@@ -1,6 +1,8 @@
 using UnityEngine;
+using System.Threading;
 using SeaPublic;
 using SeaGlobal;
+using SeaGUI;
 using sea.net;
 using Net;
 

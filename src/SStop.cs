@@ -1,12 +1,9 @@
 using UnityEngine;
 using System;
-using Xft;
 using SeaPublic;
 using SeaGlobal;
-using SeaGasoline;
 using SeaGUI;
 using Net;
-using sea.net.whole;
 
 /// <summary>
 /// Stop state. Its only behaviour is the deferred before call, which then does nothing further.

@@ -1,6 +1,6 @@
 /// <summary>
-/// Holds the signed-in player; a blank player until the server's data arrives.
+/// Holds the signed-in player; null until the server's data arrives.
 /// </summary>
 public static class YhEntity {
-	public static Yh yh = new Yh ();
+	public static Yh yh;
 }

@@ -32,7 +32,7 @@ public class TextsTests
     [Fact]
     public void WarnMessagesFollowTheVipLevelAndMissingIdsGiveEmptyText()
     {
-        YhEntity.yh.vip = 7;
+        YhEntity.yh = new Yh { vip = 7 };
         Assert.Equal("Force 9", USWarnMsg.warnMsgStrengthenForceConfirm("9", 20));
         YhEntity.yh.vip = 0;
         Assert.Equal("Force 9 for 20", USWarnMsg.warnMsgStrengthenForceConfirm("9", 20));

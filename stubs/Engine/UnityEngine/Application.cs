@@ -9,16 +9,10 @@ namespace UnityEngine
 
 	public static class Application
 	{
-		// The platform of this machine.
-		public static RuntimePlatform platform
-		{
-			get
-			{
-				if (OperatingSystem.IsWindows()) return RuntimePlatform.WindowsPlayer;
-				if (OperatingSystem.IsMacOS()) return RuntimePlatform.OSXPlayer;
-				return RuntimePlatform.LinuxPlayer;
-			}
-		}
+		// The platform of this machine, unless the player says it is another, as a phone build would.
+		public static RuntimePlatform platform { get; set; } =
+			OperatingSystem.IsWindows() ? RuntimePlatform.WindowsPlayer
+			: OperatingSystem.IsMacOS() ? RuntimePlatform.OSXPlayer : RuntimePlatform.LinuxPlayer;
 
 		public static bool isPlaying { get { return true; } }
 

@@ -18,7 +18,7 @@ namespace UnityEngine
 			get { return objects.FindAll(g => g.transform.parent == null).ToArray(); }
 		}
 
-		// Runs one frame of deltaTime seconds.
+		// Runs one frame of deltaTime seconds; the input edges of the frame end with it.
 		public static void Step(float deltaTime)
 		{
 			Time.deltaTime = deltaTime;
@@ -36,6 +36,7 @@ namespace UnityEngine
 				if (!b.destroyed) RunInvokes(b);
 			foreach (MonoBehaviour b in now)
 				if (b.live && b.started) Send(b, "LateUpdate");
+			Input.EndFrame();
 			while (doomed.Count > 0)
 			{
 				Object[] list = doomed.ToArray();

@@ -1,0 +1,6 @@
+/// <summary>
+/// Values of the "audioSwitch" setting.
+/// </summary>
+public enum AudioSwitch {
+	AUDIO_ON = 1,
+}

@@ -1,0 +1,41 @@
+using SeaGlobal;
+using SeaPublic;
+
+/// <summary>
+/// What the game does as a whole: drop the player's data, leave the server and start over, keep
+/// the connection alive.
+/// </summary>
+public static class DoProcess {
+
+	public static void releaseData () {
+		YhEntity.yh = null;
+	}
+
+	/// <summary>
+	/// Closes both sockets, drops the player's data and goes back to the splash, which connects
+	/// again.
+	/// </summary>
+	public static void doExitGame () {
+		if (GlobalMemoryVar.seasocket != null) {
+			GlobalMemoryVar.seasocket.close ();
+			GlobalMemoryVar.seasocket = null;
+		}
+		if (GlobalMemoryVar.serversocket != null) {
+			GlobalMemoryVar.serversocket.close ();
+			GlobalMemoryVar.serversocket = null;
+		}
+		GlobalMemoryVar.newDisp = null;
+		releaseData ();
+		GlobalMemoryVar.curStatus.changeTo (GlobalMemoryVar.sSplash);
+	}
+
+	/// <summary>
+	/// Tells the server the game is still there, every 20 s while the game's API stands.
+	/// </summary>
+	public static void doHeartbeat (object o) {
+		if (G.net () != null) {
+			G.net ().heartbeat ();
+			TimerEx.schedule (doHeartbeat, null, 20000);
+		}
+	}
+}

@@ -1,0 +1,82 @@
+using System.Collections.Generic;
+using UnityEngine;
+using SeaGlobal;
+
+/// <summary>
+/// The game's start component: creates the states, enters the splash and runs the current state
+/// every frame. It also keeps the stack of open screens, and runs on the game's thread what other
+/// threads post.
+/// </summary>
+public class Main : MonoBehaviour {
+
+	/// <summary>
+	/// The open screens, the top one last; each with whether it hid the screen under it.
+	/// </summary>
+	static readonly List<KeyValuePair<NGUISeaPanel, bool>> topPanels = new List<KeyValuePair<NGUISeaPanel, bool>> ();
+
+	void Start () {
+		GlobalMemoryVar.sSplash = AbstractState.getInstanse (GlobalMemoryVar.sSplash);
+		GlobalMemoryVar.sStart = AbstractState.getInstanse (GlobalMemoryVar.sStart);
+		GlobalMemoryVar.sLogin = AbstractState.getInstanse (GlobalMemoryVar.sLogin);
+		GlobalMemoryVar.sRegist = AbstractState.getInstanse (GlobalMemoryVar.sRegist);
+		GlobalMemoryVar.sStop = AbstractState.getInstanse (GlobalMemoryVar.sStop);
+		GlobalMemoryVar.curStatus = GlobalMemoryVar.sSplash;
+		GlobalMemoryVar.sSplash.before ();
+	}
+
+	static readonly List<System.Action> posted = new List<System.Action> ();
+
+	/// <summary>
+	/// Runs an action at the start of the next frame, on the game's thread: what a socket or timer
+	/// thread asks of a screen goes through here.
+	/// </summary>
+	public static void post (System.Action action) {
+		lock (posted) {
+			posted.Add (action);
+		}
+	}
+
+	void Update () {
+		System.Action[] actions;
+		lock (posted) {
+			actions = posted.ToArray ();
+			posted.Clear ();
+		}
+		foreach (System.Action action in actions) {
+			action ();
+		}
+		GlobalMemoryVar.curStatus.update ();
+	}
+
+	public static void showTopPanel (NGUISeaPanel panel) {
+		showTopPanel (panel, false, false);
+	}
+
+	/// <summary>
+	/// Opens a screen on top. The screen under it is hidden until this one closes, unless keepUnder
+	/// is set, as for a pop-up over its screen (isPop).
+	/// </summary>
+	public static void showTopPanel (NGUISeaPanel panel, bool keepUnder, bool isPop) {
+		bool hideUnder = !keepUnder && topPanels.Count > 0;
+		if (hideUnder) {
+			topPanels [topPanels.Count - 1].Key.hidePanel ();
+		}
+		topPanels.Add (new KeyValuePair<NGUISeaPanel, bool> (panel, hideUnder));
+		panel.showPanel ();
+	}
+
+	/// <summary>
+	/// Closes the top screen and opens again the one it hid.
+	/// </summary>
+	public static void hideTopPanel () {
+		if (topPanels.Count == 0) {
+			return;
+		}
+		KeyValuePair<NGUISeaPanel, bool> top = topPanels [topPanels.Count - 1];
+		topPanels.RemoveAt (topPanels.Count - 1);
+		top.Key.hidePanel ();
+		if (top.Value) {
+			topPanels [topPanels.Count - 1].Key.showPanel ();
+		}
+	}
+}

@@ -1,0 +1,56 @@
+using System.Threading;
+using Net;
+using SelraNex;
+
+namespace SeaGlobal {
+	/// <summary>
+	/// What the running game keeps in memory: the states, the sockets, the server's dispatcher and
+	/// the flags the states pass to each other.
+	/// </summary>
+	public static class GlobalMemoryVar {
+		public static AbstractState curStatus;
+		public static SSplash sSplash;
+		public static SStart sStart;
+		public static SLogin sLogin;
+		public static SRegist sRegist;
+		public static AbstractState sRun;
+		public static SStop sStop;
+
+		/// <summary>
+		/// The gate socket (server list, sign-in) and the game server's socket.
+		/// </summary>
+		public static USocket serversocket;
+		public static USocket seasocket;
+		public static CallOceanImp newDisp;
+
+		/// <summary>
+		/// The server list, and the server the player chose.
+		/// </summary>
+		public static FwqItem[] servers = new FwqItem[0];
+		public static FwqItem selectedServer;
+
+		/// <summary>
+		/// Repeats the server list request while the start state waits.
+		/// </summary>
+		public static Timer serverTimer;
+
+		/// <summary>
+		/// How long a network wait may take, in milliseconds.
+		/// </summary>
+		public static int _netTimeOutLimit = 15000;
+
+		public static bool isLoginedPlatform;
+		public static string platformUser = string.Empty;
+		public static string deviceToken = string.Empty;
+
+		/// <summary>
+		/// Set while the game signs out to change account, to delete it or to reload; the splash
+		/// raises no network alert meanwhile.
+		/// </summary>
+		public static bool IsChangeAccount;
+		public static bool IsDeletAccount;
+		public static bool IsReLoad;
+
+		public static string tmpstr = string.Empty;
+	}
+}
