@@ -51,6 +51,52 @@ public class CallOceanImp {
 		send ("deleteMySelf");
 	}
 
+	/// <summary>
+	/// Buys protection for a dock with gold.
+	/// </summary>
+	public void buyShield (int dockID) {
+		send ("buyShield", "dockID", dockID);
+	}
+
+	/// <summary>
+	/// Moves the player to another of their docks.
+	/// </summary>
+	public void changeCurrentDock (int dockID) {
+		send ("changeCurrentDock", "dockID", dockID);
+	}
+
+	/// <summary>
+	/// All of a dock's information.
+	/// </summary>
+	public void getPortInfor (int dockID) {
+		send ("getPortInfor", "dockID", dockID);
+	}
+
+	public void changeDockMz (int dockID, string mz) {
+		send ("changeDockMz", "dockID", dockID, "mz", mz);
+	}
+
+	/// <summary>
+	/// isAbandon: 0 marks the dock for abandoning, 1 keeps it.
+	/// </summary>
+	public void abandonedPort (int dockID, int isAbandon) {
+		send ("abandonedPort", "dockID", dockID, "isAbandon", isAbandon);
+	}
+
+	/// <summary>
+	/// Collects the silver of the player's other docks into this one.
+	/// </summary>
+	public void transportSilver (int dockID) {
+		send ("transportSilver", "dockID", dockID);
+	}
+
+	/// <summary>
+	/// Enlarges a dock's silver store.
+	/// </summary>
+	public void spaceExpansion (int dockID) {
+		send ("spaceExpansion", "dockID", dockID);
+	}
+
 	#region replies and pushes
 	static Dictionary<int, MethodInfo> handlers;
 
@@ -115,13 +161,157 @@ public class CallOceanImp {
 	}
 
 	/// <summary>
-	/// The player's data, sent after sign-in and whenever it changes.
+	/// The player's data, sent after sign-in and after each change; the entities take it on the
+	/// game thread, before the answer of the request that changed it.
 	/// </summary>
 	public static void onSync (NewMap msg) {
+		Main.post (() => fill (msg));
+	}
+
+	/// <summary>
+	/// Fills the entities of the fields the message has.
+	/// </summary>
+	static void fill (NewMap msg) {
 		NewMap yh = msg.getNewMap (USocket.key ("yh"));
 		if (yh != null && yh.Count > 0) {
 			YhEntity.yh = Records.parse<Yh> (yh);
 		}
+		if (has (msg, "curDockID")) GlobalMemoryVar.curDockID = msg.getInt (USocket.key ("curDockID"));
+		if (has (msg, "ports")) PortsEntity.all = Records.list<SubPortInfo> (msg.getList (USocket.key ("ports")));
+		if (has (msg, "captains")) CaptainsEntity.all = Records.list<SubCaptain> (msg.getList (USocket.key ("captains")));
+		if (has (msg, "voyages")) VoyagesEntity.all = Records.list<VoyageItem> (msg.getList (USocket.key ("voyages")));
+		if (has (msg, "rw")) RwEntity.all = Records.list<SubRwInfo> (msg.getList (USocket.key ("rw")));
+		if (has (msg, "activities")) ActivityEntity.all = Records.list<SubActivity> (msg.getList (USocket.key ("activities")));
+		if (has (msg, "mailNum")) GlobalMemoryVar.mailNum = msg.getInt (USocket.key ("mailNum"));
+		if (has (msg, "notices")) GlobalMemoryVar.notices = (string[])msg.getList (USocket.key ("notices")).ToArray (typeof (string));
 	}
+
+	static bool has (NewMap msg, string field) {
+		return msg.ContainsKey (USocket.key (field));
+	}
+
+	/// <summary>
+	/// The answer of a request of the port: a failure goes to the state's onNetwork (the wheel
+	/// hides, an alert tells); success runs done on the game thread, after the wheel hides.
+	/// </summary>
+	static void answered (NewMap msg, Action done) {
+		if (code (msg) < 0) {
+			GlobalMemoryVar.curStatus.onNetwork (code (msg), text (msg));
+			return;
+		}
+		Main.post (() => {
+			NHotWheel.hide ();
+			done ();
+		});
+	}
+
+	public static void onBuyShield (NewMap msg) {
+		answered (msg, () => NPanelRunHead.self.refreshPanel (null));
+	}
+
+	/// <summary>
+	/// The player is at the other dock: its information is asked for, whose answer closes the
+	/// port list.
+	/// </summary>
+	public static void onChangeCurrentDock (NewMap msg) {
+		answered (msg, () => {
+			GlobalMemoryVar.curDockID = msg.getInt (USocket.key ("dockID"));
+			G.net ().getPortInfor (GlobalMemoryVar.curDockID);
+			NHotWheel.show (20000);
+		});
+	}
+
+	public static void onGetPortInfor (NewMap msg) {
+		answered (msg, () => {
+			SubPortInfo port = Records.parse<SubPortInfo> (msg.getMap (USocket.key ("port")));
+			int i = PortsEntity.all.IndexOf (PortsEntity.getByKey (port.dockID));
+			if (i >= 0) PortsEntity.all [i] = port;
+			NPanelRunHead.self.refreshPanel (null);
+			NPanelPortList.self.OnGetPortInfor ();
+		});
+	}
+
+	public static void onChangeDockMz (NewMap msg) {
+		answered (msg, () => {
+			NPanelPortManage.self.requestOK ();
+			NPanelPortList.self.refreshPanel (null);
+			NPanelRunHead.self.refreshPanel (null);
+		});
+	}
+
+	public static void onAbandonedPort (NewMap msg) {
+		answered (msg, () => {
+			if (msg.getInt (USocket.key ("isAbandon")) == 0) {
+				NPanelPortManage.self.onAbandonedPortOK (text (msg));
+			}
+			NPanelPortList.self.refreshPanel (null);
+		});
+	}
+
+	public static void onTransportSilver (NewMap msg) {
+		answered (msg, () => {
+			NPanelRunHead.refreshRsc ();
+			NPanelPortList.self.refreshPanel (null);
+		});
+	}
+
+	public static void onSpaceExpansion (NewMap msg) {
+		answered (msg, () => {
+			NPanelPortManage.self.onSpaceExpansion ();
+			NPanelRunHead.refreshRsc ();
+			NPanelPortList.self.refreshPanel (null);
+		});
+	}
+
+	#region pushes of the port: each carries the data it changes, then raises the tail bar's badges
+	public static void onPushMail (NewMap msg) {
+		Main.post (() => {
+			fill (msg);
+			NPanelRunTail.self.onGetUnReadMails ();
+		});
+	}
+
+	public static void onPushVoyage (NewMap msg) {
+		Main.post (() => {
+			fill (msg);
+			NPanelRunTail.self.onFightNotify ();
+			NPanelRunTail.self.OnVoyageNotify ();
+			NPanelRunTail.self.OnUnderFireNotify ();
+		});
+	}
+
+	public static void onPushTask (NewMap msg) {
+		Main.post (() => {
+			fill (msg);
+			NPanelRunTail.self.onTaskNotify ();
+		});
+	}
+
+	public static void onPushActivity (NewMap msg) {
+		Main.post (() => {
+			fill (msg);
+			NPanelRunTail.self.doResetActivity ();
+		});
+	}
+
+	public static void onPushTeam (NewMap msg) {
+		Main.post (() => {
+			NPanelPirateStep5.self.teamID = msg.getInt (USocket.key ("teamID"));
+			NPanelRunTail.self.resetTeam ();
+		});
+	}
+
+	public static void onPushEnemyAttack (NewMap msg) {
+		Main.post (() => NPanelRunTail.self.resetButtonEnemyAttack (msg.getBool (USocket.key ("show"))));
+	}
+
+	/// <summary>
+	/// A horn message: queued for the head bar's marquee.
+	/// </summary>
+	public static void onPushHorn (NewMap msg) {
+		GlobalMemoryVar.hornQueue.Enqueue (Records.parse<MsgItem> (msg));
+		NPanelRunHead.self.playMarquee = true;
+	}
+	#endregion
 	#endregion
 }

@@ -7,8 +7,12 @@ using SeaPublic;
 /// </summary>
 public static class DoProcess {
 
+	/// <summary>
+	/// Drops the signed-in player's data, the port state with it (made anew at the next sign-in).
+	/// </summary>
 	public static void releaseData () {
 		YhEntity.yh = null;
+		GlobalMemoryVar.sRun = null;
 	}
 
 	/// <summary>

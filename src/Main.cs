@@ -15,11 +15,11 @@ public class Main : MonoBehaviour {
 	static readonly List<KeyValuePair<NGUISeaPanel, bool>> topPanels = new List<KeyValuePair<NGUISeaPanel, bool>> ();
 
 	void Start () {
+		// The other states are made when the game first enters them (getInstanse); these three are
+		// entered without it.
 		GlobalMemoryVar.sSplash = AbstractState.getInstanse (GlobalMemoryVar.sSplash);
-		GlobalMemoryVar.sStart = AbstractState.getInstanse (GlobalMemoryVar.sStart);
-		GlobalMemoryVar.sLogin = AbstractState.getInstanse (GlobalMemoryVar.sLogin);
 		GlobalMemoryVar.sRegist = AbstractState.getInstanse (GlobalMemoryVar.sRegist);
-		GlobalMemoryVar.sStop = AbstractState.getInstanse (GlobalMemoryVar.sStop);
+		GlobalMemoryVar.sNgui = AbstractState.getInstanse (GlobalMemoryVar.sNgui);
 		GlobalMemoryVar.curStatus = GlobalMemoryVar.sSplash;
 		GlobalMemoryVar.sSplash.before ();
 	}
@@ -63,6 +63,13 @@ public class Main : MonoBehaviour {
 		}
 		topPanels.Add (new KeyValuePair<NGUISeaPanel, bool> (panel, hideUnder));
 		panel.showPanel ();
+	}
+
+	/// <summary>
+	/// The top open screen; null when none is open.
+	/// </summary>
+	public static NGUISeaPanel topPanel () {
+		return topPanels.Count > 0 ? topPanels [topPanels.Count - 1].Key : null;
 	}
 
 	/// <summary>

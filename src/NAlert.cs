@@ -7,7 +7,7 @@ using UnityEngine;
 public class NAlert : NGUISeaPanelPop {
 	public static NAlert self;
 	public UILabel LabelMsg;
-	public NPanelButton ButtonOK;
+	public GameObject ButtonOK;
 
 	private ConfirmLogicDelegate onOk;
 

@@ -8,8 +8,8 @@ using UnityEngine;
 public class NConfirm : NGUISeaPanelPop {
 	public static NConfirm self;
 	public UILabel LabelMsg;
-	public NPanelButton ButtonOK;
-	public NPanelButton ButtonCancel;
+	public GameObject ButtonOK;
+	public GameObject ButtonCancel;
 
 	private ConfirmLogicDelegate onOk;
 	private object okParam;

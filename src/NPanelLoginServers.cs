@@ -18,7 +18,7 @@ public class NPanelLoginServers : NGUISeaPanel {
 	public UIGrid GridServers;
 	// The cell copied for each server; it stays hidden itself.
 	public NServerCell ServerCell;
-	public NPanelButton ButtonEnter;
+	public GameObject ButtonEnter;
 
 	public NPanelLoginServers () {
 		self = this;

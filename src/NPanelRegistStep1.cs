@@ -1,3 +1,4 @@
+using UnityEngine;
 using SeaGUI;
 
 /// <summary>
@@ -6,7 +7,7 @@ using SeaGUI;
 public class NPanelRegistStep1 : NGUISeaPanel {
 	public static NPanelRegistStep1 self;
 	public UIInput InputNick;
-	public NPanelButton ButtonNext;
+	public GameObject ButtonNext;
 
 	public NPanelRegistStep1 () {
 		self = this;

@@ -11,7 +11,7 @@ public class NPanelRegistStep2 : NGUISeaPanel {
 	public Transform Icons;
 	public Transform Sexes;
 	public Transform Countries;
-	public NPanelButton ButtonOK;
+	public GameObject ButtonOK;
 
 	public NPanelRegistStep2 () {
 		self = this;

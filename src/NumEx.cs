@@ -14,4 +14,19 @@ public static class NumEx {
             return random.Next (min, max + 1);
         }
     }
+
+    /// <summary>
+    /// A number with thousands separators (12,345).
+    /// </summary>
+    public static string nStr (long n) {
+        return n.ToString ("#,0", System.Globalization.CultureInfo.InvariantCulture);
+    }
+
+    /// <summary>
+    /// The int a text holds; 0 when it holds none.
+    /// </summary>
+    public static int stringToInt (string s) {
+        int n;
+        return int.TryParse (s, out n) ? n : 0;
+    }
 }

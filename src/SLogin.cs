@@ -5,7 +5,7 @@ using SeaPublic;
 
 /// <summary>
 /// Sign-in state: signs the account kept on this device in on the chosen server; once the server
-/// has answered, the game goes on to the port state.
+/// has answered, the game goes on to the port scene and state.
 /// </summary>
 public class SLogin : AbstractState {
 	public static volatile bool isLogined;
@@ -34,6 +34,8 @@ public class SLogin : AbstractState {
 		if (isLogined) {
 			isLogined = false;
 			NHotWheel.hide ();
+			Utilities.changeScene (2);
+			GlobalMemoryVar.sRun = AbstractState.getInstanse (GlobalMemoryVar.sRun);
 			GlobalMemoryVar.curStatus.changeTo (GlobalMemoryVar.sRun);
 		}
 	}

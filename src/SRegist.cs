@@ -20,6 +20,7 @@ public class SRegist : AbstractState {
 		if (isRegisted) {
 			isRegisted = false;
 			NHotWheel.hide ();
+			GlobalMemoryVar.sLogin = AbstractState.getInstanse (GlobalMemoryVar.sLogin);
 			GlobalMemoryVar.curStatus.changeTo (GlobalMemoryVar.sLogin);
 		}
 	}

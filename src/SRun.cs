@@ -108,7 +108,7 @@ public class SRun : AbstractState {
     void ShowNotices(object obj)
     {
         if (GlobalMemoryVar.notices.Length > 0)
-            Main.showTopPanel(NPanelNotification.self,true,true);
+            Main.post(() => Main.showTopPanel(NPanelNotification.self,true,true));
     }
     /// <summary>
     /// During the novice guide the tail panel appears only once xsbz reaches 10, and chat,

@@ -3,4 +3,11 @@
 /// </summary>
 public static class YhEntity {
 	public static Yh yh;
+
+	/// <summary>
+	/// The player's gold.
+	/// </summary>
+	public static int gold () {
+		return yh.jb;
+	}
 }

@@ -1,3 +1,4 @@
+using System.Collections;
 using System.Threading;
 using Net;
 using SelraNex;
@@ -13,8 +14,8 @@ namespace SeaGlobal {
 		public static SStart sStart;
 		public static SLogin sLogin;
 		public static SRegist sRegist;
-		public static AbstractState sRun;
-		public static SStop sStop;
+		public static SRun sRun;
+		public static SNgui sNgui;
 
 		/// <summary>
 		/// The gate socket (server list, sign-in) and the game server's socket.
@@ -52,5 +53,27 @@ namespace SeaGlobal {
 		public static bool IsReLoad;
 
 		public static string tmpstr = string.Empty;
+
+		/// <summary>
+		/// The dock the player is at, of PortsEntity.
+		/// </summary>
+		public static int curDockID;
+
+		public static SubPortInfo curPortInfo () {
+			return PortsEntity.getByKey (curDockID);
+		}
+
+		/// <summary>
+		/// The name of the port object last tapped.
+		/// </summary>
+		public static string clickObjName = string.Empty;
+
+		/// <summary>
+		/// The notices of the game, shown in the port after sign-in; unread mails; horn messages
+		/// (MsgItem) waiting for the head bar's marquee.
+		/// </summary>
+		public static string[] notices = new string[0];
+		public static int mailNum;
+		public static Queue hornQueue = Queue.Synchronized (new Queue ());
 	}
 }

@@ -3,6 +3,7 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Text.Json.Nodes;
+using PDB2;
 using SelraNex;
 
 namespace GameServer {
@@ -55,8 +56,9 @@ namespace GameServer {
 					player ["deviceToken"] = str (r, "deviceToken");
 				}
 				player ["platformUser"] = str (r, "platformUser");
-				c.answer ("code", 0);
 				c.sync ();
+				c.answer ("code", 0);
+				pushes (c);
 			},
 			["heartbeat"] = (c, r) => c.answer ("time", DateTimeOffset.UtcNow.ToUnixTimeMilliseconds ()),
 			["changeDeviceToken"] = (c, r) => {
@@ -68,6 +70,130 @@ namespace GameServer {
 				player ["password"] = string.Empty;
 				c.answer ("code", 0);
 			},
+			// Protection of a dock: Globals 27 gold (the price the game shows) for rules.shieldHours
+			// more hours.
+			["buyShield"] = (c, r) => {
+				JsonObject p = dock (c, r);
+				if (p == null || !pay (c, Globals.getById (27).NumberValue)) return;
+				long from = Math.Max ((long)p ["endNoFightTime"], DateTime.Now.ToFileTime ());
+				p ["endNoFightTime"] = from + (long)rule ("shieldHours") * 36000000000L;
+				done (c);
+			},
+			["changeCurrentDock"] = (c, r) => {
+				JsonObject p = dock (c, r);
+				if (p == null) return;
+				if ((bool)p ["isDestroy"]) {
+					c.answer ("code", -1, "msg", "dock being abandoned");
+					return;
+				}
+				player ["curDockID"] = num (r, "dockID");
+				done (c, "dockID", num (r, "dockID"));
+			},
+			["getPortInfor"] = (c, r) => {
+				JsonObject p = dock (c, r);
+				if (p != null) c.answer ("code", 0, "port", p);
+			},
+			["changeDockMz"] = (c, r) => {
+				JsonObject p = dock (c, r);
+				string mz = str (r, "mz").Trim ();
+				if (p == null) return;
+				if (mz.Length == 0 || mz.Length > 18) {
+					c.answer ("code", -1, "msg", "bad name");
+					return;
+				}
+				p ["dockName"] = mz;
+				done (c);
+			},
+			// isAbandon 0 marks a dock for abandoning (not the main dock nor the one the player is
+			// at), 1 keeps it.
+			["abandonedPort"] = (c, r) => {
+				JsonObject p = dock (c, r);
+				int abandon = num (r, "isAbandon");
+				if (p == null) return;
+				if (abandon == 0 && (num (r, "dockID") == (int)player ["yh"] ["sdmtid"] || num (r, "dockID") == (int)player ["curDockID"])) {
+					c.answer ("code", -1, "msg", "cannot abandon this dock");
+					return;
+				}
+				p ["isDestroy"] = abandon == 0;
+				done (c, "isAbandon", abandon, "msg", string.Empty);
+			},
+			// The silver of the other docks comes to this one; free as many times as the VIP level
+			// gives, then the gold the game asks (NPanelPortManage's rule).
+			["transportSilver"] = (c, r) => {
+				JsonObject p = dock (c, r);
+				Yh yh = Net.Records.parse<Yh> ((Hashtable)toB2 (player ["yh"]));
+				if (p == null || !pay (c, NPanelPortManage.集中银币花费金币 (yh))) return;
+				foreach (JsonObject o in (JsonArray)player ["ports"]) {
+					if (o != p && !(bool)o ["isDestroy"]) {
+						p ["silver"] = (long)p ["silver"] + (long)o ["silver"];
+						o ["silver"] = 0L;
+					}
+				}
+				player ["yh"] ["jzybcs"] = yh.jzybcs + 1;
+				done (c);
+			},
+			["spaceExpansion"] = (c, r) => {
+				JsonObject p = dock (c, r);
+				if (p == null || !pay (c, (int)rule ("spaceGold"))) return;
+				p ["maxCapacity"] = (long)p ["maxCapacity"] + (long)rule ("spaceCapacity");
+				done (c);
+			},
 		};
+
+		static long rule (string name) {
+			return (long)data ["rules"] [name];
+		}
+
+		/// <summary>
+		/// The player's dock the request names; null (and the answer code -1) when there is none.
+		/// </summary>
+		static JsonObject dock (Connection c, NewMap r) {
+			foreach (JsonObject p in (JsonArray)player ["ports"]) {
+				if ((int)p ["dockID"] == num (r, "dockID")) return p;
+			}
+			c.answer ("code", -1, "msg", "no such dock");
+			return null;
+		}
+
+		/// <summary>
+		/// Takes gold from the player; false (and the answer code -1) when the player has too little.
+		/// </summary>
+		static bool pay (Connection c, int gold) {
+			JsonObject yh = (JsonObject)player ["yh"];
+			if ((int)yh ["jb"] < gold) {
+				c.answer ("code", -1, "msg", "not enough gold");
+				return false;
+			}
+			yh ["jb"] = (int)yh ["jb"] - gold;
+			return true;
+		}
+
+		/// <summary>
+		/// A change is done: the player's data, then the answer.
+		/// </summary>
+		static void done (Connection c, params object[] kv) {
+			c.sync ();
+			object[] all = new object[kv.Length + 2];
+			all [0] = "code";
+			all [1] = 0;
+			kv.CopyTo (all, 2);
+			c.answer (all);
+		}
+
+		/// <summary>
+		/// The data file's pushes (name, fields, after seconds) go to the signed-in game; fields
+		/// that name a field of the player change it first.
+		/// </summary>
+		static void pushes (Connection c) {
+			foreach (JsonObject p in (JsonArray)data ["pushes"]) {
+				JsonObject f = (JsonObject)p ["fields"];
+				c.later ((double)p ["after"], () => {
+					foreach (KeyValuePair<string, JsonNode> kv in f) {
+						if (player.ContainsKey (kv.Key)) player [kv.Key] = kv.Value.DeepClone ();
+					}
+					c.send ((string)p ["name"], (NewMap)toB2 (f));
+				});
+			}
+		}
 	}
 }

@@ -39,6 +39,7 @@ namespace GameServer {
 				}
 			}
 			data = (JsonObject)JsonNode.Parse (File.ReadAllText (file));
+			times (data);
 			TcpListener listener = new TcpListener (IPAddress.Loopback, Config.port);
 			listener.Start ();
 			IPEndPoint ep = (IPEndPoint)listener.LocalEndpoint;
@@ -48,6 +49,27 @@ namespace GameServer {
 			while (true) {
 				Connection c = new Connection (listener.AcceptTcpClient (), Interlocked.Increment (ref connections));
 				new Thread (c.run) { IsBackground = true }.Start ();
+			}
+		}
+
+		/// <summary>
+		/// Times of the data file (numbers of fields named ...Time) under 10^10 are seconds from the
+		/// server's start: they become the file times the game counts down to.
+		/// </summary>
+		static void times (JsonNode n) {
+			if (n is JsonArray) {
+				foreach (JsonNode e in (JsonArray)n) times (e);
+			}
+			if (!(n is JsonObject)) {
+				return;
+			}
+			JsonObject o = (JsonObject)n;
+			foreach (string k in new List<string> (((IDictionary<string, JsonNode>)o).Keys)) {
+				if (k.EndsWith ("Time") && o [k] is JsonValue && o [k].GetValueKind () == JsonValueKind.Number && (long)o [k] > 0 && (long)o [k] < 10000000000L) {
+					o [k] = DateTime.Now.AddSeconds ((long)o [k]).ToFileTime ();
+				} else {
+					times (o [k]);
+				}
 			}
 		}
 
@@ -166,6 +188,25 @@ namespace GameServer {
 			}
 			client.Close ();
 			log ("closed");
+		}
+
+		readonly List<Timer> timers = new List<Timer> ();
+
+		/// <summary>
+		/// Runs action after some seconds, under the state's lock; nothing when the game has gone.
+		/// </summary>
+		public void later (double seconds, Action action) {
+			lock (timers) {
+				timers.Add (new Timer (o => {
+					lock (Server.data) {
+						try {
+							action ();
+						} catch (Exception e) {
+							log ("error " + e.Message);
+						}
+					}
+				}, null, (int)(seconds * 1000), Timeout.Infinite));
+			}
 		}
 
 		public void log (string line) {

@@ -1,4 +1,4 @@
-// Stands in for the Unity player: starts the game's scene, runs about 30 frames a second in real time and does the commands read from standard input between frames.
+// Stands in for the Unity player: starts the game's scene, runs about 30 frames a second in real time and does the commands read from standard input between frames (wait, click, drag, send, input, mouse, wheel, key, touch, show, quit).
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
@@ -79,7 +79,20 @@ namespace Player
 						while (clock.Elapsed.TotalSeconds < end && !Application.quitRequested) Frame();
 						break;
 					case "click":
-						Object(w[1])?.SendMessage("OnClick", SendMessageOptions.DontRequireReceiver);
+						// A tap, as NGUI's camera sends it: pressed, released, clicked.
+						GameObject tapped = Object(w[1]);
+						if (tapped == null) break;
+						tapped.SendMessage("OnPress", true, SendMessageOptions.DontRequireReceiver);
+						tapped.SendMessage("OnPress", false, SendMessageOptions.DontRequireReceiver);
+						tapped.SendMessage("OnClick", SendMessageOptions.DontRequireReceiver);
+						break;
+					case "drag":
+						// A drag on an object by DX DY: pressed, dragged, released, and no click.
+						GameObject dragged = Object(w[1]);
+						if (dragged == null) break;
+						dragged.SendMessage("OnPress", true, SendMessageOptions.DontRequireReceiver);
+						dragged.SendMessage("OnDrag", new Vector2(Num(w[2]), Num(w[3])), SendMessageOptions.DontRequireReceiver);
+						dragged.SendMessage("OnPress", false, SendMessageOptions.DontRequireReceiver);
 						break;
 					case "send":
 						GameObject to = Object(w[1]);
@@ -185,6 +198,21 @@ namespace Player
 			Console.Out.Flush();
 		}
 
+		// A widget's colour when it is not plain white: a name or its components (0 to 1).
+		static string Tint(Color c)
+		{
+			if (c.r == 1 && c.g == 1 && c.b == 1 && c.a == 1) return string.Empty;
+			if (c.a == 1 && c.b < 0.1f && c.g < 0.1f) return " red";
+			if (c.a == 1 && c.b < 0.1f && c.r == 1) return " yellow";
+			if (c.a == 1 && c.b < 0.1f && c.r < 0.1f) return " green";
+			return string.Format(CultureInfo.InvariantCulture, " rgba({0:0.##}, {1:0.##}, {2:0.##}, {3:0.##})", c.r, c.g, c.b, c.a);
+		}
+
+		static string Vec(Vector3 v)
+		{
+			return string.Format(CultureInfo.InvariantCulture, "({0:0.#}, {1:0.#}, {2:0.#})", v.x, v.y, v.z);
+		}
+
 		static void Tree(GameObject go, int depth, StringBuilder sb)
 		{
 			sb.Append(' ', depth * 2).Append(go.name);
@@ -192,10 +220,12 @@ namespace Player
 			foreach (Component c in go.GetComponents<Component>())
 			{
 				if (c is Transform) continue;
-				if (c is UILabel) parts.Add("label \"" + ((UILabel)c).text + "\"");
+				if (c is UILabel) parts.Add("label \"" + ((UILabel)c).text + "\"" + Tint(((UILabel)c).color));
 				else if (c is UIInput) parts.Add("input \"" + ((UIInput)c).text + "\"");
 				else if (c is UICheckbox) parts.Add(((UICheckbox)c).isChecked ? "checked" : "unchecked");
-				else if (c is UISprite) parts.Add("sprite \"" + ((UISprite)c).spriteName + "\"");
+				else if (c is UISprite) parts.Add("sprite \"" + ((UISprite)c).spriteName + "\"" + Tint(((UISprite)c).color));
+				else if (c is Renderer) parts.Add("shader \"" + ((Renderer)c).material.shader?.name + "\"");
+				else if (c is FTReposition || c is UITweener) parts.Add(c.GetType().Name + " at " + Vec(go.transform.localPosition));
 				else if (c is UISlider) parts.Add("slider " + ((UISlider)c).sliderValue.ToString(CultureInfo.InvariantCulture));
 				else if (c is AudioSource) parts.Add(((AudioSource)c).isPlaying ? "audio playing" : "audio stopped");
 				else parts.Add(c.GetType().Name);

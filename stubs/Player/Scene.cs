@@ -1,4 +1,5 @@
-// Stands in for the Unity player's scenes: the root objects the game's scenes hold, made with AddComponent, and the few children the code finds by name.
+// Stands in for the Unity player's scenes: the root objects the game's scenes hold, made with AddComponent, the few children the code finds by name, and the buttons (NGUIPubButtonClick) of the screens.
+using System;
 using UnityEngine;
 
 namespace Player
@@ -11,6 +12,24 @@ namespace Player
 			"PlaneCurtain", "MyPopList", "PanelAlert", "PanelConfirm", "PanelHotWheel", "PanelLoginServers",
 			"PanelRegistStep1", "PanelRegistStep2", "PanelProgress", "PanelWaiting",
 		};
+
+		// The port's screens, under NGUIGlobalRun, each on an object named as its class without the leading N;
+		// then the screens the port only opens, which close by their close button.
+		static readonly Type[] portScreens =
+		{
+			typeof(NPanelRunHead), typeof(NPanelRunTail), typeof(NPanelOverview), typeof(NPanelPortList), typeof(NPanelPortManage),
+			typeof(NPanelPortStatuDetail), typeof(NPanelMenuOther),
+		};
+		static readonly Type[] openedScreens =
+		{
+			typeof(NPanelPrivateerLicense), typeof(NPanelChatFullScreen), typeof(NPanelVoyage), typeof(NPanelMailCategory),
+			typeof(NPanelOnLine), typeof(NPanelPromotion), typeof(NPanelPirateStep1), typeof(NPanelPirateStep5), typeof(PanelEnemyAttack),
+			typeof(NPanelBuildingMini), typeof(NPanelCaptainManageCollectAndTrain), typeof(NPanelVIP), typeof(NPanelDepartTask),
+			typeof(NPanelNotification), typeof(NPanelTask),
+		};
+
+		// The port's buildings by id (as SRun lists them), and the ship.
+		static readonly int[] buildings = { 1, 2, 3, 4, 5, 7, 8, 10, 11 };
 
 		// How many choices each group of the second registration screen holds.
 		const int Icons = 4, Sexes = 2, Countries = 12;
@@ -28,14 +47,158 @@ namespace Player
 			Choices(global.PanelRegistStep2.Icons, "Icon", Icons);
 			Choices(global.PanelRegistStep2.Sexes, "Sex", Sexes);
 			Choices(global.PanelRegistStep2.Countries, "Country", Countries);
+			Buttons(global.PanelAlert, "ButtonOK");
+			Buttons(global.PanelConfirm, "ButtonOK", "ButtonCancel");
+			Buttons(global.PanelLoginServers, "ButtonEnter");
+			Buttons(global.PanelRegistStep1, "ButtonNext");
+			Buttons(global.PanelRegistStep2, "ButtonOK");
+			GameObject toast = new GameObject("PanelToast");
+			toast.transform.parent = global.Anchor.transform;
+			toast.AddComponent<NToast>();
 
 			new GameObject("EEFNManager").AddComponent<EEFNManager>();
 			new GameObject("JPushManager").AddComponent<JPushManager>();
 			new GameObject("PushNotificationsIOS").AddComponent<PushNotificationsIOS>();
 			new GameObject("NGUIGlobalSplash").AddComponent<NGUIGlobalSplash>();
-			new GameObject("NGUIGlobalRun").AddComponent<NGUIGlobalRun>();
+			NGUIGlobalRun run = new GameObject("NGUIGlobalRun").AddComponent<NGUIGlobalRun>();
 			new GameObject("NGUIGlobalOcean").AddComponent<NGUIGlobalOcean>();
 			new GameObject("NGUIGlobalFight").AddComponent<NGUIGlobalFight>();
+			new GameObject("TaskGuide").AddComponent<TaskGuide>();
+			new GameObject("GNoviceGuide").AddComponent<GNoviceGuide>();
+			Port();
+			foreach (Type t in portScreens) Screen(run.transform, t);
+			foreach (Type t in openedScreens) Button(Screen(run.transform, t), "ButtonClose", string.Empty).hidePanel = (NGUISeaPanel)t.GetField("self").GetValue(null);
+			RunHead();
+			RunTail();
+			PortScreens();
+			for (int i = 0; i < run.transform.childCount; i++) run.transform.GetChild(i).gameObject.active = false;
+		}
+
+		// The port scene (S_Port) and the world scene (s_world), both hidden until the game changes to them.
+		static void Port()
+		{
+			S_Port port = new GameObject("S_Port").AddComponent<S_Port>();
+			foreach (int id in buildings) Building(port.transform, "m_port_build_gameobject_00_" + id);
+			Building(port.transform, "m_port_ship_00");
+			port.gameObject.active = false;
+			new GameObject("s_world").AddComponent<s_world>().gameObject.active = false;
+		}
+
+		// A building: its object, with the model of the same name under it (its renderer, OBuilding and HUDAnchor)
+		// and its effect (texiao).
+		static void Building(Transform port, string name)
+		{
+			GameObject b = new GameObject(name);
+			b.transform.parent = port;
+			GameObject model = new GameObject(name);
+			model.transform.parent = b.transform;
+			model.AddComponent<Renderer>();
+			model.AddComponent<OBuilding>();
+			new GameObject("texiao").transform.parent = b.transform;
+		}
+
+		static void RunHead()
+		{
+			NPanelRunHead head = NPanelRunHead.self;
+			Buttons(head, "ButtonUserInfor", "ButtonPrivateerLic", "ButtonProtection");
+			Button(head, "PanelMarquee", "OnClickMarquee");
+			// The silver counts up on its label; the marquee's text scrolls by its own tween, under the marquee.
+			NGUITools.Destroy(head.sliverIncrease.gameObject);
+			head.sliverIncrease = head.LYB.gameObject.AddComponent<ValuesIncrease>();
+			head.LabelMarqueeMsg.transform.parent = head.PanelMarquee.transform;
+			head.LabelMarqueeMsg.transform.localPosition = new Vector3(190f, 0f, -5f);
+			NGUITools.Destroy(head.LabelMarqueeMsgTW.gameObject);
+			head.LabelMarqueeMsgTW = head.LabelMarqueeMsg.gameObject.AddComponent<TweenPosition>();
+			head.LabelMarqueeMsgTW.callWhenFinished = "OnFinishMarquee";
+			head.LabelMarqueeMsgTW.eventReceiver = head.gameObject;
+			head.LabelMarqueeMsgTW.enabled = false;
+		}
+
+		static void RunTail()
+		{
+			NPanelRunTail tail = NPanelRunTail.self;
+			// The badges of fights, voyages and under-fire lie in one group; the unread mails' on the mail button.
+			GameObject alerts = Child(tail.transform, "Alerts");
+			foreach (GameObject a in new[] { tail.FightAlert, tail.UnderFireAlert, tail.VoyageAlert }) a.transform.parent = alerts.transform;
+			GameObject mail = Button(tail, "ButtonMail").gameObject;
+			Child(mail.transform, "MailAlert");
+			tail.LabelUnReadMails.transform.parent = mail.transform.FindChild("MailAlert");
+			tail.ButtonOnLine.AddComponent<TweenScale>();
+			tail.lbOnlineDelayTime.transform.parent = tail.ButtonOnLine.transform;
+			Buttons(tail, "ButtonMenuOther", "ButtonVoyage", "ButtonTask", "ButtonQueue", "ButtonPromotion", "ButtonOnLine",
+				"ButtonPortList", "ButtonTeam");
+			Button(tail, "ButtonEnemyAttack", "OnClickEnemyAttack");
+			Button(NPanelMenuOther.self, "ButtonClose", "OnClickButtonMenuOtherClose").eventReceiver = tail.gameObject;
+		}
+
+		static void PortScreens()
+		{
+			NPanelOverview overview = NPanelOverview.self;
+			Buttons(overview, "ButtonVipDetail");
+			Button(overview, "ButtonClose").hidePanel = overview;
+			Button(overview, "BackGround").hidePanel = overview;
+
+			NPanelPortList list = NPanelPortList.self;
+			Buttons(list, "ButtonClose", "Buttonzhiming");
+			list.ButtonzhimingLb.transform.parent = list.Buttonzhiming;
+			list.ButtonzhimingSp.transform.parent = list.Buttonzhiming;
+			NPortCell cell = Prefab(list.source).AddComponent<NPortCell>();
+			Buttons(cell, "btnMange", "btnCancelDelete", "PortStatu");
+			Button(cell, "buttonEnter", "OnClickbtnEnter");
+
+			NPanelPortManage manage = NPanelPortManage.self;
+			Buttons(manage, "ButtonRenamed", "ButtonAddSpace", "ButtonMove", "ButtonDelete");
+			Button(manage, "ButtonYunshu", "OnClickButtonCollectSilver");
+			Button(manage, "ButtonTask1", "OnClickButtonTask", "1");
+			Button(manage, "ButtonTask2", "OnClickButtonTask", "2");
+
+			NPanelPortStatuDetail detail = NPanelPortStatuDetail.self;
+			Prefab(detail.prefIconCaptain).AddComponent<NCaptainIcon>();
+			Button(detail, "ButtonGotoVoyage", "GotoVoyage", "1");
+			Button(detail, "ButtonClose", string.Empty).hidePanel = detail;
+			Button(manage, "ButtonClose", string.Empty).hidePanel = manage;
+		}
+
+		static Component Screen(Transform parent, Type t)
+		{
+			GameObject go = new GameObject(t.Name.StartsWith("NPanel") ? t.Name.Substring(1) : t.Name);
+			go.transform.parent = parent;
+			return go.AddComponent(t);
+		}
+
+		// A cell prefab: taken out of its screen and hidden, as the scene's prefabs are (the screen copies it).
+		static GameObject Prefab(GameObject go)
+		{
+			go.transform.parent = null;
+			go.active = false;
+			return go;
+		}
+
+		static GameObject Child(Transform parent, string name)
+		{
+			GameObject go = new GameObject(name);
+			go.transform.parent = parent;
+			return go;
+		}
+
+		// Buttons named ButtonX that send OnClickButtonX to the screen.
+		static void Buttons(Component screen, params string[] names)
+		{
+			foreach (string name in names) Button(screen, name);
+		}
+
+		// The screen's child of that name (a new one when it has none) as a button (NGUIPubButtonClick) sending
+		// function (OnClick and its name when not given; none when empty), with the argument when given, to the screen.
+		static NGUIPubButtonClick Button(Component screen, string name, string function = null, string argument = null)
+		{
+			Transform t = screen.transform.FindChild(name);
+			GameObject go = t != null ? t.gameObject : Child(screen.transform, name);
+			NGUIPubButtonClick b = go.AddComponent<NGUIPubButtonClick>();
+			NGUITools.Destroy(b.eventReceiver);
+			b.eventReceiver = screen.gameObject;
+			b.functionName = function ?? "OnClick" + name;
+			b.argument = argument;
+			return b;
 		}
 
 		// A radio group of checkboxes named prefix1, prefix2 ... under group.

@@ -1,0 +1,10 @@
+/// <summary>
+/// The mails screen.
+/// </summary>
+public class NPanelMailCategory : NGUISeaPanel {
+	public static NPanelMailCategory self;
+
+	public NPanelMailCategory () {
+		self = this;
+	}
+}

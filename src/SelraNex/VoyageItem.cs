@@ -1,0 +1,14 @@
+namespace SelraNex {
+	/// <summary>
+	/// A voyage: a captain's fleet from one player's dock (yhid1, mtid1) to another's (yhid2,
+	/// mtid2); fightId names its fight once there is one.
+	/// </summary>
+	public class VoyageItem {
+		public int captainId;
+		public int yhid1;
+		public int yhid2;
+		public int mtid2;
+		public int fightId;
+		public int state;
+	}
+}

@@ -1,0 +1,43 @@
+using System.Collections;
+using SelraNex;
+
+/// <summary>
+/// The voyages (VoyageItem) of the player's captains and those of other players heading at the
+/// player's docks, as the server's data sends them.
+/// </summary>
+public static class VoyagesEntity {
+	public static ArrayList all = new ArrayList ();
+
+	/// <summary>
+	/// The voyages of other players against the player.
+	/// </summary>
+	public static ArrayList getEnemyAll () {
+		ArrayList ret = new ArrayList ();
+		foreach (VoyageItem v in all) {
+			if (v.yhid1 != YhEntity.yh.id) {
+				ret.Add (v);
+			}
+		}
+		return ret;
+	}
+
+	public static bool isHadVoyage () {
+		return all.Count > getEnemyAll ().Count;
+	}
+
+	/// <summary>
+	/// Whether a voyage of the player has a fight.
+	/// </summary>
+	public static bool isHadFight () {
+		foreach (VoyageItem v in all) {
+			if (v.yhid1 == YhEntity.yh.id && v.fightId > 0) {
+				return true;
+			}
+		}
+		return false;
+	}
+
+	public static bool isUnderFire () {
+		return getEnemyAll ().Count > 0;
+	}
+}
