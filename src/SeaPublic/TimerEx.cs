@@ -20,7 +20,12 @@ namespace SeaPublic {
 					lock (pending) {
 						pending.Remove (timer);
 					}
-					callback (o);
+					// As in the Unity player, a failing callback is logged and the game goes on.
+					try {
+						callback (o);
+					} catch (System.Exception e) {
+						UnityEngine.Debug.LogError ("TimerEx: " + e);
+					}
 				}, state, Timeout.Infinite, Timeout.Infinite);
 				pending.Add (timer);
 			}

@@ -182,14 +182,14 @@ namespace GameServer {
 
 		/// <summary>
 		/// The data file's pushes (name, fields, after seconds) go to the signed-in game; fields
-		/// that name a field of the player change it first.
+		/// that name a field of the player (but its account's) change it first.
 		/// </summary>
 		static void pushes (Connection c) {
 			foreach (JsonObject p in (JsonArray)data ["pushes"]) {
 				JsonObject f = (JsonObject)p ["fields"];
 				c.later ((double)p ["after"], () => {
 					foreach (KeyValuePair<string, JsonNode> kv in f) {
-						if (player.ContainsKey (kv.Key)) player [kv.Key] = kv.Value.DeepClone ();
+						if (player.ContainsKey (kv.Key) && Array.IndexOf (account, kv.Key) < 0) player [kv.Key] = kv.Value.DeepClone ();
 					}
 					c.send ((string)p ["name"], (NewMap)toB2 (f));
 				});

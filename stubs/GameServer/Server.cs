@@ -187,6 +187,10 @@ namespace GameServer {
 				}
 			}
 			client.Close ();
+			lock (timers) {
+				// The pushes of a closed connection are not sent.
+				foreach (Timer t in timers) t.Dispose ();
+			}
 			log ("closed");
 		}
 
