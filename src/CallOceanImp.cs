@@ -97,6 +97,34 @@ public class CallOceanImp {
 		send ("spaceExpansion", "dockID", dockID);
 	}
 
+	/// <summary>
+	/// What a building of a dock holds (the dockyard, 4: its ships).
+	/// </summary>
+	public void getBuildingInfor (int dockID, int buildingID) {
+		send ("getBuildingInfor", "dockID", dockID, "buildingID", buildingID);
+	}
+
+	/// <summary>
+	/// Puts count ships of type shipId in the captain's fleet slot pos; 0 empties the slot.
+	/// </summary>
+	public void assemblyShip (int captainId, int pos, int shipId, int count) {
+		send ("assemblyShip", "captainId", captainId, "pos", pos, "shipId", shipId, "count", count);
+	}
+
+	/// <summary>
+	/// The server fills a slot of the captain's fleet with as many ships of type shipId as fit.
+	/// </summary>
+	public void autoAssemblyShip (int captainId, int shipId) {
+		send ("autoAssemblyShip", "captainId", captainId, "shipId", shipId);
+	}
+
+	/// <summary>
+	/// Uses the player's prop userDjid on the captain (a skill or formation book teaches it).
+	/// </summary>
+	public void useProp (int captainId, int userDjid) {
+		send ("useProp", "captainId", captainId, "userDjid", userDjid);
+	}
+
 	#region replies and pushes
 	static Dictionary<int, MethodInfo> handlers;
 
@@ -157,6 +185,8 @@ public class CallOceanImp {
 			GlobalMemoryVar.curStatus.onNetwork (code (msg), text (msg));
 			return;
 		}
+		// The dockyard's ships are asked for anew after a sign-in.
+		DoProcess.featuresDockId = 0;
 		SLogin.isLogined = true;
 	}
 
@@ -182,6 +212,7 @@ public class CallOceanImp {
 		if (has (msg, "voyages")) VoyagesEntity.all = Records.list<VoyageItem> (msg.getList (USocket.key ("voyages")));
 		if (has (msg, "rw")) RwEntity.all = Records.list<SubRwInfo> (msg.getList (USocket.key ("rw")));
 		if (has (msg, "activities")) ActivityEntity.all = Records.list<SubActivity> (msg.getList (USocket.key ("activities")));
+		if (has (msg, "props")) PropsEntity.all = Records.list<NPropItem> (msg.getList (USocket.key ("props")));
 		if (has (msg, "mailNum")) GlobalMemoryVar.mailNum = msg.getInt (USocket.key ("mailNum"));
 		if (has (msg, "notices")) GlobalMemoryVar.notices = (string[])msg.getList (USocket.key ("notices")).ToArray (typeof (string));
 	}
@@ -260,6 +291,47 @@ public class CallOceanImp {
 			NPanelPortManage.self.onSpaceExpansion ();
 			NPanelRunHead.refreshRsc ();
 			NPanelPortList.self.refreshPanel (null);
+		});
+	}
+
+	public static void onGetBuildingInfor (NewMap msg) {
+		answered (msg, () => {
+			SubDockyardFeature f = new SubDockyardFeature ();
+			f.shipList = Records.list<SubProductInfor> (msg.getList (USocket.key ("shipList")));
+			f.strongList = Records.list<SubProductInfor> (msg.getList (USocket.key ("strongList")));
+			GlobalMemoryVar.buildingFeatures = f;
+			DoProcess.featuresDockId = msg.getInt (USocket.key ("dockID"));
+			DoProcess.featuresBuildingId = msg.getInt (USocket.key ("buildingID"));
+			NPanelCaptainManageSelectShip.self.refreshPanel (null);
+		});
+	}
+
+	/// <summary>
+	/// The fleet changed: the dockyard's counts are asked for anew at the next ship choice.
+	/// </summary>
+	public static void onAssemblyShip (NewMap msg) {
+		answered (msg, () => {
+			DoProcess.featuresDockId = 0;
+			NPanelCaptainManageMarine.self.refreshPanel (null);
+		});
+	}
+
+	public static void onAutoAssemblyShip (NewMap msg) {
+		onAssemblyShip (msg);
+	}
+
+	/// <summary>
+	/// The captain's new skill or formation (type 0 main skill, 1 sub skill, 2 formation).
+	/// </summary>
+	public static void onUseProp (NewMap msg) {
+		answered (msg, () => {
+			SubCaptain cp = null;
+			foreach (SubCaptain c in CaptainsEntity.getAll ()) {
+				if (c.captainID == msg.getInt (USocket.key ("captainId"))) cp = c;
+			}
+			NPanelCaptainManageSkill.self.setInitData (cp, Records.parse<SubSkill> (msg.getMap (USocket.key ("skill"))), msg.getInt (USocket.key ("type")));
+			NPanelCaptainManageSkill.self.refreshPanel (null);
+			NPanelCaptainManageMarine.self.refreshPanel (null);
 		});
 	}
 

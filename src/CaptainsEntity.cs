@@ -37,4 +37,9 @@ public class SubCaptain {
 	public long experience;
 	public long nextExperience;
 	public bool mrcc;
+	public int stat;
+	public SubMarine marine;
+	public SubSkill mainSkill;
+	public SubSkill subSkill;
+	public SubSkill lineup;
 }

@@ -42,4 +42,22 @@ public static class DoProcess {
 			TimerEx.schedule (doHeartbeat, null, 20000);
 		}
 	}
+
+	/// <summary>
+	/// The dock and building GlobalMemoryVar.buildingFeatures holds; 0 when it holds none.
+	/// </summary>
+	public static int featuresDockId, featuresBuildingId;
+
+	/// <summary>
+	/// True when GlobalMemoryVar.buildingFeatures holds the building of that dock; else asks the
+	/// server for it (its answer fills it and refreshes the screens) and gives false.
+	/// </summary>
+	public static bool getBuildingInfor (int dockId, int buildingId) {
+		if (featuresDockId == dockId && featuresBuildingId == buildingId && GlobalMemoryVar.buildingFeatures != null) {
+			return true;
+		}
+		G.net ().getBuildingInfor (dockId, buildingId);
+		NHotWheel.show (20000L);
+		return false;
+	}
 }

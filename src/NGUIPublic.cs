@@ -17,6 +17,13 @@ public static class NGUIPublic {
 	}
 
 	/// <summary>
+	/// The props' atlas names the icons by their ids.
+	/// </summary>
+	public static void setPropIcon (UISprite sprite, int iconID) {
+		sprite.spriteName = iconID.ToString ();
+	}
+
+	/// <summary>
 	/// The colour of every widget under t.
 	/// </summary>
 	public static void setUIObjColor (Transform t, Color color) {

@@ -2,8 +2,6 @@ using System;
 using System.Collections;
 using UnityEngine;
 using SelraNex;
-using P31RestKit;
-using PD;
 using SeaPublic;
 using SeaGUI;
 using PBS;

@@ -1,7 +1,5 @@
 using UnityEngine;
 using SelraNex;
-using P31RestKit;
-using PD;
 using SeaPublic;
 
 /// <summary>

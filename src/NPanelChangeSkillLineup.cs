@@ -1,9 +1,9 @@
 using System.Collections;
 using UnityEngine;
 using SelraNex;
-using P31RestKit;
 using SeaPublic;
 using PBS;
+using SeaGUI;
 
 /// <summary>
 /// Lists the owned skills or formations of the chosen kind and applies the selected one to the

@@ -75,5 +75,11 @@ namespace SeaGlobal {
 		public static string[] notices = new string[0];
 		public static int mailNum;
 		public static Queue hornQueue = Queue.Synchronized (new Queue ());
+
+		/// <summary>
+		/// What the building DoProcess.getBuildingInfor asked for holds (SubDockyardFeature for the
+		/// dockyard).
+		/// </summary>
+		public static object buildingFeatures;
 	}
 }

@@ -135,5 +135,33 @@ namespace SeaPublic {
 		public static bool checkInputStrMinLen (string s, int min) {
 			return strLen (s) >= min;
 		}
+
+		/// <summary>
+		/// Whether text is a whole number (digits, an optional leading minus).
+		/// </summary>
+		public static bool isValidInteger (string text) {
+			long n;
+			return long.TryParse (text, System.Globalization.NumberStyles.AllowLeadingSign, null, out n);
+		}
+
+		/// <summary>
+		/// Whether text is a whole number from min to max; msg tells what is wrong otherwise.
+		/// </summary>
+		public static bool checkInputNumber (string text, long min, long max, out string msg) {
+			msg = string.Empty;
+			if (!isValidInteger (text)) {
+				msg = SeaGUI.USWarnMsg.warnMsgIsNumber ();
+				return false;
+			}
+			if (long.Parse (text) < min) {
+				msg = SeaGUI.USWarnMsg.warnMsgGreaterThan ((int)min);
+				return false;
+			}
+			if (long.Parse (text) > max) {
+				msg = SeaGUI.USWarnMsg.warnMsgLessThan (max);
+				return false;
+			}
+			return true;
+		}
 	}
 }

@@ -138,6 +138,10 @@ namespace GameServer {
 				p ["maxCapacity"] = (long)p ["maxCapacity"] + (long)rule ("spaceCapacity");
 				done (c);
 			},
+			["getBuildingInfor"] = buildingInfor,
+			["assemblyShip"] = assemblyShip,
+			["autoAssemblyShip"] = autoAssemblyShip,
+			["useProp"] = useProp,
 		};
 
 		static long rule (string name) {

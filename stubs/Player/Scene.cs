@@ -71,6 +71,7 @@ namespace Player
 			RunHead();
 			RunTail();
 			PortScreens();
+			Captains(run.transform);
 			for (int i = 0; i < run.transform.childCount; i++) run.transform.GetChild(i).gameObject.active = false;
 		}
 
@@ -157,6 +158,32 @@ namespace Player
 			Button(detail, "ButtonGotoVoyage", "GotoVoyage", "1");
 			Button(detail, "ButtonClose", string.Empty).hidePanel = detail;
 			Button(manage, "ButtonClose", string.Empty).hidePanel = manage;
+		}
+
+		// The captain's screens: the captains of building 11, a captain's fleet, the ship choice of a slot, a skill and
+		// the change of a skill.
+		static void Captains(Transform run)
+		{
+			Prefab(NPanelCaptainManageCollectAndTrain.self.prefIconCaptain).AddComponent<NCaptainIcon>();
+			NPanelCaptainManageMarine marine = (NPanelCaptainManageMarine)Screen(run, typeof(NPanelCaptainManageMarine));
+			Prefab(Button(marine, "prefSlotCell", "OnClickSlot").gameObject).AddComponent<UILabel>();
+			Button(marine, "ButtonMainSkill", "OnClickSkill", "0");
+			Button(marine, "ButtonSubSkill", "OnClickSkill", "1");
+			Button(marine, "ButtonLineup", "OnClickSkill", "2");
+			Button(marine, "ButtonClose", string.Empty).hidePanel = marine;
+			NPanelCaptainManageSelectShip ship = (NPanelCaptainManageSelectShip)Screen(run, typeof(NPanelCaptainManageSelectShip));
+			Prefab(ship.prefShipCellCaptainManage).AddComponent<NCaptainManageSelectShipCell>();
+			Buttons(ship, "ButtonSelected", "ButtonClean", "ButtonClose");
+			Button(ship, "AddBtn", "AddValue");
+			Button(ship, "ReduceBtn", "ReduceValue");
+			Button(ship, "InputNumber", "OnClickInputNumber");
+			NPanelCaptainManageSkill skill = (NPanelCaptainManageSkill)Screen(run, typeof(NPanelCaptainManageSkill));
+			Buttons(skill, "ButtonChangeSkill");
+			Button(skill, "ButtonClose", string.Empty).hidePanel = skill;
+			NPanelChangeSkillLineup change = (NPanelChangeSkillLineup)Screen(run, typeof(NPanelChangeSkillLineup));
+			Prefab(change.prefEquipCell).AddComponent<NEquipageCell>();
+			Buttons(change, "ButtonOK");
+			Button(change, "ButtonClose").hidePanel = change;
 		}
 
 		static Component Screen(Transform parent, Type t)
