@@ -97,6 +97,50 @@ public class CallOceanImp {
 		send ("spaceExpansion", "dockID", dockID);
 	}
 
+	#region market and payments
+	/// <summary>
+	/// The market's goods, by tab.
+	/// </summary>
+	public void markets () {
+		send ("markets");
+	}
+
+	/// <summary>
+	/// Buys num of a market good with gold.
+	/// </summary>
+	public void buyGood (int id, int num) {
+		send ("buyGood", "id", id, "num", num);
+	}
+
+	/// <summary>
+	/// A payment order of money (RMB) on a channel; time is the client's file time.
+	/// </summary>
+	public void createOrder (string channel, long time, double money) {
+		send ("createOrder", "channel", channel, "time", time, "money", money);
+	}
+
+	/// <summary>
+	/// A page of the player's orders: mod true all of them, false the closed ones.
+	/// </summary>
+	public void getOrders (bool mod, int page, int size) {
+		send ("getOrders", "mod", mod, "page", page, "size", size);
+	}
+
+	/// <summary>
+	/// Credits a store purchase (its receipt) to the player.
+	/// </summary>
+	public void paymentCharge (bool isSandbox, string time, string productId, string receipt, int quantity) {
+		send ("paymentCharge", "isSandbox", isSandbox, "time", time, "productId", productId, "receipt", receipt, "quantity", quantity);
+	}
+
+	/// <summary>
+	/// Credits a Tencent payment (its result) to the player.
+	/// </summary>
+	public void qqCharge (bool isSandbox, string time, string saveNum, string result) {
+		send ("qqCharge", "isSandbox", isSandbox, "time", time, "saveNum", saveNum, "result", result);
+	}
+	#endregion
+
 	#region replies and pushes
 	static Dictionary<int, MethodInfo> handlers;
 
@@ -262,6 +306,57 @@ public class CallOceanImp {
 			NPanelPortList.self.refreshPanel (null);
 		});
 	}
+
+	#region market and payments
+	public static void onMarkets (NewMap msg) {
+		answered (msg, () => {
+			MarketEntity.hots = Records.list<MarketItem> (msg.getList (USocket.key ("hots")));
+			MarketEntity.captains = Records.list<MarketItem> (msg.getList (USocket.key ("captains")));
+			MarketEntity.boxs = Records.list<MarketItem> (msg.getList (USocket.key ("boxs")));
+			MarketEntity.others = Records.list<MarketItem> (msg.getList (USocket.key ("others")));
+			MarketEntity.hadContent = true;
+			NPanelMarket.self.onMarketResultOK ();
+		});
+	}
+
+	/// <summary>
+	/// A refused purchase tells its reason through the charge prompt.
+	/// </summary>
+	public static void onBuyGood (NewMap msg) {
+		Main.post (() => {
+			if (code (msg) < 0) {
+				NHotWheel.hide ();
+				NPanelMarketBuy.self.OnBuyGoodFail (text (msg));
+			} else {
+				NPanelMarketBuy.self.OnBuyGoodSuccess ();
+			}
+		});
+	}
+
+	/// <summary>
+	/// The order goes to the screen that asked for it: the pay type screen, else the payment one.
+	/// </summary>
+	public static void onCreateOrder (NewMap msg) {
+		answered (msg, () => {
+			int id = msg.getInt (USocket.key ("id")), gold = msg.getInt (USocket.key ("gold"));
+			if (Main.topPanel () == NPanelPayType.self) NPanelPayType.self.onPaymentCreateOrderOk (id, gold, text (msg));
+			else NPanelPayment.self.onPaymentCreateOrderOk (id, gold, text (msg));
+		});
+	}
+
+	public static void onGetOrders (NewMap msg) {
+		answered (msg, () => NPanelPayType.self.OnPaymentGetOrdersOK (msg.getBool (USocket.key ("mod")),
+			Records.list<NOrderItem> (msg.getList (USocket.key ("list"))), msg.getInt (USocket.key ("pageCount"))));
+	}
+
+	public static void onPaymentCharge (NewMap msg) {
+		answered (msg, () => NPanelPayment.self.OnPaymentChargeOK ());
+	}
+
+	public static void onQqCharge (NewMap msg) {
+		answered (msg, () => NPanelPayment.self.OnPaymentChargeOK ());
+	}
+	#endregion
 
 	#region pushes of the port: each carries the data it changes, then raises the tail bar's badges
 	public static void onPushMail (NewMap msg) {

@@ -21,4 +21,11 @@ public static class MapEx {
     public static bool getBool (Hashtable map, object key) {
         return NewMap.create (map).getBool (key);
     }
+
+    /// <summary>
+    /// As NewMap.getInt: a missing key or a failed conversion gives 0.
+    /// </summary>
+    public static int getInt (this Hashtable map, object key) {
+        return NewMap.create (map).getInt (key);
+    }
 }

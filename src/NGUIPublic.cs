@@ -12,6 +12,10 @@ public static class NGUIPublic {
 		sprite.spriteName = iconID.ToString ();
 	}
 
+	public static void setPropIcon (UISprite sprite, int iconID) {
+		sprite.spriteName = iconID.ToString ();
+	}
+
 	public static void setPortIcon (UISprite sprite, int dockID) {
 		sprite.spriteName = dockID.ToString ();
 	}

@@ -171,6 +171,8 @@ public class NPanelPayType : NGUISeaPanel
 	{
 			var subject = "购买" + totalGold + "金币";
 			Main.hideTopPanel ();
+			// The card pay types (SZX, CWT) go on to the card form with the order.
+			if (paytype == 4 || paytype == 12) { NPanelPayMentSZF.self.setinitData (OrderID, money); Main.showTopPanel (NPanelPayMentSZF.self); return; }
 			NHotWheel.show (20000L);
 	}
 
@@ -201,6 +203,7 @@ public class NPanelPayType : NGUISeaPanel
 	/// </summary>
 	private void Update ()
 	{
+			super.Update ();
 			if (isOnPaymentGetOrdersOK) {
 					isOnPaymentGetOrdersOK = false;
 					LabelPageCount.text = (page) + "/" + (pageCount);

@@ -3,6 +3,7 @@ using System;
 using System.Collections.Generic;
 using UnityEngine;
 using com.bravalin.channel;
+using SeaPublic;
 
 /// <summary>
 /// Premium-currency purchase panel. Store channels (google, apple, apple_cn) buy through
@@ -226,6 +227,8 @@ public class NPanelPayment : NGUISeaPanelPop
 			case "google":
 			case "apple":
 			case "apple_cn":
+				NPanelIAPConfirm.self.setInitData(bp.Identification, bp.RMB, bp.Diamonds, bp.GiveGold);
+				Main.showTopPanel(NPanelIAPConfirm.self, true, true);
 				IAPController.PurchaseProduct(bp.Identification);
 				break;
 			case "system":

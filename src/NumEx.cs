@@ -29,4 +29,19 @@ public static class NumEx {
         int n;
         return int.TryParse (s, out n) ? n : 0;
     }
+
+    /// <summary>
+    /// The number a text holds; 0 when it holds none.
+    /// </summary>
+    public static double stringToDouble (string s) {
+        double n;
+        return double.TryParse (s, out n) ? n : 0;
+    }
+
+    /// <summary>
+    /// n with leading zeros to len digits (nStrForLen (7, 3) is "007").
+    /// </summary>
+    public static string nStrForLen (long n, int len) {
+        return n.ToString ().PadLeft (len, '0');
+    }
 }

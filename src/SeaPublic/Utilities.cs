@@ -135,5 +135,30 @@ namespace SeaPublic {
 		public static bool checkInputStrMinLen (string s, int min) {
 			return strLen (s) >= min;
 		}
+
+		/// <summary>
+		/// Whether a text is a whole number (digits, an optional sign).
+		/// </summary>
+		public static bool isValidInteger (string s) {
+			int n;
+			return int.TryParse (s, out n);
+		}
+
+		/// <summary>
+		/// Whether a text is a whole number from min to max; reason tells what is wrong when not.
+		/// </summary>
+		public static bool checkInputNumber (string s, int min, int max, out string reason) {
+			reason = string.Empty;
+			int n;
+			if (!int.TryParse (s, out n)) reason = SeaGUI.USWarnMsg.warnMsgIsNumber ();
+			else if (n < min) reason = SeaGUI.USWarnMsg.warnMsgLessThan (min);
+			else if (n > max) reason = SeaGUI.USWarnMsg.warnMsgGreaterThan (max);
+			else return true;
+			return false;
+		}
+
+		public static string UrlEncode (string s) {
+			return Uri.EscapeDataString (s);
+		}
 	}
 }

@@ -138,6 +138,45 @@ namespace GameServer {
 				p ["maxCapacity"] = (long)p ["maxCapacity"] + (long)rule ("spaceCapacity");
 				done (c);
 			},
+			// The market: the data file's goods by tab; a purchase takes num times the price.
+			["markets"] = (c, r) => {
+				JsonObject m = (JsonObject)data ["market"];
+				c.answer ("code", 0, "hots", m ["hots"], "captains", m ["captains"], "boxs", m ["boxs"], "others", m ["others"]);
+			},
+			["buyGood"] = (c, r) => {
+				JsonNode good = null;
+				foreach (KeyValuePair<string, JsonNode> tab in (JsonObject)data ["market"]) {
+					foreach (JsonNode g in (JsonArray)tab.Value) if ((int)g ["id"] == num (r, "id")) good = g;
+				}
+				if (good == null || num (r, "num") < 1) {
+					c.answer ("code", -1, "msg", "no such good");
+					return;
+				}
+				if (pay (c, (int)good ["gold"] * num (r, "num"))) done (c);
+			},
+			// An order is created unpaid (stat 0), its gold that of the channel's package of that price,
+			// else rmbToGold's; no provider confirms a payment here, so none is ever credited.
+			["createOrder"] = (c, r) => {
+				double money = r.getDouble (Net.USocket.key ("money"));
+				BillingPackage bp = BillingPackages.getByChannelInshops (str (r, "channel"), true).Find (p => p.RMB == money);
+				int gold = bp != null ? bp.Diamonds + bp.GiveGold : NPanelPayment.rmbToGold (money);
+				JsonArray orders = (JsonArray)data ["orders"];
+				orders.Add (new JsonObject { ["id"] = orders.Count + 1, ["dat"] = DateTime.Now.ToString ("yyyy-MM-dd HH:mm"), ["gold"] = gold, ["stat"] = 0, ["money"] = money });
+				c.answer ("code", 0, "id", orders.Count, "gold", gold, "msg", string.Empty);
+			},
+			// A page of the orders, newest first: mod true all, false the closed ones (stat not 0).
+			["getOrders"] = (c, r) => {
+				bool mod = r.getBool (Net.USocket.key ("mod"));
+				List<JsonNode> list = new List<JsonNode> ();
+				foreach (JsonNode o in (JsonArray)data ["orders"]) if (mod || (int)o ["stat"] != 0) list.Insert (0, o);
+				int size = Math.Max (1, num (r, "size")), pageCount = (list.Count + size - 1) / size;
+				int first = (Math.Min (Math.Max (num (r, "page"), 1), Math.Max (pageCount, 1)) - 1) * size;
+				ArrayList page = new ArrayList ();
+				for (int i = first; i < list.Count && i < first + size; i++) page.Add (toB2 (list [i]));
+				c.answer ("code", 0, "mod", mod, "list", page, "pageCount", pageCount);
+			},
+			["paymentCharge"] = (c, r) => c.answer ("code", -1, "msg", "unpaid"),
+			["qqCharge"] = (c, r) => c.answer ("code", -1, "msg", "unpaid"),
 		};
 
 		static long rule (string name) {

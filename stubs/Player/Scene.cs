@@ -71,6 +71,7 @@ namespace Player
 			RunHead();
 			RunTail();
 			PortScreens();
+			MarketScreens(run.transform);
 			for (int i = 0; i < run.transform.childCount; i++) run.transform.GetChild(i).gameObject.active = false;
 		}
 
@@ -157,6 +158,68 @@ namespace Player
 			Button(detail, "ButtonGotoVoyage", "GotoVoyage", "1");
 			Button(detail, "ButtonClose", string.Empty).hidePanel = detail;
 			Button(manage, "ButtonClose", string.Empty).hidePanel = manage;
+		}
+
+		// The market and the gold purchase screens; the other-menu screen's button opens the market.
+		static void MarketScreens(Transform run)
+		{
+			new GameObject("ChannelCMmm").AddComponent<com.bravalin.channel.ChannelCMmm>();
+			NPanelMarket market = (NPanelMarket)Screen(run, typeof(NPanelMarket));
+			Button(NPanelMenuOther.self, "ButtonMarket", string.Empty).showPanel = market;
+			// The tab groups count from 0: their first child is the group's background.
+			Child(market.panelTab, "Background");
+			for (int i = 1; i <= 4; i++) Tab(market, market.panelTab, "Tab" + i, "OnClickTabButton", i.ToString());
+			Button(market, "ButtonClose", "OnClickClose");
+			Buttons(market, "ButtonRecharge");
+			NMarketCell cell = Prefab(market.cellItem).AddComponent<NMarketCell>();
+			Button(cell, "buttonBuy", "OnClick");
+
+			NPanelMarketBuy buy = (NPanelMarketBuy)Screen(run, typeof(NPanelMarketBuy));
+			Buttons(buy, "ButtonClose", "ButtonBuy", "InputNumber");
+			Button(buy, "ButtonReduce", "ReduceValue");
+			Button(buy, "ButtonAdd", "AddValue");
+
+			Buttons(Screen(run, typeof(NPanelCharge)), "ButtonClose", "ButtonCharge");
+
+			NPanelPayment pay = (NPanelPayment)Screen(run, typeof(NPanelPayment));
+			for (int i = 0; i < 5; i++)
+			{
+				GameObject item = Button(pay, "Goods" + i, "OnClickButtonBuy", i.ToString()).gameObject;
+				item.transform.parent = pay.PanelGoods.transform;
+				foreach (string label in new[] { "LabelPrice", "LabelGoodName", "LabelPresent" }) Child(item.transform, label).AddComponent<UILabel>();
+				Child(item.transform, "Sprite (商品折扣条)").AddComponent<UISprite>();
+				pay.GoodsItems.Add(item);
+			}
+			pay.szStr.transform.parent = Child(pay.transform, "PanelStr").transform;
+			Buttons(pay, "ButtonClose", "ButtonBuyOther", "InputOtherRMB");
+
+			NPanelPayType type = (NPanelPayType)Screen(run, typeof(NPanelPayType));
+			Buttons(type, "PanelCWT", "PanelSZX", "PanelZFB", "ButtonBuy", "ButtonNext", "ButtonPre");
+			for (int i = 1; i <= 2; i++) Tab(type, type.PanelType, "Tab" + i, "OnClickTabType", i.ToString());
+			Button(type, "ButtonClose", string.Empty).hidePanel = type;
+			Prefab(type.prefPaymentOrder).AddComponent<NPaymentOrderCell>();
+
+			NPanelPayMentSZF szf = (NPanelPayMentSZF)Screen(run, typeof(NPanelPayMentSZF));
+			Child(szf.PanelTab, "Background");
+			for (int i = 1; i <= 3; i++) Tab(szf, szf.PanelTab, "Tab" + i, "OnClickTabButton", i.ToString());
+			foreach (string v in new[] { "010", "020", "030", "050", "100", "300", "500" }) Tab(szf, szf.cardGrid.transform, v, "OnClickCheckbox", v.TrimStart('0'));
+			Buttons(szf, "ButtonOK");
+			Button(szf, "InputCardMimaV", "OnClikcInputCardMimaV");
+			Button(szf, "InputCardNumberV", "OnClickInputCardNumberV");
+			Button(szf, "ButtonClose", string.Empty).hidePanel = szf;
+
+			NPanelIAPConfirm iap = (NPanelIAPConfirm)Screen(run, typeof(NPanelIAPConfirm));
+			Buttons(iap, "ButtonAdd", "ButtonCut");
+			Button(iap, "ButtonOK", "OnClcikButtonOK");
+			Button(iap, "ButtonClose", string.Empty).hidePanel = iap;
+		}
+
+		// A checkbox button (a tab, a choice) under its group, sending function with its argument to the screen.
+		static void Tab(Component screen, Transform group, string name, string function, string argument)
+		{
+			NGUIPubButtonClick b = Button(screen, name, function, argument);
+			b.gameObject.AddComponent<UICheckbox>().radioButtonRoot = group;
+			b.transform.parent = group;
 		}
 
 		static Component Screen(Transform parent, Type t)

@@ -5,6 +5,14 @@ public class UISlider : MonoBehaviour
 {
 	float mValue = 1f;
 
+	// The slider's length: a drag along it moves the value by the dragged share of it.
+	public Vector2 fullSize = new Vector2(100f, 20f);
+
+	void OnDrag(Vector2 delta)
+	{
+		sliderValue += delta.x / fullSize.x;
+	}
+
 	// Setting a different value sends OnSliderChange(value) to the receiver (see NGUITools.Notify).
 	public float sliderValue
 	{

@@ -1,5 +1,5 @@
 // Stand-in for the LJ partner SDK's sign-in: the game only calls it on Android in the LJ channel;
-// it records the call, and a sign-in it never completes is not a failure.
+// it records the call, and a sign-in it never completes is not a failure; a payment answers unpaid.
 using UnityEngine;
 
 public class LJSDK
@@ -9,4 +9,7 @@ public class LJSDK
 	public static bool IsLoginFail;
 
 	public void Login(string callback) { Debug.Log("LJSDK.Login " + callback); }
+
+	// A payment is never made: recorded as unpaid.
+	public void pay(int total, string name, int count, string orderId, string notifyUrl) { Debug.Log("LJSDK.pay " + orderId + " " + total + ": unpaid"); }
 }
