@@ -6,21 +6,18 @@ using UnityEngine;
 public static class NGUIPublic {
 
 	/// <summary>
-	/// The atlases name the captains' faces and the ports' icons by their ids.
+	/// The atlases name the captains' faces, the props' and the ports' icons by their ids.
 	/// </summary>
 	public static void setCaptainIcon (UISprite sprite, int iconID) {
 		sprite.spriteName = iconID.ToString ();
 	}
 
-	public static void setPortIcon (UISprite sprite, int dockID) {
-		sprite.spriteName = dockID.ToString ();
-	}
-
-	/// <summary>
-	/// The props' atlas names the icons by their ids.
-	/// </summary>
 	public static void setPropIcon (UISprite sprite, int iconID) {
 		sprite.spriteName = iconID.ToString ();
+	}
+
+	public static void setPortIcon (UISprite sprite, int dockID) {
+		sprite.spriteName = dockID.ToString ();
 	}
 
 	/// <summary>

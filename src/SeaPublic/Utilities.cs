@@ -137,31 +137,28 @@ namespace SeaPublic {
 		}
 
 		/// <summary>
-		/// Whether text is a whole number (digits, an optional leading minus).
+		/// Whether a text is a whole number (digits, an optional sign).
 		/// </summary>
-		public static bool isValidInteger (string text) {
+		public static bool isValidInteger (string s) {
 			long n;
-			return long.TryParse (text, System.Globalization.NumberStyles.AllowLeadingSign, null, out n);
+			return long.TryParse (s, out n);
 		}
 
 		/// <summary>
-		/// Whether text is a whole number from min to max; msg tells what is wrong otherwise.
+		/// Whether a text is a whole number from min to max; reason tells what is wrong when not.
 		/// </summary>
-		public static bool checkInputNumber (string text, long min, long max, out string msg) {
-			msg = string.Empty;
-			if (!isValidInteger (text)) {
-				msg = SeaGUI.USWarnMsg.warnMsgIsNumber ();
-				return false;
-			}
-			if (long.Parse (text) < min) {
-				msg = SeaGUI.USWarnMsg.warnMsgGreaterThan ((int)min);
-				return false;
-			}
-			if (long.Parse (text) > max) {
-				msg = SeaGUI.USWarnMsg.warnMsgLessThan (max);
-				return false;
-			}
-			return true;
+		public static bool checkInputNumber (string s, long min, long max, out string reason) {
+			reason = string.Empty;
+			long n;
+			if (!long.TryParse (s, out n)) reason = SeaGUI.USWarnMsg.warnMsgIsNumber ();
+			else if (n < min) reason = SeaGUI.USWarnMsg.warnMsgLessThan (min);
+			else if (n > max) reason = SeaGUI.USWarnMsg.warnMsgGreaterThan ((int)max);
+			else return true;
+			return false;
+		}
+
+		public static string UrlEncode (string s) {
+			return Uri.EscapeDataString (s);
 		}
 	}
 }

@@ -73,8 +73,10 @@ public class PortTests
         Until(() => string.CompareOrdinal(Text("PanelRunHead/LNoFightTime"), left) < 0);
 
         Push("pushHorn", "{'uid':20001,'msg':'Convoy'}");
-        Push("pushHorn", "{'uid':20002,'msg':'Cannons'}");
         Until(() => Shown("PanelMarquee/LabelMarqueeMsg") && Text("PanelMarquee/LabelMarqueeMsg") == "Convoy");
+        Push("pushHorn", "{'uid':20002,'msg':'Cannons'}");
+        FrameLoop.Step(0.05f);
+        Assert.Equal("Convoy", Text("PanelMarquee/LabelMarqueeMsg"));
         Until(() => Text("PanelMarquee/LabelMarqueeMsg") == "Cannons");
         Until(() => !Shown("PanelRunHead/PanelMarquee"));
 
