@@ -97,6 +97,20 @@ public class CallOceanImp {
 		send ("spaceExpansion", "dockID", dockID);
 	}
 
+	/// <summary>
+	/// Takes the reward of a finished task.
+	/// </summary>
+	public void getRwReward (int rwid) {
+		send ("getRwReward", "rwid", rwid);
+	}
+
+	/// <summary>
+	/// Exchanges an invitation code (CD key) for what it gives.
+	/// </summary>
+	public void exchangeCdKey (string code) {
+		send ("exchangeCdKey", "code", code);
+	}
+
 	#region replies and pushes
 	static Dictionary<int, MethodInfo> handlers;
 
@@ -183,6 +197,7 @@ public class CallOceanImp {
 		if (has (msg, "rw")) RwEntity.all = Records.list<SubRwInfo> (msg.getList (USocket.key ("rw")));
 		if (has (msg, "activities")) ActivityEntity.all = Records.list<SubActivity> (msg.getList (USocket.key ("activities")));
 		if (has (msg, "mailNum")) GlobalMemoryVar.mailNum = msg.getInt (USocket.key ("mailNum"));
+		if (has (msg, "chats")) NPanelChatMini.msgs = Records.list<MsgItem> (msg.getList (USocket.key ("chats")));
 		if (has (msg, "notices")) GlobalMemoryVar.notices = (string[])msg.getList (USocket.key ("notices")).ToArray (typeof (string));
 	}
 
@@ -263,6 +278,27 @@ public class CallOceanImp {
 		});
 	}
 
+	public static void onGetRwReward (NewMap msg) {
+		answered (msg, () => {
+			NPanelTask.self.OnNetRewardOK ();
+			NPanelRunHead.refreshRsc ();
+		});
+	}
+
+	public static void onDeleteMySelf (NewMap msg) {
+		answered (msg, () => NPanelSetting.self.onDeleteMySelf ());
+	}
+
+	/// <summary>
+	/// The server's word on the code: a toast when it was taken, an alert when not.
+	/// </summary>
+	public static void onExchangeCdKey (NewMap msg) {
+		answered (msg, () => {
+			NGUIPublic.toast (null, text (msg));
+			NPanelRunHead.refreshRsc ();
+		});
+	}
+
 	#region pushes of the port: each carries the data it changes, then raises the tail bar's badges
 	public static void onPushMail (NewMap msg) {
 		Main.post (() => {
@@ -303,6 +339,13 @@ public class CallOceanImp {
 
 	public static void onPushEnemyAttack (NewMap msg) {
 		Main.post (() => NPanelRunTail.self.resetButtonEnemyAttack (msg.getBool (USocket.key ("show"))));
+	}
+
+	public static void onPushChat (NewMap msg) {
+		Main.post (() => {
+			fill (msg);
+			S_Port.self.chatMini_port.refresh ();
+		});
 	}
 
 	/// <summary>

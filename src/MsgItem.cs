@@ -4,4 +4,6 @@
 public class MsgItem {
 	public int uid;
 	public string msg = string.Empty;
+	// The sender's name.
+	public string mz = string.Empty;
 }

@@ -35,6 +35,20 @@ public static class NGUIPublic {
 	}
 
 	/// <summary>
+	/// The name a chat message shows: the player's own for what they sent, else the sender's.
+	/// </summary>
+	public static string getSendOrRecvName (MsgItem m) {
+		return m.uid == YhEntity.yh.id ? YhEntity.yh.mz : m.mz;
+	}
+
+	/// <summary>
+	/// A chat message's text on its label, after the sender's name when withName.
+	/// </summary>
+	public static void setChatMsgStyle2 (UILabel label, MsgItem m, bool withName) {
+		label.text = withName ? getSendOrRecvName (m) + ": " + m.msg : m.msg;
+	}
+
+	/// <summary>
 	/// Shows a toast with msg, at height y; hand back the toast returned for the next one.
 	/// </summary>
 	public static NToast toast (NToast toast, string msg, float y = 0f) {

@@ -78,6 +78,14 @@ public abstract class NGUISeaPanel : MonoBehaviour {
 	}
 
 	/// <summary>
+	/// resetList with a parameter the cells do not take (the screens pass null) and the grid laid
+	/// out only when reposition.
+	/// </summary>
+	public void resetList (UIGrid grid, GameObject prefab, IList list, Type cellType, object param, bool reposition, InitCellDelegate initCell) {
+		resetList (grid, prefab, list, cellType, initCell);
+	}
+
+	/// <summary>
 	/// Lays out the grid's cells now, or on its next Start when now is false.
 	/// </summary>
 	public void RepositionGrid (UIGrid grid, bool now) {

@@ -1,5 +1,4 @@
 using System;
-using Kernel.Script.GameLogic.Focus;
 using UnityEngine;
 
 

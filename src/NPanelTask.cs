@@ -1,6 +1,5 @@
 using System.Collections;
 using System.Collections.Generic;
-using Kernel.Script.GameLogic.Focus;
 using UnityEngine;
 using PDB2;
 

@@ -17,16 +17,34 @@ public static class RwEntity {
 		}
 		return false;
 	}
+
+	/// <summary>
+	/// The tasks of a kind (主线任务, 支线任务, 每日任务), in the server's order.
+	/// </summary>
+	public static ArrayList getByType (string lx) {
+		ArrayList ls = new ArrayList ();
+		foreach (SubRwInfo rw in all) {
+			if (rw.lx == lx) {
+				ls.Add (rw);
+			}
+		}
+		return ls;
+	}
 }
 
 /// <summary>
 /// A task: its state (zt: 0 open, 1 under way, 2 done and its reward not yet taken) and, for a
-/// timed one, the milliseconds left (addtion).
+/// timed one, the milliseconds left (addtion); its kind (lx), name (mz), description (ms) and the
+/// gold its reward gives (jl).
 /// </summary>
 public class SubRwInfo {
 	public int id;
 	public int zt;
 	public long addtion;
+	public string lx = string.Empty;
+	public string mz = string.Empty;
+	public string ms = string.Empty;
+	public int jl;
 
 	public bool isFinish () {
 		return zt == 2;

@@ -33,4 +33,6 @@ public class Yh {
 	// Novice guide step and the task guide's state (0: the task arrow shows).
 	public int xsbz;
 	public int zyzt;
+	// The account's password; empty while the account is not bound.
+	public string password = string.Empty;
 }

@@ -67,9 +67,11 @@ namespace Net {
 		}
 
 		public void close () {
-			if (client != null) {
-				client.Close ();
-				client = null;
+			// Cleared before closing, so the reader, failing on the closed stream, does not report.
+			TcpClient c = client;
+			client = null;
+			if (c != null) {
+				c.Close ();
 			}
 		}
 

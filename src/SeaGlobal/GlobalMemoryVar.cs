@@ -55,6 +55,11 @@ namespace SeaGlobal {
 		public static string tmpstr = string.Empty;
 
 		/// <summary>
+		/// The store page where the game is rated; none when empty.
+		/// </summary>
+		public static string ScoreUrl = string.Empty;
+
+		/// <summary>
 		/// The dock the player is at, of PortsEntity.
 		/// </summary>
 		public static int curDockID;

@@ -44,6 +44,8 @@ namespace SeaPublic {
 		}
 	}
 
+}
+
 	/// <summary>
 	/// How this build is set up, from the same settings file as Config: IsTGS for the demo build,
 	/// IsLJChannel for the LJ partner channel.
@@ -54,7 +56,6 @@ namespace SeaPublic {
 
 		// The settings file is read by Config, so reading these first reads it.
 		static LocalDataService () {
-			RuntimeHelpers.RunClassConstructor (typeof (Config).TypeHandle);
+			RuntimeHelpers.RunClassConstructor (typeof (SeaPublic.Config).TypeHandle);
 		}
 	}
-}

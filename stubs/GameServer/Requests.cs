@@ -138,6 +138,30 @@ namespace GameServer {
 				p ["maxCapacity"] = (long)p ["maxCapacity"] + (long)rule ("spaceCapacity");
 				done (c);
 			},
+			// A finished task's reward: its gold (jl), then the task goes.
+			["getRwReward"] = (c, r) => {
+				JsonArray rw = (JsonArray)player ["rw"];
+				JsonNode t = null;
+				foreach (JsonNode o in rw) if ((int)o ["id"] == num (r, "rwid")) t = o;
+				if (t == null || (int)t ["zt"] != 2) {
+					c.answer ("code", -1, "msg", "task not finished");
+					return;
+				}
+				rw.Remove (t);
+				player ["yh"] ["jb"] = (int)player ["yh"] ["jb"] + ((int?)t ["jl"] ?? 0);
+				done (c);
+			},
+			// A code of the data's cdKeys gives its gold, once.
+			["exchangeCdKey"] = (c, r) => {
+				JsonObject k = (JsonObject)data ["cdKeys"] [str (r, "code").Trim ()];
+				if (k == null || (bool)k ["used"]) {
+					c.answer ("code", -1, "msg", "unknown or used code");
+					return;
+				}
+				k ["used"] = true;
+				player ["yh"] ["jb"] = (int)player ["yh"] ["jb"] + (int)k ["gold"];
+				done (c, "msg", (string)k ["msg"]);
+			},
 		};
 
 		static long rule (string name) {

@@ -202,7 +202,8 @@ namespace Player
 		static string Tint(Color c)
 		{
 			if (c.r == 1 && c.g == 1 && c.b == 1 && c.a == 1) return string.Empty;
-			if (c.a == 1 && c.b < 0.1f && c.g < 0.1f) return " red";
+			if (c.a == 1 && c.b < 0.1f && c.g < 0.1f && c.r > 0.9f) return " red";
+			if (c.a == 1 && c.r < 0.1f && c.g < 0.1f && c.b < 0.1f) return " black";
 			if (c.a == 1 && c.b < 0.1f && c.r == 1) return " yellow";
 			if (c.a == 1 && c.b < 0.1f && c.r < 0.1f) return " green";
 			return string.Format(CultureInfo.InvariantCulture, " rgba({0:0.##}, {1:0.##}, {2:0.##}, {3:0.##})", c.r, c.g, c.b, c.a);
@@ -227,6 +228,8 @@ namespace Player
 				else if (c is Renderer) parts.Add("shader \"" + ((Renderer)c).material.shader?.name + "\"");
 				else if (c is FTReposition || c is UITweener) parts.Add(c.GetType().Name + " at " + Vec(go.transform.localPosition));
 				else if (c is UISlider) parts.Add("slider " + ((UISlider)c).sliderValue.ToString(CultureInfo.InvariantCulture));
+				else if (c is NLabelChatMsgCell || c is NGuideArrowsFlicker) parts.Add(c.GetType().Name + " at " + Vec(go.transform.localPosition));
+				else if (c is BoxCollider) parts.Add("BoxCollider " + Vec(((BoxCollider)c).size) + " at " + Vec(((BoxCollider)c).center));
 				else if (c is AudioSource) parts.Add(((AudioSource)c).isPlaying ? "audio playing" : "audio stopped");
 				else parts.Add(c.GetType().Name);
 			}

@@ -26,6 +26,8 @@ namespace Player
 			typeof(NPanelOnLine), typeof(NPanelPromotion), typeof(NPanelPirateStep1), typeof(NPanelPirateStep5), typeof(PanelEnemyAttack),
 			typeof(NPanelBuildingMini), typeof(NPanelCaptainManageCollectAndTrain), typeof(NPanelVIP), typeof(NPanelDepartTask),
 			typeof(NPanelNotification), typeof(NPanelTask),
+			typeof(NPanelSetting), typeof(NPanelSendIncvitationCode), typeof(NPanelFiveEcaluate), typeof(NPanelBindAccount),
+			typeof(NPanelChangeAccount),
 		};
 
 		// The port's buildings by id (as SRun lists them), and the ship.
@@ -71,6 +73,7 @@ namespace Player
 			RunHead();
 			RunTail();
 			PortScreens();
+			TaskSettingChat();
 			for (int i = 0; i < run.transform.childCount; i++) run.transform.GetChild(i).gameObject.active = false;
 		}
 
@@ -157,6 +160,45 @@ namespace Player
 			Button(detail, "ButtonGotoVoyage", "GotoVoyage", "1");
 			Button(detail, "ButtonClose", string.Empty).hidePanel = detail;
 			Button(manage, "ButtonClose", string.Empty).hidePanel = manage;
+		}
+
+		// The task screen (tabs, cell, arrow), the settings and the code screen opened from the other menu, and the
+		// port's mini chat with its bubble.
+		static void TaskSettingChat()
+		{
+			NPanelTask task = NPanelTask.self;
+			task.transform.FindChild("ButtonClose").GetComponent<NGUIPubButtonClick>().functionName = "OnClickButtonClose";
+			for (int i = 1; i <= 3; i++)
+			{
+				Button(task.PanelTap, "Tab" + i, "OnClickTabType", i.ToString()).eventReceiver = task.gameObject;
+				task.PanelTap.FindChild("Tab" + i).gameObject.AddComponent<UICheckbox>().radioButtonRoot = task.PanelTap;
+			}
+			Button(Prefab(task.prefTaskCell).AddComponent<NPanelTaskCell>(), "ButtonGuide");
+			// The arrow prefab stays active: the screen copies it without activating the copy.
+			task.prefArrow.transform.parent = null;
+			task.prefArrow.AddComponent<NGuideArrowsFlicker>();
+
+			NGUIPubButtonClick setting = Button(NPanelMenuOther.self, "ButtonSetting", string.Empty);
+			setting.showPanel = NPanelSetting.self;
+			NPanelSetting s = NPanelSetting.self;
+			Transform music = Child(s.transform, "Music").transform, horn = Child(s.transform, "Horn").transform;
+			foreach (UICheckbox box in new[] { s.open, s.close }) { box.transform.parent = music; box.radioButtonRoot = music; }
+			foreach (UICheckbox box in new[] { s.hornOpen, s.hornClose }) { box.transform.parent = horn; box.radioButtonRoot = horn; }
+			Button(music, "open", "OnClickCheckbox", "0").eventReceiver = s.gameObject;
+			Button(music, "close", "OnClickCheckbox", "1").eventReceiver = s.gameObject;
+			Button(horn, "hornOpen", "OnHornCheckBoxClick", "0").eventReceiver = s.gameObject;
+			Button(horn, "hornClose", "OnHornCheckBoxClick", "1").eventReceiver = s.gameObject;
+			Buttons(s, "ButtonDeleteAccount", "ButtonGrade");
+			Button(s, "ButtonSendCode", "SendCode");
+			Button(s, "FiveBtn", "gotoPJ");
+			Button(s, "ButtonOtherGames", "otherGames");
+			Button(s, "BindBtn", "BindAccount");
+			Button(s, "ButtonChangeAccount", "ChangeAccount");
+			Button(NPanelSendIncvitationCode.self, "ButtonSend", "Send");
+
+			NPanelChatMini chat = S_Port.self.chatMini_port;
+			NLabelChatMsgCell cell = Prefab(chat.prefChatCell).AddComponent<NLabelChatMsgCell>();
+			cell.gameObject.AddComponent<BoxCollider>();
 		}
 
 		static Component Screen(Transform parent, Type t)

@@ -9,4 +9,6 @@ public class LJSDK
 	public static bool IsLoginFail;
 
 	public void Login(string callback) { Debug.Log("LJSDK.Login " + callback); }
+
+	public void Logout(string callback) { Debug.Log("LJSDK.Logout " + callback); }
 }
