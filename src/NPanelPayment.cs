@@ -3,7 +3,6 @@ using System;
 using System.Collections.Generic;
 using UnityEngine;
 using com.bravalin.channel;
-using SeaPublic;
 
 /// <summary>
 /// Premium-currency purchase panel. Store channels (google, apple, apple_cn) buy through

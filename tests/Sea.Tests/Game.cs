@@ -145,5 +145,7 @@ static class Game
         while (Main.topPanel() != null) Main.hideTopPanel();
         foreach (GameObject root in FrameLoop.Roots) UnityEngine.Object.Destroy(root);
         FrameLoop.Step(0);
+        // No state is left for the next start to find.
+        GlobalMemoryVar.curStatus = null;
     }
 }

@@ -190,13 +190,13 @@ public class MarketTests
             Click(Pay + "PanelGoods/Goods0");
             Until(() => Shown("PanelToast") && Toast() == "Failed unpaid 30000901 x1");
             Assert.Equal(orders + 1, Orders());
-            SeaPublic.LocalDataService.IsLJChannel = true;
+            LocalDataService.IsLJChannel = true;
             Config.Channel = "lj";
             try {
                 Click("PanelPayment/ButtonClose");
                 Click("PanelMarket/ButtonRecharge");
                 Click(Pay + "PanelGoods/Goods0");
-            } finally { SeaPublic.LocalDataService.IsLJChannel = false; }
+            } finally { LocalDataService.IsLJChannel = false; }
             Until(() => Orders() == orders + 2);
             Assert.Equal(1000, YhEntity.gold());
         });

@@ -12,4 +12,5 @@ public class LJSDK
 
 	// A payment is never made: recorded as unpaid.
 	public void pay(int total, string name, int count, string orderId, string notifyUrl) { Debug.Log("LJSDK.pay " + orderId + " " + total + ": unpaid"); }
+	public void Logout(string callback) { Debug.Log("LJSDK.Logout " + callback); }
 }
