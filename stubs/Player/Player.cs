@@ -231,8 +231,10 @@ namespace Player
 				else if (c is NLabelChatMsgCell || c is NGuideArrowsFlicker) parts.Add(c.GetType().Name + " at " + Vec(go.transform.localPosition));
 				else if (c is BoxCollider) parts.Add("BoxCollider " + Vec(((BoxCollider)c).size) + " at " + Vec(((BoxCollider)c).center));
 				else if (c is AudioSource) parts.Add(((AudioSource)c).isPlaying ? "audio playing" : "audio stopped");
+				else if (c is Camera) parts.Add("Camera size " + ((Camera)c).orthographicSize.ToString(CultureInfo.InvariantCulture));
 				else parts.Add(c.GetType().Name);
 			}
+			if (go == ScreenDrag.movetarget) parts.Add("drag target at " + Vec(go.transform.position) + " turned " + go.transform.rotation.eulerAngles.y.ToString("0.#", CultureInfo.InvariantCulture));
 			if (parts.Count > 0) sb.Append("  [").Append(string.Join(", ", parts)).Append(']');
 			sb.Append('\n');
 			for (int i = 0; i < go.transform.childCount; i++)

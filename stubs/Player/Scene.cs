@@ -86,7 +86,15 @@ namespace Player
 			foreach (int id in buildings) Building(port.transform, "m_port_build_gameobject_00_" + id);
 			Building(port.transform, "m_port_ship_00");
 			port.gameObject.active = false;
-			new GameObject("s_world").AddComponent<s_world>().gameObject.active = false;
+			s_world world = new GameObject("s_world").AddComponent<s_world>();
+			// The world camera's settings of the scene: its size steps, the drag speed, the target inside moveRange.
+			world.worldCamera.orthographicSize = 10;
+			world.cameraTarget.transform.position = new Vector3(170, 0, 90);
+			ScreenDrag.minFieldOfView = 4;
+			ScreenDrag.maxFieldOfView = 10;
+			ScreenDrag.offsetRatio = 1;
+			ScreenDrag.scaleRatio = 1;
+			world.gameObject.active = false;
 		}
 
 		// A building: its object, with the model of the same name under it (its renderer, OBuilding and HUDAnchor)
