@@ -523,4 +523,11 @@ public class CallOceanImp {
 	}
 	#endregion
 	#endregion
+
+	/// <summary>
+	/// A battle of these XFleets, pushed or recorded: the battle scene plays it.
+	/// </summary>
+	public void onPushBattle (bool isK, ArrayList fleets) {
+		Main.post (() => BattleCfg.self.battle.begin (isK, fleets));
+	}
 }

@@ -76,6 +76,7 @@ namespace Player
 			Captains(run.transform);
 			MarketScreens(run.transform);
 			TaskSettingChat();
+			BattleScene();
 			for (int i = 0; i < run.transform.childCount; i++) run.transform.GetChild(i).gameObject.active = false;
 		}
 
@@ -289,6 +290,35 @@ namespace Player
 			NPanelChatMini chat = S_Port.self.chatMini_port;
 			NLabelChatMsgCell cell = Prefab(chat.prefChatCell).AddComponent<NLabelChatMsgCell>();
 			cell.gameObject.AddComponent<BoxCollider>();
+		}
+
+		// The battle scene (BattleCfg with its battle and square view) and the prefabs of its Resources folder.
+		public static void BattleScene()
+		{
+			BattleCfg cfg = new GameObject("BattleCfg").AddComponent<BattleCfg>();
+			cfg.lookatTarget.gameObject.AddComponent<FTReposition>();
+			cfg.camera.gameObject.AddComponent<SmoothFollowNoRotation>();
+			BattleSquares sq = cfg.squares;
+			sq.OutMaskShip1.gameObject.AddComponent<UIFollowTarget>();
+			sq.OutMaskShip2.gameObject.AddComponent<UIFollowTarget>();
+			Child(sq.PanelMask.transform, "Tween").AddComponent<TweenScale>();
+			sq.Panel_瞄准.AddComponent<FTReposition>();
+			Screen(GameObject.Find("NGUIGlobalFight").transform, typeof(NPanelNewBattle));
+			for (int i = 1; i <= 23; i++) Asset("fight/newShip/ship_" + i).AddComponent<Fleet>();
+			Ball("prefab/newCannonball");
+			for (int i = 1; i <= 8; i++) Ball("fight/skillAndLineup/paodan/PAODAN_" + i);
+			for (int i = 1; i <= 13; i++) Asset("fight/skillAndLineup/JINENG/skill_" + i).AddComponent<AnimationProc>();
+			for (int i = 1; i <= 12; i++) Asset("fight/skillAndLineup/ZHENXING/zhenxing_" + i).AddComponent<AnimationProc>();
+		}
+
+		static GameObject Asset(string path) { return (GameObject)Resources.Load(path, typeof(GameObject)); }
+
+		// A cannonball: its speed runs 0 to 1 and its height rises and falls over the flight.
+		static void Ball(string path)
+		{
+			MyCannonball ball = Asset(path).AddComponent<MyCannonball>();
+			ball.speedCurve = new AnimationCurve(new Keyframe(0, 0), new Keyframe(0.9f, 1));
+			ball.heightCurve = new AnimationCurve(new Keyframe(0, 0), new Keyframe(0.45f, 0.5f), new Keyframe(0.9f, 0));
 		}
 
 		static Component Screen(Transform parent, Type t)

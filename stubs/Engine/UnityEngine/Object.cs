@@ -67,7 +67,7 @@ namespace UnityEngine
 					if (f.IsInitOnly || f.IsDefined(typeof(NonSerializedAttribute), false) || (!f.IsPublic && !engine)) continue;
 					Type ft = f.FieldType;
 					if (typeof(Delegate).IsAssignableFrom(ft)) continue;
-					if (!engine && !ft.IsValueType && ft != typeof(string) && !typeof(Object).IsAssignableFrom(ft) && !typeof(IList).IsAssignableFrom(ft)) continue;
+					if (!engine && !ft.IsValueType && ft != typeof(string) && ft != typeof(AnimationCurve) && !typeof(Object).IsAssignableFrom(ft) && !typeof(IList).IsAssignableFrom(ft)) continue;
 					f.SetValue(dst, Remap(f.GetValue(src), map));
 				}
 			}

@@ -1,0 +1,161 @@
+using System;
+using System.Collections;
+using UnityEngine;
+using SelraNex;
+
+/// <summary>
+/// The battle of the pushed fleets: the two camps meet pair by pair; each side of a pair fires its
+/// volleys in the square view until one of them has no ship left, and the battle ends when a camp
+/// has none.
+/// </summary>
+public class Battle : MonoBehaviour {
+	public ArrayList fleets = new ArrayList();
+	public bool isEnd = true;
+	public bool isK;
+	public bool attackerWon;
+	public int rounds;//方阵次数
+	public ConfirmLogicDelegate endCallback;
+	public const int volleys = 3;//每次方阵的齐射
+	bool isPlayNext;
+	Fleet shooter;
+
+	public void begin(bool isK, ArrayList xfleets) {
+		foreach (Fleet f in fleets) Destroy(f.gameObject);
+		fleets.Clear();
+		this.isK = isK;
+		isEnd = false;
+		rounds = 0;
+		SkillPoolAll.init();
+		int attackCamp = xfleets.Count > 0 ? ((XFleet)xfleets[0]).campId : 0;
+		foreach (XFleet xf in xfleets) {
+			int jcid = 1;
+			foreach (XBerth b in xf.berths) if (b.jcid > 0) { jcid = b.jcid > 23 ? b.jcid - 23 : b.jcid; break; }
+			GameObject go = Instantiate(Resources.Load("fight/newShip/ship_" + jcid, typeof(GameObject))) as GameObject;
+			go.name = xf.mz;
+			go.transform.parent = transform;
+			go.transform.localPosition = new Vector3(xf.x, 0, xf.y);
+			Fleet f = go.GetComponent<Fleet>();
+			f.attr.xfleet = xf;
+			foreach (XBerth b in xf.berths) {
+				Berth berth = new Berth();
+				berth.pos = b.pos; berth.jcid = b.jcid; berth.num = b.num;
+				f.attr.berths[b.pos] = berth;
+			}
+			f.camp.isAttacker = xf.campId == attackCamp;
+			fleets.Add(f);
+		}
+		Main.showTopPanel(NPanelNewBattle.self);
+		isPlayNext = true;
+	}
+
+	void Update() {
+		if (!isPlayNext) return;
+		isPlayNext = false;
+		playNext();
+	}
+
+	/// <summary>The first fleet of the camp with a ship left.</summary>
+	Fleet firstAlive(bool isAttacker) {
+		foreach (Fleet f in fleets)
+			if (f.camp.isAttacker == isAttacker && !isSunk(f.attr.xfleet)) return f;
+		return null;
+	}
+
+	void playNext() {
+		Fleet a = firstAlive(true), d = firstAlive(false);
+		if (a == null || d == null) {
+			end(a != null);
+			return;
+		}
+		// A new pair opens with the attacker; within a pair the sides take turns.
+		if (shooter == null || (shooter != a && shooter != d)) shooter = a;
+		else shooter = shooter == a ? d : a;
+		a.target = d;
+		d.target = a;
+		rounds++;
+		BattleCfg.self.squares.begin(shooter, fightRecords(shooter.attr.xfleet, shooter.target.attr.xfleet),
+			onSquaresEnd, shooter.attr.xfleet.berths, shooter.target.attr.xfleet.berths);
+	}
+
+	void onSquaresEnd(object obj) {
+		isPlayNext = true;
+	}
+
+	void end(bool attackerWon) {
+		isEnd = true;
+		this.attackerWon = attackerWon;
+		SkillPoolAll.clean();
+		Debug.Log("battle end, attacker won: " + attackerWon);
+		if (endCallback != null) endCallback(this);
+	}
+
+	/// <summary>A berth counts while it has a ship type of the table, crew and durability.</summary>
+	static bool isAlive(XBerth b, double durable) {
+		return b.jcid > 0 && b.num > 0 && durable > 0 && JcEntity.getByKey(b.jcid) != null;
+	}
+
+	public static bool isSunk(XFleet xf) {
+		foreach (XBerth b in xf.berths) if (b.durable2 > 1 && isAlive(b, b.durable2)) return false;
+		return true;
+	}
+
+	/// <summary>
+	/// The volleys of one side: every ship left fires at the targets BattleSquares gives it; a shot
+	/// does the shooters' mean attack (gjl times count, with attackGain) less the target's defence
+	/// (fyl times count, with defenseGain), at least 1.
+	/// </summary>
+	public static ArrayList fightRecords(XFleet from, XFleet to) {
+		ArrayList records = new ArrayList();
+		Hashtable left = new Hashtable();
+		foreach (XBerth b in to.berths) left[b.pos] = b.durable2 > 1 ? b.durable2 : 0;
+		for (int v = 0; v < volleys; v++) {
+			BattleSquares.FightEachTime fight = new BattleSquares.FightEachTime();
+			fight.isAttacker = true;
+			fight.hurt = NewMap.create();
+			double attack = 0;
+			foreach (XBerth b in from.berths) {
+				if (b.durable2 <= 1 || !isAlive(b, b.durable2)) continue;
+				fight.pos1List.Add(b.pos);
+				attack += JcEntity.getByKey(b.jcid).gjl * b.num * (1 + from.attackGain);
+			}
+			foreach (XBerth b in to.berths) {
+				if (!isAlive(b, (double)left[b.pos])) continue;
+				fight.pos2List.Add(b.pos);
+				Jc jc = JcEntity.getByKey(b.jcid);
+				fight.hurt[b.pos] = Math.Max(1.0, Math.Floor(attack / fight.pos1List.Count - jc.fyl * b.num * (1 + to.defenseGain)));
+			}
+			if (fight.pos1List.Count == 0 || fight.pos2List.Count == 0) break;
+			records.Add(fight);
+			for (int m = 0; m < fight.pos1List.Count; m++)
+				foreach (int pos in targetPos(fight, m)) {
+					double d = (double)left[pos] - (double)fight.hurt[pos];
+					left[pos] = d / (JcEntity.getByKey(((XBerth)berthAt(to, pos)).jcid).nj * ((XBerth)berthAt(to, pos)).num) < 0.01 ? 0 : d;
+				}
+		}
+		return records;
+	}
+
+	/// <summary>The targets of attacker i, as BattleSquares.getTargetPos gives them.</summary>
+	static ArrayList targetPos(BattleSquares.FightEachTime fight, int i) {
+		ArrayList arr = new ArrayList(), p1 = fight.pos1List, p2 = fight.pos2List;
+		if (p1.Count <= p2.Count) for (int m = 1; m * p1.Count <= p2.Count; m++) arr.Add(p2[i + (m - 1) * p1.Count]);
+		else if (p2.Count > 0) arr.Add(p2[i % p2.Count]);
+		return arr;
+	}
+
+	static XBerth berthAt(XFleet xf, int pos) {
+		foreach (XBerth b in xf.berths) if (b.pos == pos) return b;
+		return null;
+	}
+
+	/// <summary>Every fleet shows its texts again after the square view.</summary>
+	public void showUI() {
+		foreach (Fleet f in fleets) f.isShowText = true;
+	}
+
+	/// <summary>The camera looks at the fleet, or at the battle's centre for null.</summary>
+	public void lookAt(Transform t) {
+		BattleCfg.self.lookatTarget.parent = t != null ? t : transform;
+		BattleCfg.self.lookatTarget.localPosition = Vector3.zero;
+	}
+}
