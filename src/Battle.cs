@@ -85,6 +85,7 @@ public class Battle : MonoBehaviour {
 		isEnd = true;
 		this.attackerWon = attackerWon;
 		SkillPoolAll.clean();
+		CannonBallPoolAll.clean();
 		Debug.Log("battle end, attacker won: " + attackerWon);
 		if (endCallback != null) endCallback(this);
 	}

@@ -40,4 +40,17 @@ public class CannonBallPoolAll {
 		case 8: pool8.returnObject(obj); break;
 		}
 	}
+
+	/// <summary>Destroys the pooled balls at the battle's end.</summary>
+	public static void clean() {
+		pool0.ClearAndDestroy();
+		pool1.ClearAndDestroy();
+		pool2.ClearAndDestroy();
+		pool3.ClearAndDestroy();
+		pool4.ClearAndDestroy();
+		pool5.ClearAndDestroy();
+		pool6.ClearAndDestroy();
+		pool7.ClearAndDestroy();
+		pool8.ClearAndDestroy();
+	}
 }

@@ -6,6 +6,13 @@ using UnityEngine;
 public static class NGUIPublic {
 
 	/// <summary>
+	/// The text of a name as the game shows it (the names arrive as they are shown here).
+	/// </summary>
+	public static string ToJPString (string s) {
+		return s;
+	}
+
+	/// <summary>
 	/// The atlases name the captains' faces, the props' and the ports' icons by their ids.
 	/// </summary>
 	public static void setCaptainIcon (UISprite sprite, int iconID) {

@@ -4,4 +4,8 @@
 public class SubBuildingBaseInfo {
 	public int buildingID;
 	public int currlev;
+	public string nextlevdesc = string.Empty;
+	public System.Collections.ArrayList preconditionInfor;
+	public long upgradeNeedSilver;
+	public long upgradeNeedTime;
 }

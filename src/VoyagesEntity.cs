@@ -37,6 +37,24 @@ public static class VoyagesEntity {
 		return false;
 	}
 
+	/// <summary>
+	/// Puts each voyage in, in place of the one of the same captain.
+	/// </summary>
+	public static void sync (ArrayList list) {
+		foreach (VoyageItem v in list) {
+			VoyageItem old = getSelfByKey (v.captainId);
+			if (old != null) all.Remove (old);
+			all.Add (v);
+		}
+	}
+
+	public static VoyageItem getSelfByKey (int captainId) {
+		foreach (VoyageItem v in all) {
+			if (v.yhid1 == YhEntity.yh.id && v.captainId == captainId) return v;
+		}
+		return null;
+	}
+
 	public static bool isUnderFire () {
 		return getEnemyAll ().Count > 0;
 	}

@@ -86,5 +86,6 @@ namespace SeaGlobal {
 		/// dockyard).
 		/// </summary>
 		public static object buildingFeatures;
+		public static SubBuildingBaseInfo buildingBaseInfor;
 	}
 }

@@ -10,5 +10,17 @@ namespace SelraNex {
 		public int mtid2;
 		public int fightId;
 		public int state;
+		public string captainMz = string.Empty;
+		public int lvl;
+		public int mtid1;
+		public string mtmz1 = string.Empty;
+		public string departureTime = string.Empty;
+		public string yhmz2 = string.Empty;
+		public string mtmz2 = string.Empty;
+		public int tonnage;
+		public string arriveTime = string.Empty;
+		public int routeId;
+		public int type;
+		public int cmd;
 	}
 }

@@ -304,19 +304,24 @@ namespace Player
 			Child(sq.PanelMask.transform, "Tween").AddComponent<TweenScale>();
 			sq.Panel_瞄准.AddComponent<FTReposition>();
 			Screen(GameObject.Find("NGUIGlobalFight").transform, typeof(NPanelNewBattle));
-			for (int i = 1; i <= 23; i++) Asset("fight/newShip/ship_" + i).AddComponent<Fleet>();
+			for (int i = 1; i <= 23; i++) Asset<Fleet>("fight/newShip/ship_" + i);
 			Ball("prefab/newCannonball");
 			for (int i = 1; i <= 8; i++) Ball("fight/skillAndLineup/paodan/PAODAN_" + i);
-			for (int i = 1; i <= 13; i++) Asset("fight/skillAndLineup/JINENG/skill_" + i).AddComponent<AnimationProc>();
-			for (int i = 1; i <= 12; i++) Asset("fight/skillAndLineup/ZHENXING/zhenxing_" + i).AddComponent<AnimationProc>();
+			for (int i = 1; i <= 13; i++) Asset<AnimationProc>("fight/skillAndLineup/JINENG/skill_" + i);
+			for (int i = 1; i <= 12; i++) Asset<AnimationProc>("fight/skillAndLineup/ZHENXING/zhenxing_" + i);
 		}
 
-		static GameObject Asset(string path) { return (GameObject)Resources.Load(path, typeof(GameObject)); }
+		// The prefab of the path with its component (once: the scene may be built again).
+		static T Asset<T>(string path) where T : Component
+		{
+			GameObject go = (GameObject)Resources.Load(path, typeof(GameObject));
+			return go.GetComponent<T>() ?? go.AddComponent<T>();
+		}
 
 		// A cannonball: its speed runs 0 to 1 and its height rises and falls over the flight.
 		static void Ball(string path)
 		{
-			MyCannonball ball = Asset(path).AddComponent<MyCannonball>();
+			MyCannonball ball = Asset<MyCannonball>(path);
 			ball.speedCurve = new AnimationCurve(new Keyframe(0, 0), new Keyframe(0.9f, 1));
 			ball.heightCurve = new AnimationCurve(new Keyframe(0, 0), new Keyframe(0.45f, 0.5f), new Keyframe(0.9f, 0));
 		}

@@ -42,4 +42,25 @@ public class BattleTests
         Assert.Equal(1, BattleCfg.self.battle.rounds);
         Leave();
     }
+
+    // The recorded battle of the novice guide plays through onPushBattle, engagement by engagement.
+    [Fact]
+    public void RecordedBattlePlaysThroughOnPushBattleToItsEnd()
+    {
+        SignIn();
+        bool ended = false;
+        BattleCfg.self.battle.endCallback = o => ended = true;
+        GConfig.setFightData();
+        Until(() => BattleCfg.self.battle.fleets.Count == 7);
+        for (int r = 1; !ended; r++) Until(() => ended || BattleCfg.self.battle.rounds > r);
+        Assert.True(BattleCfg.self.battle.rounds > 1);
+        bool attackers = false, defenders = false;
+        foreach (Fleet f in BattleCfg.self.battle.fleets) {
+            if (f.camp.isAttacker) attackers |= !Battle.isSunk(f.attr.xfleet);
+            else defenders |= !Battle.isSunk(f.attr.xfleet);
+        }
+        Assert.True(attackers != defenders);
+        Assert.Equal(attackers, BattleCfg.self.battle.attackerWon);
+        Leave();
+    }
 }
