@@ -14,6 +14,12 @@ public class AnimationProc : MonoBehaviour {
 	}
 
 	void finish() {
-		if (receiver != null) receiver.SendMessage(functionName, gameObject, SendMessageOptions.DontRequireReceiver);
+		// The receiver (a spent cannonball) is inactive by now, which SendMessage skips: the call goes
+		// to its scripts directly.
+		if (receiver == null) return;
+		foreach (MonoBehaviour mb in receiver.GetComponents<MonoBehaviour>()) {
+			System.Reflection.MethodInfo m = mb.GetType().GetMethod(functionName, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic);
+			if (m != null) m.Invoke(mb, new object[] { gameObject });
+		}
 	}
 }

@@ -63,4 +63,89 @@ public class BattleTests
         Assert.Equal(attackers, BattleCfg.self.battle.attackerWon);
         Leave();
     }
+
+    // BattleSquares.getTargetPos: fewer attackers take every n-th target, more wrap round, none gives no shots.
+    [Fact]
+    public void TargetsAreSharedOutByAttackerIndex()
+    {
+        BattleSquares sq = new GameObject("sq").AddComponent<BattleSquares>();
+        var field = typeof(BattleSquares).GetField("currAttack", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+        var get = typeof(BattleSquares).GetMethod("getTargetPos", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+        string Targets(int[] p1, int[] p2, int i)
+        {
+            var fight = new BattleSquares.FightEachTime();
+            fight.pos1List.AddRange(p1);
+            fight.pos2List.AddRange(p2);
+            field.SetValue(sq, fight);
+            return string.Join(",", ((ArrayList)get.Invoke(sq, new object[] { i })).ToArray());
+        }
+        Assert.Equal("1,3", Targets(new[] { 5, 6 }, new[] { 1, 2, 3, 4, 9 }, 0));
+        Assert.Equal("2,4", Targets(new[] { 5, 6 }, new[] { 1, 2, 3, 4, 9 }, 1));
+        Assert.Equal("7", Targets(new[] { 1, 2, 3 }, new[] { 7, 8 }, 2));
+        Assert.Equal("", Targets(new[] { 1, 2 }, new int[0], 1));
+        UnityEngine.Object.Destroy(sq.gameObject);
+    }
+
+    // A fleet-to-fleet shot lands on the target, plays the defence skill, returns it to its pool and
+    // calls back; a point-to-point shot lands on its point.
+    [Fact]
+    public void CannonballFliesLandsAndReturnsItsSkillEffect()
+    {
+        NewStart();
+        Fleet from = ((GameObject)UnityEngine.Object.Instantiate(Resources.Load("fight/newShip/ship_1", typeof(GameObject)))).GetComponent<Fleet>();
+        Fleet to = ((GameObject)UnityEngine.Object.Instantiate(Resources.Load("fight/newShip/ship_2", typeof(GameObject)))).GetComponent<Fleet>();
+        to.transform.position = new Vector3(10, 0, 20);
+        SkillPoolAll.init();
+        MyCannonball ball = CannonBallPoolAll.borrowObj(0);
+        object back = null;
+        ball.fire(0, o => back = o, 5.0, from, to, 1, 0.5f, true, false);
+        Until(() => back != null);
+        Assert.Same(ball, back);
+        Assert.Equal(5.0, ball.callbackParam);
+        GameObject skill = to.transform.GetChild(to.transform.childCount - 1).gameObject;
+        Assert.NotNull(skill.GetComponent<AnimationProc>());
+        Until(() => skill.transform.parent != to.transform);
+        Assert.False(skill.active);
+        Assert.Same(BattleCfg.self.battle.transform.parent, skill.transform.parent);
+        Assert.Null(SkillPoolAll.borrowObj(14));
+        CannonBallPoolAll.returnObj(0, ball);
+        Assert.Same(ball, CannonBallPoolAll.borrowObj(0));
+        Assert.Null(CannonBallPoolAll.borrowObj(9));
+
+        bool called = false;
+        ball.fire(0, o => called = true, 0f, Vector3.zero, new Vector3(7, 0, 5), 0f, false, true);
+        Until(() => ball.transform.position.y == -100);
+        Assert.False(called);
+        Leave();
+    }
+
+    // The novice guide's staging puts its data where the screens read it.
+    [Fact]
+    public void StagingPutsItsDataWhereTheScreensReadIt()
+    {
+        SignIn();
+        GConfig.setBuildingData_ZCC_4();
+        Assert.Equal(4, GlobalMemoryVar.buildingBaseInfor.buildingID);
+        GConfig.setShipNumber();
+        Assert.Equal(2, ((SubProductInfor)((SubDockyardFeature)GlobalMemoryVar.buildingFeatures).shipList[0]).hadnumbercurrlev);
+        GConfig.setEquipageData();
+        Assert.True(EquipageEntity.vars.ContainsKey(9999));
+        GConfig.releaseEquipageData();
+        Assert.False(EquipageEntity.vars.ContainsKey(9999));
+        GConfig.setVoyageData();
+        Assert.True(VoyagesEntity.isHadVoyage());
+        SubCaptain cap = (SubCaptain)CaptainsEntity.getAll()[0];
+        GConfig.chgVoyageStatus(6);
+        Assert.Equal(6, VoyagesEntity.getSelfByKey(cap.captainID).state);
+        Assert.Equal(1, cap.stat);
+        GConfig.setPropData();
+        Assert.Contains(PropsEntity.all.ToArray(), p => ((NPropItem)p).type == DjlxEntity.id("礼包") && ((NPropItem)p).type > 0);
+        int hots = MarketEntity.hots.Count;
+        GConfig.setMarketData();
+        Assert.Equal(700, YhEntity.yh.jb);
+        Assert.Equal(hots + 1, MarketEntity.hots.Count);
+        MarketEntity.hots.RemoveAt(hots);
+        VoyagesEntity.all.Clear();
+        Leave();
+    }
 }
