@@ -6,7 +6,7 @@ using UnityEngine;
 public class NPanelNewBattle : NGUISeaPanel {
 	public static NPanelNewBattle self;
 	public GameObject PanelMiniMapContent;
-	public Fleet squareFleet;
+	Fleet squareFleet;
 
 	public NPanelNewBattle() {
 		self = this;

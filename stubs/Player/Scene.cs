@@ -304,6 +304,7 @@ namespace Player
 			Child(sq.PanelMask.transform, "Tween").AddComponent<TweenScale>();
 			sq.Panel_瞄准.AddComponent<FTReposition>();
 			Screen(GameObject.Find("NGUIGlobalFight").transform, typeof(NPanelNewBattle));
+			new GameObject("GConfig").AddComponent<Staging>();
 			for (int i = 1; i <= 23; i++) Asset<Fleet>("fight/newShip/ship_" + i);
 			Ball("prefab/newCannonball");
 			for (int i = 1; i <= 8; i++) Ball("fight/skillAndLineup/paodan/PAODAN_" + i);
@@ -378,5 +379,11 @@ namespace Player
 				box.AddComponent<UICheckbox>().radioButtonRoot = group;
 			}
 		}
+	
+	// Stands in for the novice guide that stages its data: `send GConfig Call setFightData` calls that GConfig setter.
+	public class Staging : MonoBehaviour
+	{
+		void Call(string name) { typeof(GConfig).GetMethod(name).Invoke(null, null); }
 	}
+}
 }
