@@ -76,6 +76,7 @@ namespace Player
 			Captains(run.transform);
 			MarketScreens(run.transform);
 			TaskSettingChat();
+			BattleScene();
 			for (int i = 0; i < run.transform.childCount; i++) run.transform.GetChild(i).gameObject.active = false;
 		}
 
@@ -299,6 +300,41 @@ namespace Player
 			cell.gameObject.AddComponent<BoxCollider>();
 		}
 
+		// The battle scene (BattleCfg with its battle and square view) and the prefabs of its Resources folder.
+		public static void BattleScene()
+		{
+			BattleCfg cfg = new GameObject("BattleCfg").AddComponent<BattleCfg>();
+			cfg.lookatTarget.gameObject.AddComponent<FTReposition>();
+			cfg.camera.gameObject.AddComponent<SmoothFollowNoRotation>();
+			BattleSquares sq = cfg.squares;
+			sq.OutMaskShip1.gameObject.AddComponent<UIFollowTarget>();
+			sq.OutMaskShip2.gameObject.AddComponent<UIFollowTarget>();
+			Child(sq.PanelMask.transform, "Tween").AddComponent<TweenScale>();
+			sq.Panel_瞄准.AddComponent<FTReposition>();
+			Screen(GameObject.Find("NGUIGlobalFight").transform, typeof(NPanelNewBattle));
+			new GameObject("GConfig").AddComponent<Staging>();
+			for (int i = 1; i <= 23; i++) Asset<Fleet>("fight/newShip/ship_" + i);
+			Ball("prefab/newCannonball");
+			for (int i = 1; i <= 8; i++) Ball("fight/skillAndLineup/paodan/PAODAN_" + i);
+			for (int i = 1; i <= 13; i++) Asset<AnimationProc>("fight/skillAndLineup/JINENG/skill_" + i);
+			for (int i = 1; i <= 12; i++) Asset<AnimationProc>("fight/skillAndLineup/ZHENXING/zhenxing_" + i);
+		}
+
+		// The prefab of the path with its component (once: the scene may be built again).
+		static T Asset<T>(string path) where T : Component
+		{
+			GameObject go = (GameObject)Resources.Load(path, typeof(GameObject));
+			return go.GetComponent<T>() ?? go.AddComponent<T>();
+		}
+
+		// A cannonball: its speed runs 0 to 1 and its height rises and falls over the flight.
+		static void Ball(string path)
+		{
+			MyCannonball ball = Asset<MyCannonball>(path);
+			ball.speedCurve = new AnimationCurve(new Keyframe(0, 0), new Keyframe(0.9f, 1));
+			ball.heightCurve = new AnimationCurve(new Keyframe(0, 0), new Keyframe(0.45f, 0.5f), new Keyframe(0.9f, 0));
+		}
+
 		static Component Screen(Transform parent, Type t)
 		{
 			GameObject go = new GameObject(t.Name.StartsWith("NPanel") ? t.Name.Substring(1) : t.Name);
@@ -351,5 +387,11 @@ namespace Player
 				box.AddComponent<UICheckbox>().radioButtonRoot = group;
 			}
 		}
+	
+	// Stands in for the novice guide that stages its data: `send GConfig Call setFightData` calls that GConfig setter.
+	public class Staging : MonoBehaviour
+	{
+		void Call(string name) { typeof(GConfig).GetMethod(name).Invoke(null, null); }
 	}
+}
 }

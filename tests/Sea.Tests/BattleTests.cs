@@ -1,0 +1,151 @@
+using System.Collections;
+using SeaGlobal;
+using SelraNex;
+using UnityEngine;
+using Xunit;
+using static Game;
+
+// The pushed battle: its fleets meet in the square view until one camp has no ship left.
+[Collection("Scene")]
+public class BattleTests
+{
+    static XFleet Fleet(int camp, int jcid, int num, double durable, params int[] poses)
+    {
+        XFleet f = new XFleet();
+        f.campId = camp;
+        f.mz = "F" + camp;
+        f.berths = new ArrayList();
+        foreach (int pos in poses) {
+            XBerth b = new XBerth();
+            b.pos = pos; b.jcid = jcid; b.num = num; b.durable2 = durable;
+            f.berths.Add(b);
+        }
+        return f;
+    }
+
+    [Fact]
+    public void PushedBattlePlaysItsSquaresUntilACampHasNoShipLeft()
+    {
+        SignIn();
+        XFleet strong = Fleet(1, 3, 2, 600, 1, 5), weak = Fleet(2, 1, 1, 100, 2, 4, 6);
+        bool ended = false;
+        BattleCfg.self.battle.endCallback = o => ended = true;
+        GlobalMemoryVar.newDisp.onPushBattle(false, new ArrayList { strong, weak });
+        // The square view opens with the ships on their grids and markers on the empty slots.
+        Until(() => BattleCfg.self.squares.squareRoot.transform.childCount == 18);
+        Until(() => BattleCfg.self.squares.mCamera.rect.width >= 1);
+        Until(() => ended);
+        Assert.True(BattleCfg.self.battle.attackerWon);
+        // Each shot does 2 x 90 attack less 20 defence: the weak ships are sunk, the strong untouched.
+        foreach (XBerth b in weak.berths) Assert.Equal(0, b.durable2);
+        foreach (XBerth b in strong.berths) Assert.Equal(600, b.durable2);
+        Assert.Equal(1, BattleCfg.self.battle.rounds);
+        Leave();
+    }
+
+    // The recorded battle of the novice guide plays through onPushBattle, engagement by engagement.
+    [Fact]
+    public void RecordedBattlePlaysThroughOnPushBattleToItsEnd()
+    {
+        SignIn();
+        bool ended = false;
+        BattleCfg.self.battle.endCallback = o => ended = true;
+        GConfig.setFightData();
+        Until(() => BattleCfg.self.battle.fleets.Count == 7);
+        for (int r = 1; !ended; r++) Until(() => ended || BattleCfg.self.battle.rounds > r);
+        Assert.True(BattleCfg.self.battle.rounds > 1);
+        bool attackers = false, defenders = false;
+        foreach (Fleet f in BattleCfg.self.battle.fleets) {
+            if (f.camp.isAttacker) attackers |= !Battle.isSunk(f.attr.xfleet);
+            else defenders |= !Battle.isSunk(f.attr.xfleet);
+        }
+        Assert.True(attackers != defenders);
+        Assert.Equal(attackers, BattleCfg.self.battle.attackerWon);
+        Leave();
+    }
+
+    // BattleSquares.getTargetPos: fewer attackers take every n-th target, more wrap round, none gives no shots.
+    [Fact]
+    public void TargetsAreSharedOutByAttackerIndex()
+    {
+        BattleSquares sq = new GameObject("sq").AddComponent<BattleSquares>();
+        var field = typeof(BattleSquares).GetField("currAttack", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+        var get = typeof(BattleSquares).GetMethod("getTargetPos", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+        string Targets(int[] p1, int[] p2, int i)
+        {
+            var fight = new BattleSquares.FightEachTime();
+            fight.pos1List.AddRange(p1);
+            fight.pos2List.AddRange(p2);
+            field.SetValue(sq, fight);
+            return string.Join(",", ((ArrayList)get.Invoke(sq, new object[] { i })).ToArray());
+        }
+        Assert.Equal("1,3", Targets(new[] { 5, 6 }, new[] { 1, 2, 3, 4, 9 }, 0));
+        Assert.Equal("2,4", Targets(new[] { 5, 6 }, new[] { 1, 2, 3, 4, 9 }, 1));
+        Assert.Equal("7", Targets(new[] { 1, 2, 3 }, new[] { 7, 8 }, 2));
+        Assert.Equal("", Targets(new[] { 1, 2 }, new int[0], 1));
+        UnityEngine.Object.Destroy(sq.gameObject);
+    }
+
+    // A fleet-to-fleet shot lands on the target, plays the defence skill, returns it to its pool and
+    // calls back; a point-to-point shot lands on its point.
+    [Fact]
+    public void CannonballFliesLandsAndReturnsItsSkillEffect()
+    {
+        NewStart();
+        Fleet from = ((GameObject)UnityEngine.Object.Instantiate(Resources.Load("fight/newShip/ship_1", typeof(GameObject)))).GetComponent<Fleet>();
+        Fleet to = ((GameObject)UnityEngine.Object.Instantiate(Resources.Load("fight/newShip/ship_2", typeof(GameObject)))).GetComponent<Fleet>();
+        to.transform.position = new Vector3(10, 0, 20);
+        SkillPoolAll.init();
+        MyCannonball ball = CannonBallPoolAll.borrowObj(0);
+        object back = null;
+        ball.fire(0, o => back = o, 5.0, from, to, 1, 0.5f, true, false);
+        Until(() => back != null);
+        Assert.Same(ball, back);
+        Assert.Equal(5.0, ball.callbackParam);
+        GameObject skill = to.transform.GetChild(to.transform.childCount - 1).gameObject;
+        Assert.NotNull(skill.GetComponent<AnimationProc>());
+        Until(() => skill.transform.parent != to.transform);
+        Assert.False(skill.active);
+        Assert.Same(BattleCfg.self.battle.transform.parent, skill.transform.parent);
+        Assert.Null(SkillPoolAll.borrowObj(14));
+        CannonBallPoolAll.returnObj(0, ball);
+        Assert.Same(ball, CannonBallPoolAll.borrowObj(0));
+        Assert.Null(CannonBallPoolAll.borrowObj(9));
+
+        bool called = false;
+        ball.fire(0, o => called = true, 0f, Vector3.zero, new Vector3(7, 0, 5), 0f, false, true);
+        Until(() => ball.transform.position.y == -100);
+        Assert.False(called);
+        Leave();
+    }
+
+    // The novice guide's staging puts its data where the screens read it.
+    [Fact]
+    public void StagingPutsItsDataWhereTheScreensReadIt()
+    {
+        SignIn();
+        GConfig.setBuildingData_ZCC_4();
+        Assert.Equal(4, GlobalMemoryVar.buildingBaseInfor.buildingID);
+        GConfig.setShipNumber();
+        Assert.Equal(2, ((SubProductInfor)((SubDockyardFeature)GlobalMemoryVar.buildingFeatures).shipList[0]).hadnumbercurrlev);
+        GConfig.setEquipageData();
+        Assert.True(EquipageEntity.vars.ContainsKey(9999));
+        GConfig.releaseEquipageData();
+        Assert.False(EquipageEntity.vars.ContainsKey(9999));
+        GConfig.setVoyageData();
+        Assert.True(VoyagesEntity.isHadVoyage());
+        SubCaptain cap = (SubCaptain)CaptainsEntity.getAll()[0];
+        GConfig.chgVoyageStatus(6);
+        Assert.Equal(6, VoyagesEntity.getSelfByKey(cap.captainID).state);
+        Assert.Equal(1, cap.stat);
+        GConfig.setPropData();
+        Assert.Contains(PropsEntity.all.ToArray(), p => ((NPropItem)p).type == DjlxEntity.id("礼包") && ((NPropItem)p).type > 0);
+        int hots = MarketEntity.hots.Count;
+        GConfig.setMarketData();
+        Assert.Equal(700, YhEntity.yh.jb);
+        Assert.Equal(hots + 1, MarketEntity.hots.Count);
+        MarketEntity.hots.RemoveAt(hots);
+        VoyagesEntity.all.Clear();
+        Leave();
+    }
+}
