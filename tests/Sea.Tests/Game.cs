@@ -78,7 +78,7 @@ static class Game
             new Thread(() => Server.Main(new[] { "--data", data })) { IsBackground = true }.Start();
             SpinWait.SpinUntil(() => Server.host != null, 10000);
             serverPort = Config.port;
-            // The tests send the pushes themselves (Push); timed ones would come during later tests.
+            // The tests send the pushes themselves (Push): none comes by time.
             lock (Server.data) {
                 Server.data["pushes"] = new JsonArray();
                 player = Server.player.DeepClone();
