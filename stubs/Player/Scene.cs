@@ -59,6 +59,7 @@ namespace Player
 			toast.AddComponent<NToast>();
 
 			new GameObject("EEFNManager").AddComponent<EEFNManager>();
+			new GameObject("LJlogin").AddComponent<com.bravalin.channel.ChannelLJ>();
 			new GameObject("JPushManager").AddComponent<JPushManager>();
 			new GameObject("PushNotificationsIOS").AddComponent<PushNotificationsIOS>();
 			new GameObject("NGUIGlobalSplash").AddComponent<NGUIGlobalSplash>();

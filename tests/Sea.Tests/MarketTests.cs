@@ -27,8 +27,8 @@ public class MarketTests
         XTexts.path = texts;
         MarketEntity.hadContent = false;
         try {
-            SignIn(p => p["yh"]["jb"] = gold);
             Config.Channel = channel;
+            SignIn(p => p["yh"]["jb"] = gold);
             test();
         } finally {
             Config.Channel = oldChannel;
@@ -190,16 +190,22 @@ public class MarketTests
             Click(Pay + "PanelGoods/Goods0");
             Until(() => Shown("PanelToast") && Toast() == "Failed unpaid 30000901 x1");
             Assert.Equal(orders + 1, Orders());
-            LocalDataService.IsLJChannel = true;
-            Config.Channel = "lj";
-            try {
-                Click("PanelPayment/ButtonClose");
-                Click("PanelMarket/ButtonRecharge");
-                Click(Pay + "PanelGoods/Goods0");
-            } finally { LocalDataService.IsLJChannel = false; }
-            Until(() => Orders() == orders + 2);
-            Assert.Equal(1000, YhEntity.gold());
         });
+        RuntimePlatform platform = Application.platform;
+        Application.platform = RuntimePlatform.Android;
+        LocalDataService.IsLJChannel = true;
+        try {
+            Run(1000, "lj", () => {
+                OpenPayment();
+                int orders = Orders();
+                Click(Pay + "PanelGoods/Goods0");
+                Until(() => Orders() == orders + 1);
+                Assert.Equal(1000, YhEntity.gold());
+            });
+        } finally {
+            LocalDataService.IsLJChannel = false;
+            Application.platform = platform;
+        }
     }
 
     [Fact]

@@ -20,7 +20,14 @@ namespace com.bravalin.channel {
 			return string.Empty;
 		}
 
+		// The MM SDK starts with the game on this channel; it has no sign-in of its own, so once it
+		// is up the server list is asked for (SStart skips it on mob.mm).
+		void Start () {
+			if (SeaPublic.Config.Channel.Equals ("mob.mm")) MMBilling.Init (gameObject.name);
+		}
+
 		public void OnInitSuccess (string result) {
+			SStart.getServerList = true;
 		}
 
 		public void OnLoginSuccess (string result) {
