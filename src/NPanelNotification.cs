@@ -7,4 +7,10 @@ public class NPanelNotification : NGUISeaPanel {
 	public NPanelNotification () {
 		self = this;
 	}
+
+	// Once shown and closed, the notices are read: the port opens this screen again only for new ones.
+	public override void hidePanel () {
+		base.hidePanel ();
+		SeaGlobal.GlobalMemoryVar.notices = new string[0];
+	}
 }

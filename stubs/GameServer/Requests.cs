@@ -56,7 +56,7 @@ namespace GameServer {
 					player ["deviceToken"] = str (r, "deviceToken");
 				}
 				player ["platformUser"] = str (r, "platformUser");
-				c.sync ();
+				c.sync (true);
 				c.answer ("code", 0);
 				pushes (c);
 			},

@@ -240,12 +240,13 @@ namespace GameServer {
 		}
 
 		/// <summary>
-		/// Pushes sync with the player's data: every field of the player but the account's.
+		/// Pushes sync with the player's data: every field of the player but the account's; the
+		/// notices only with the sign-in.
 		/// </summary>
-		public void sync () {
+		public void sync (bool signIn = false) {
 			NewMap body = new NewMap ();
 			foreach (KeyValuePair<string, JsonNode> kv in Server.player) {
-				if (Array.IndexOf (Server.account, kv.Key) < 0) {
+				if (Array.IndexOf (Server.account, kv.Key) < 0 && (signIn || kv.Key != "notices")) {
 					body [USocket.key (kv.Key)] = Server.toB2 (kv.Value);
 				}
 			}

@@ -389,10 +389,15 @@ namespace Player
 			}
 		}
 	
-	// Stands in for the novice guide that stages its data: `send GConfig Call setFightData` calls that GConfig setter.
+	// Stands in for the novice guide that stages its data: `send GConfig Call setFightData` calls that GConfig setter,
+	// `send GConfig Call setYhJb 700` one that takes a number.
 	public class Staging : MonoBehaviour
 	{
-		void Call(string name) { typeof(GConfig).GetMethod(name).Invoke(null, null); }
+		void Call(string call)
+		{
+			string[] w = call.Split(' ');
+			typeof(GConfig).GetMethod(w[0]).Invoke(null, w.Length > 1 ? new object[] { int.Parse(w[1]) } : null);
+		}
 	}
 }
 }

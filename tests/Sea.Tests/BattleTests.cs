@@ -119,6 +119,31 @@ public class BattleTests
         Leave();
     }
 
+    // Borrow makes the numbered effect, return reuses it, clean destroys only what waits in the
+    // pools; PStr templates fill ${i} and quote $[i].
+    [Fact]
+    public void EffectPoolsReuseReturnsAndDestroyOnlyThePooledOnes()
+    {
+        NewStart();
+        SkillPoolAll.clean();
+        CannonBallPoolAll.clean();
+        GameObject kept = SkillPoolAll.borrowObj(3), back = SkillPoolAll.borrowObj(3);
+        MyCannonball keptBall = CannonBallPoolAll.borrowObj(2), backBall = CannonBallPoolAll.borrowObj(2);
+        Assert.NotSame(kept, back);
+        SkillPoolAll.returnObj(3, back);
+        Assert.Same(back, SkillPoolAll.borrowObj(3));
+        SkillPoolAll.returnObj(3, back);
+        CannonBallPoolAll.returnObj(2, backBall);
+        SkillPoolAll.clean();
+        CannonBallPoolAll.clean();
+        FrameLoop.Step(0);
+        Assert.True(back == null && backBall == null);
+        Assert.False(kept == null || keptBall == null);
+        Assert.NotSame(back, SkillPoolAll.borrowObj(3));
+        Assert.Equal("hp=5 id=\"Hook\" 5", PStr.begin("hp=${0}").a(" id=$[1] ${0}", 5, "Hook").end(string.Empty));
+        Leave();
+    }
+
     // The novice guide's staging puts its data where the screens read it.
     [Fact]
     public void StagingPutsItsDataWhereTheScreensReadIt()

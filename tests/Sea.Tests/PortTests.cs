@@ -164,6 +164,10 @@ public class PortTests
         Until(() => !Shown("NGUIGlobalRun/PanelPortList") && Text("PanelToast/LabelMsg").Contains("Nassau"));
         Until(() => Text("PanelRunHead/LPortName") == "Nassau(Tortuga)" && Text(Board(3) + "LabelName") == "城镇 Lv2");
         Until(() => !Shown(M + 7) && Shown("S_Port/silverFull"));
+        // The notices read at sign-in do not open again in the other dock.
+        System.Diagnostics.Stopwatch inDock = System.Diagnostics.Stopwatch.StartNew();
+        Until(() => inDock.Elapsed.TotalSeconds > 2.5);
+        Assert.False(Shown("NGUIGlobalRun/PanelNotification"));
         Leave();
     }
 
