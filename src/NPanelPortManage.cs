@@ -225,6 +225,11 @@ public class NPanelPortManage : NGUISeaPanelPop
     //赌船集中收取银币
     void OnClickButtonCollectSilver()
     {
+        // The task guide's last tap.
+        if (SeaGlobal.GlobalControlVar.isTaskGuide)
+        {
+            TaskGuide.self.doFinishTaskGuide();
+        }
         // The confirm text differs depending on whether the collection costs gold or uses a free
         // VIP collection.
         int cost = 集中银币花费金币(YhEntity.yh);

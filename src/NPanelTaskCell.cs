@@ -3,7 +3,7 @@ using SeaGlobal;
 
 /// <summary>
 /// A task of the task screen: its name, description and reward; the done mark when finished. Its
-/// guide button takes the reward of a finished task.
+/// guide button takes the reward of a finished task, and starts the task guide of another.
 /// </summary>
 public class NPanelTaskCell : UIEventListener {
 	public SubRwInfo content;
@@ -25,6 +25,8 @@ public class NPanelTaskCell : UIEventListener {
 		if (content.isFinish ()) {
 			G.net ().getRwReward (content.id);
 			NHotWheel.show (20000L);
+		} else if (content.zylx > 0) {
+			TaskGuide.self.startGuide (content);
 		}
 	}
 }

@@ -35,7 +35,8 @@ public static class RwEntity {
 /// <summary>
 /// A task: its state (zt: 0 open, 1 under way, 2 done and its reward not yet taken) and, for a
 /// timed one, the milliseconds left (addtion); its kind (lx), name (mz), description (ms) and the
-/// gold its reward gives (jl).
+/// gold its reward gives (jl); where the task guide leads (zylx: TaskGuide.Fleet, TaskGuide.Silver, 0
+/// none) and the ship type a fleet task asks for (jcid).
 /// </summary>
 public class SubRwInfo {
 	public int id;
@@ -45,6 +46,8 @@ public class SubRwInfo {
 	public string mz = string.Empty;
 	public string ms = string.Empty;
 	public int jl;
+	public int zylx;
+	public int jcid;
 
 	public bool isFinish () {
 		return zt == 2;

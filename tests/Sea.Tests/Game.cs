@@ -147,5 +147,6 @@ static class Game
         FrameLoop.Step(0);
         // No state is left for the next start to find.
         GlobalMemoryVar.curStatus = null;
+        GlobalControlVar.isTaskGuide = GlobalControlVar.isNoviceGuide = false;
     }
 }

@@ -54,6 +54,23 @@ public class TaskSettingChatTests
     }
 
     [Fact]
+    public void TaskGuideLeadsTheArrowFromTheGuideButtonToCollectingSilver()
+    {
+        SignIn();
+        Click("PanelRunTail/ButtonTask");
+        Until(() => Shown(Cells + "1"));
+        Click(Cells + "1/ButtonGuide");
+        Until(() => !Shown("NGUIGlobalRun/PanelTask"));
+        foreach (string b in new[] { "PanelRunTail/ButtonMenuOther", "PanelRunTail/ButtonPortList", "PanelPortList/parent/source000/btnMange", "PanelPortManage/ButtonYunshu" }) {
+            Until(() => Shown(b + "/_taskGuideArrowFlicker_"));
+            Click(b);
+        }
+        Assert.False(GlobalControlVar.isTaskGuide);
+        Until(() => !Shown("PanelPortManage/ButtonYunshu/_taskGuideArrowFlicker_"));
+        Leave();
+    }
+
+    [Fact]
     public void SettingsSwitchMusicAndHornOpenTheirScreensAndDeleteTheAccount()
     {
         SignIn();
