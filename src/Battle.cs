@@ -2,6 +2,7 @@ using System;
 using System.Collections;
 using UnityEngine;
 using SelraNex;
+using SeaGlobal;
 
 /// <summary>
 /// The battle of the pushed fleets: the two camps meet pair by pair; each side of a pair fires its
@@ -20,8 +21,7 @@ public class Battle : MonoBehaviour {
 	Fleet shooter;
 
 	public void begin(bool isK, ArrayList xfleets) {
-		foreach (Fleet f in fleets) Destroy(f.gameObject);
-		fleets.Clear();
+		clear();
 		this.isK = isK;
 		isEnd = false;
 		rounds = 0;
@@ -44,7 +44,10 @@ public class Battle : MonoBehaviour {
 			f.camp.isAttacker = xf.campId == attackCamp;
 			fleets.Add(f);
 		}
+		// The battle's screen opens over the port, which takes no taps until it closes (SNgui).
+		GlobalMemoryVar.curStatus.changeTo(GlobalMemoryVar.sNgui);
 		Main.showTopPanel(NPanelNewBattle.self);
+		NGUITools.SetActive(BattleCfg.self.camera.gameObject, true);
 		isPlayNext = true;
 	}
 
@@ -84,10 +87,23 @@ public class Battle : MonoBehaviour {
 	void end(bool attackerWon) {
 		isEnd = true;
 		this.attackerWon = attackerWon;
+		clear();
 		SkillPoolAll.clean();
 		CannonBallPoolAll.clean();
+		// The port is back: its camera, and its screens and taps as the closed battle screen leaves SNgui.
+		NGUITools.SetActive(BattleCfg.self.camera.gameObject, false);
 		Debug.Log("battle end, attacker won: " + attackerWon);
 		if (endCallback != null) endCallback(this);
+	}
+
+	/// <summary>Clears the battle: the square view, the fleets (the camera's target first back at the centre) and the battle's screen.</summary>
+	void clear() {
+		BattleCfg.self.squares.clean();
+		lookAt(null);
+		foreach (Fleet f in fleets) Destroy(f.gameObject);
+		fleets.Clear();
+		shooter = null;
+		if (Main.topPanel() == NPanelNewBattle.self) Main.hideTopPanel();
 	}
 
 	/// <summary>A berth counts while it has a ship type of the table, crew and durability.</summary>

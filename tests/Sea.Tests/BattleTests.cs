@@ -43,24 +43,33 @@ public class BattleTests
         Leave();
     }
 
-    // The recorded battle of the novice guide plays through onPushBattle, engagement by engagement.
+    // The recorded battle of the novice guide plays through onPushBattle, engagement by engagement;
+    // at its end its screen and fleets are gone and the port answers again.
     [Fact]
-    public void RecordedBattlePlaysThroughOnPushBattleToItsEnd()
+    public void RecordedBattlePlaysToItsEndAndGivesThePortBack()
     {
         SignIn();
         bool ended = false;
         BattleCfg.self.battle.endCallback = o => ended = true;
         GConfig.setFightData();
         Until(() => BattleCfg.self.battle.fleets.Count == 7);
+        ArrayList fleets = new ArrayList(BattleCfg.self.battle.fleets);
         for (int r = 1; !ended; r++) Until(() => ended || BattleCfg.self.battle.rounds > r);
         Assert.True(BattleCfg.self.battle.rounds > 1);
         bool attackers = false, defenders = false;
-        foreach (Fleet f in BattleCfg.self.battle.fleets) {
+        foreach (Fleet f in fleets) {
             if (f.camp.isAttacker) attackers |= !Battle.isSunk(f.attr.xfleet);
             else defenders |= !Battle.isSunk(f.attr.xfleet);
         }
         Assert.True(attackers != defenders);
         Assert.Equal(attackers, BattleCfg.self.battle.attackerWon);
+        Assert.Empty(BattleCfg.self.battle.fleets);
+        Until(() => GlobalMemoryVar.curStatus is SRun);
+        Click("NGUIGlobalRun/PanelRunTail/ButtonVoyage");
+        Until(() => Shown("NGUIGlobalRun/PanelVoyage"));
+        Click("NGUIGlobalRun/PanelVoyage/ButtonClose");
+        Until(() => GlobalMemoryVar.curStatus is SRun);
+        Until(() => !Shown("NGUIGlobalFight/PanelNewBattle"));
         Leave();
     }
 
