@@ -182,6 +182,13 @@ public class CallOceanImp {
 		send ("exchangeCdKey", "code", code);
 	}
 
+	/// <summary>
+	/// The novice guide's steps done (Yh.xsbz).
+	/// </summary>
+	public void changeXsbz (int xsbz) {
+		send ("changeXsbz", "xsbz", xsbz);
+	}
+
 	#region replies and pushes
 	static Dictionary<int, MethodInfo> handlers;
 

@@ -94,6 +94,7 @@ public class SRun : AbstractState {
         }
 
         hiddenZeroLevBuilding();
+        GNoviceGuide.self.onEnterPort();
         
         // Keeps update idle until the 50 ms timer below calls doUpdate.
         isDoUpdate = false;

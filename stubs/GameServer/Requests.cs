@@ -61,6 +61,12 @@ namespace GameServer {
 				pushes (c);
 			},
 			["heartbeat"] = (c, r) => c.answer ("time", DateTimeOffset.UtcNow.ToUnixTimeMilliseconds ()),
+			// The novice guide's steps done, kept for the next sign-in; no sync, so the data the guide
+			// stages stays as the game has it.
+			["changeXsbz"] = (c, r) => {
+				player ["yh"] ["xsbz"] = num (r, "xsbz");
+				c.answer ("code", 0);
+			},
 			["changeDeviceToken"] = (c, r) => {
 				player ["deviceToken"] = str (r, "token");
 				c.answer ("code", 0);

@@ -17,6 +17,8 @@ namespace Player
 		static double lastFrame;
 		static Vector3 mouse;
 		static Touch[] lastTouches = new Touch[0];
+		// The object that has the focus (NGUI's selected object).
+		static GameObject selected;
 
 		public static int Main(string[] args)
 		{
@@ -79,10 +81,17 @@ namespace Player
 						while (clock.Elapsed.TotalSeconds < end && !Application.quitRequested) Frame();
 						break;
 					case "click":
-						// A tap, as NGUI's camera sends it: pressed, released, clicked.
+						// A tap, as NGUI's camera sends it: pressed (the object takes the focus from the one that had it),
+						// released, clicked.
 						GameObject tapped = Object(w[1]);
 						if (tapped == null) break;
 						tapped.SendMessage("OnPress", true, SendMessageOptions.DontRequireReceiver);
+						if (tapped != selected)
+						{
+							if (selected != null) selected.SendMessage("OnSelect", false, SendMessageOptions.DontRequireReceiver);
+							tapped.SendMessage("OnSelect", true, SendMessageOptions.DontRequireReceiver);
+							selected = tapped;
+						}
 						tapped.SendMessage("OnPress", false, SendMessageOptions.DontRequireReceiver);
 						tapped.SendMessage("OnClick", SendMessageOptions.DontRequireReceiver);
 						break;
@@ -102,8 +111,11 @@ namespace Player
 						break;
 					case "input":
 						UIInput field = Object(w[1])?.GetComponent<UIInput>();
-						if (field != null) field.text = Rest(line, 2);
-						else Console.WriteLine("no input field at " + w[1]);
+						if (field == null) { Console.WriteLine("no input field at " + w[1]); break; }
+						// Typed, then the keyboard's done: the field loses the focus.
+						field.text = Rest(line, 2);
+						field.gameObject.SendMessage("OnSelect", false, SendMessageOptions.DontRequireReceiver);
+						if (selected == field.gameObject) selected = null;
 						break;
 					case "mouse":
 						if (w[1] == "down" || w[1] == "up") Input.SetMouseButton(int.Parse(w[2]), w[1] == "down");

@@ -111,8 +111,8 @@ static class Game
     }
 
     // Signs a new player in, into the port, with the server's player as player.json has it (then
-    // changed by fixture), and closes the notices that open there.
-    public static void SignIn(Action<JsonNode> fixture = null)
+    // changed by fixture), and closes the notices that open there (none in the novice guide).
+    public static void SignIn(Action<JsonNode> fixture = null, bool notices = true)
     {
         NewStart();
         ServerUp();
@@ -121,6 +121,7 @@ static class Game
             fixture?.Invoke(Server.player);
         }
         Register("Drake");
+        if (!notices) return;
         // Notices a former test's port asked for come before; these come 2 s after the port opens.
         Stopwatch inPort = Stopwatch.StartNew();
         Until(() => inPort.Elapsed.TotalSeconds > 2.5 && Shown("PanelNotification/ButtonClose"));

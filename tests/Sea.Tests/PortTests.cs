@@ -285,4 +285,67 @@ public class PortTests
         Assert.IsType<SNgui>(GlobalMemoryVar.curStatus);
         Leave();
     }
+
+    // Taps OK through the talks that come (after a battle too) until a step waits for its tap.
+    static void Talk()
+    {
+        for (int i = 0; i < 2000 && !Shown("PanelAlert/ButtonOK"); i++) FrameLoop.Step(0.05f);
+        while (Shown("PanelAlert/ButtonOK")) {
+            Click("PanelAlert/ButtonOK");
+            for (int i = 0; i < 6; i++) FrameLoop.Step(0.05f);
+        }
+    }
+
+    static int Gifts() { return PropsEntity.getAll().Cast<SelraNex.NPropItem>().Count(p => p.type == DjlxEntity.id("礼包")); }
+
+    [Fact]
+    public void NoviceGuideGoesFromTheShipyardThroughItsBattlesAndThePurchaseToThePort()
+    {
+        SignIn(p => p["yh"]["xsbz"] = 0, false);
+        Until(() => GlobalControlVar.isNoviceGuide);
+        Click(M + "8/" + M + "8");
+        Click(M + "4/" + M + "4");
+        Assert.True(Shown("NGUIGlobalRun/PanelBuildingMini"));
+        Talk();
+        Click("NGUIGlobalRun/PanelBuildingMini/ButtonClose");
+        Until(() => GlobalMemoryVar.curStatus is SRun);
+        Click(M + "11/" + M + "11");
+        Click("PanelCaptainManageCollectAndTrain/grid/prefIconCaptain000");
+        Click("PanelCaptainManageMarine/parentOfCell/prefSlotCell002");
+        Until(() => Text("PanelCaptainManageSelectShip/parentOfCell/prefShipCellCaptainManage000/LabelNum") == "2");
+        Click("PanelCaptainManageSelectShip/InputNumber");
+        GameObject.Find("PanelCaptainManageSelectShip/InputNumber").GetComponent<UIInput>().text = "1";
+        FrameLoop.Step(0.05f);
+        Click("PanelCaptainManageSelectShip/ButtonSelected");
+        Talk();
+        Click("m_port_ship_00/m_port_ship_00");
+        Talk();
+        Talk();
+        Assert.Equal(6, YhEntity.yh.xsbz);
+        Click(M + "8/" + M + "8");
+        Talk();
+        Click(M + "1/" + M + "1");
+        Talk();
+        Click("m_port_ship_00/m_port_ship_00");
+        Talk();
+        Assert.Equal(new[] { "ButtonMenuOther" }, NPanelRunTail.self.GetComponentsInChildren<NGUIPubButtonClick>().Select(b => b.name));
+        Click("PanelRunTail/ButtonMenuOther");
+        Talk();
+        Click("NGUIGlobalRun/PanelMenuOther/ButtonMarket");
+        Click("PanelMarket/parentGrid/cellItem000/buttonBuy");
+        Click("PanelMarketBuy/InputNumber");
+        GameObject.Find("PanelMarketBuy/InputNumber").GetComponent<UIInput>().text = "1";
+        FrameLoop.Step(0.05f);
+        Click("PanelMarketBuy/ButtonBuy");
+        Assert.Equal(600, YhEntity.yh.jb);
+        Assert.Equal(1, Gifts());
+        Click("PanelMarket/ButtonClose");
+        Talk();
+        Click("PanelRunTail/ButtonTask");
+        Talk();
+        Until(() => Shown("PanelRunTail/ButtonVoyage"));
+        Assert.False(GlobalControlVar.isNoviceGuide);
+        Until(() => (int)GameServer.Server.player["yh"]["xsbz"] == 18);
+        Leave();
+    }
 }
