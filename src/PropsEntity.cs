@@ -17,18 +17,18 @@ public static class PropsEntity {
 	}
 
 	/// <summary>
-	/// Takes the props of the list in: one of a userDjid already held replaces it, a count of 0
-	/// drops it.
+	/// Takes the props of the list in: one already held (the same userDjid and id) gives way to it,
+	/// a count of 0 drops it; the one taken in comes first, where the novice guide's staging looks.
 	/// </summary>
 	public static void sync (ArrayList list) {
 		foreach (NPropItem p in list) {
 			for (int i = all.Count - 1; i >= 0; i--) {
-				if (((NPropItem)all [i]).userDjid == p.userDjid) {
+				if (((NPropItem)all [i]).userDjid == p.userDjid && ((NPropItem)all [i]).id == p.id) {
 					all.RemoveAt (i);
 				}
 			}
 			if (p.num > 0) {
-				all.Add (p);
+				all.Insert (0, p);
 			}
 		}
 	}
