@@ -17,13 +17,15 @@ public class Battle : MonoBehaviour {
 	public int rounds;//方阵次数
 	public ConfirmLogicDelegate endCallback;
 	public const int volleys = 3;//每次方阵的齐射
-	bool isPlayNext;
+	bool isPlayNext, isSkipped;
+	bool isShown;//本次方阵已播完
 	Fleet shooter;
+	int pairTurn;//本对交战的轮次
 
 	public void begin(bool isK, ArrayList xfleets) {
 		clear();
 		this.isK = isK;
-		isEnd = false;
+		isEnd = isSkipped = false;
 		rounds = 0;
 		SkillPoolAll.init();
 		int attackCamp = xfleets.Count > 0 ? ((XFleet)xfleets[0]).campId : 0;
@@ -64,24 +66,54 @@ public class Battle : MonoBehaviour {
 		return null;
 	}
 
+	/// <summary>
+	/// The next engagement in the square view; after a skip each one is fought out by its records at
+	/// once, until a camp has no ship left.
+	/// </summary>
 	void playNext() {
-		Fleet a = firstAlive(true), d = firstAlive(false);
-		if (a == null || d == null) {
-			end(a != null);
-			return;
+		for (;;) {
+			Fleet a = firstAlive(true), d = firstAlive(false);
+			if (a == null || d == null) {
+				end(a != null);
+				return;
+			}
+			// A new pair opens with the attacker; within a pair the sides take turns, each opening its
+			// first turn with its skills and formation against the target's second skill.
+			bool isNewPair = a.target != d;
+			shooter = !isNewPair && shooter == a ? d : a;
+			pairTurn = isNewPair ? 0 : pairTurn + 1;
+			a.target = d;
+			d.target = a;
+			rounds++;
+			XFleet from = shooter.attr.xfleet, to = shooter.target.attr.xfleet;
+			ArrayList records = fightRecords(from, to, isSkipped);
+			if (pairTurn < 2 && records.Count > 0) {
+				BattleSquares.FightEachTime first = (BattleSquares.FightEachTime)records[0];
+				first.skillID = from.mainSkill != null ? from.mainSkill.id : 0;
+				first.subSkillID = from.auxSkill != null ? from.auxSkill.id : 0;
+				first.lineupID = from.formation != null ? from.formation.id : 0;
+				first.defenseID = to.auxSkill != null ? to.auxSkill.id : 0;
+			}
+			if (!isSkipped) {
+				isShown = false;
+				BattleCfg.self.squares.begin(shooter, records, onSquaresEnd, from.berths, to.berths);
+				return;
+			}
 		}
-		// A new pair opens with the attacker; within a pair the sides take turns.
-		if (shooter == null || (shooter != a && shooter != d)) shooter = a;
-		else shooter = shooter == a ? d : a;
-		a.target = d;
-		d.target = a;
-		rounds++;
-		BattleCfg.self.squares.begin(shooter, fightRecords(shooter.attr.xfleet, shooter.target.attr.xfleet),
-			onSquaresEnd, shooter.attr.xfleet.berths, shooter.target.attr.xfleet.berths);
 	}
 
 	void onSquaresEnd(object obj) {
 		isPlayNext = true;
+	}
+
+	/// <summary>The skip button: the square view stops and the engagements left are fought out at once.</summary>
+	void OnClickSkip() {
+		if (isEnd) return;
+		isSkipped = true;
+		BattleCfg.self.squares.clean();
+		// A square view that has not fired yet is fought out too.
+		if (shooter != null && !isShown) fightRecords(shooter.attr.xfleet, shooter.target.attr.xfleet, true);
+		playNext();
 	}
 
 	void end(bool attackerWon) {
@@ -100,6 +132,10 @@ public class Battle : MonoBehaviour {
 	void clear() {
 		BattleCfg.self.squares.clean();
 		lookAt(null);
+		// The square view's camera and aim moves under way call nothing back.
+		foreach (Transform t in new Transform[] { BattleCfg.self.lookatTarget, BattleCfg.self.squares.Panel_瞄准.transform })
+			t.GetComponent<FTReposition>().repositionNow(t.localPosition);
+		isPlayNext = false;
 		foreach (Fleet f in fleets) Destroy(f.gameObject);
 		fleets.Clear();
 		shooter = null;
@@ -119,9 +155,9 @@ public class Battle : MonoBehaviour {
 	/// <summary>
 	/// The volleys of one side: every ship left fires at the targets BattleSquares gives it; a shot
 	/// does the shooters' mean attack (gjl times count, with attackGain) less the target's defence
-	/// (fyl times count, with defenseGain), at least 1.
+	/// (fyl times count, with defenseGain), at least 1. hit: the target's berths take the damage.
 	/// </summary>
-	public static ArrayList fightRecords(XFleet from, XFleet to) {
+	public static ArrayList fightRecords(XFleet from, XFleet to, bool hit = false) {
 		ArrayList records = new ArrayList();
 		Hashtable left = new Hashtable();
 		foreach (XBerth b in to.berths) left[b.pos] = b.durable2 > 1 ? b.durable2 : 0;
@@ -149,6 +185,7 @@ public class Battle : MonoBehaviour {
 					left[pos] = d / (JcEntity.getByKey(((XBerth)berthAt(to, pos)).jcid).nj * ((XBerth)berthAt(to, pos)).num) < 0.01 ? 0 : d;
 				}
 		}
+		if (hit) foreach (XBerth b in to.berths) b.durable2 = (double)left[b.pos];
 		return records;
 	}
 
@@ -167,6 +204,7 @@ public class Battle : MonoBehaviour {
 
 	/// <summary>Every fleet shows its texts again after the square view.</summary>
 	public void showUI() {
+		isShown = true;
 		foreach (Fleet f in fleets) f.isShowText = true;
 	}
 

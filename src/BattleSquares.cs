@@ -126,7 +126,7 @@ public class BattleSquares : MonoBehaviour
 		// callbacks are not covered, which is why doStep1 checks isClean.
 		CancelInvoke();
 		
-		for (int i = 0; i < squareRoot.transform.childCount; i++) {
+		for (int i = squareRoot.transform.childCount - 1; i >= 0; i--) {
 			Transform child = squareRoot.transform.GetChild(i);
 			Fleet fleet = child.GetComponent<Fleet>();
 			if (fleet != null) {

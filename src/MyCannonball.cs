@@ -160,7 +160,7 @@ public class MyCannonball : MonoBehaviour {
 			skillObj.SetActiveRecursively(true);
 			AnimationProc ap = skillObj.GetComponent<AnimationProc>();
 			ap.receiver = this.gameObject;
-			ap.id = id;
+			ap.id = skillOfDefensID;
 			// AnimationProc calls this name back on this object when the skill effect ends;
 			// renaming finishPlaySkill breaks the return of pooled objects.
 			ap.functionName = "finishPlaySkill";

@@ -180,7 +180,7 @@ namespace Player
 			Input.mousePosition = mouse = touches[0].position;
 		}
 
-		// Prints the active objects under path (or under every root), indented, with what their widgets hold.
+		// Prints the active objects under path (or under every root), indented, with what their widgets hold (floating texts too).
 		static void Show(string path)
 		{
 			StringBuilder sb = new StringBuilder();
@@ -231,7 +231,8 @@ namespace Player
 				else if (c is NLabelChatMsgCell || c is NGuideArrowsFlicker) parts.Add(c.GetType().Name + " at " + Vec(go.transform.localPosition));
 				else if (c is BoxCollider) parts.Add("BoxCollider " + Vec(((BoxCollider)c).size) + " at " + Vec(((BoxCollider)c).center));
 				else if (c is AudioSource) parts.Add(((AudioSource)c).isPlaying ? "audio playing" : "audio stopped");
-				else if (c is Camera) parts.Add("Camera size " + ((Camera)c).orthographicSize.ToString(CultureInfo.InvariantCulture));
+				else if (c is HUDText && ((HUDText)c).entries.Count > 0) parts.Add("texts " + string.Join(" ", ((HUDText)c).entries.ConvertAll(e => "\"" + e.text + "\"" + Tint(e.color))));
+				else if (c is Camera) parts.Add("Camera size " + ((Camera)c).orthographicSize.ToString(CultureInfo.InvariantCulture) + " at " + Vec(go.transform.position));
 				else parts.Add(c.GetType().Name);
 			}
 			if (go == ScreenDrag.movetarget) parts.Add("drag target at " + Vec(go.transform.position) + " turned " + go.transform.rotation.eulerAngles.y.ToString("0.#", CultureInfo.InvariantCulture));

@@ -301,12 +301,14 @@ namespace Player
 			cell.gameObject.AddComponent<BoxCollider>();
 		}
 
-		// The battle scene (BattleCfg with its battle and square view) and the prefabs of its Resources folder.
+		// The battle scene (BattleCfg with its battle, square view and buttons) and the prefabs of its Resources folder.
 		public static void BattleScene()
 		{
 			BattleCfg cfg = new GameObject("BattleCfg").AddComponent<BattleCfg>();
 			cfg.lookatTarget.gameObject.AddComponent<FTReposition>();
 			cfg.camera.gameObject.AddComponent<SmoothFollowNoRotation>();
+			Button(cfg, "skipBtn", "OnClickSkip").eventReceiver = cfg.battle.gameObject;
+			Button(cfg, "ButtonViewAngle", "OnClickViewAngle").eventReceiver = cfg.camera.gameObject;
 			BattleSquares sq = cfg.squares;
 			sq.OutMaskShip1.gameObject.AddComponent<UIFollowTarget>();
 			sq.OutMaskShip2.gameObject.AddComponent<UIFollowTarget>();

@@ -1,4 +1,5 @@
 using System.Collections;
+using System.Linq;
 using SeaGlobal;
 using SelraNex;
 using UnityEngine;
@@ -70,6 +71,25 @@ public class BattleTests
         Click("NGUIGlobalRun/PanelVoyage/ButtonClose");
         Until(() => GlobalMemoryVar.curStatus is SRun);
         Until(() => !Shown("NGUIGlobalFight/PanelNewBattle"));
+        Leave();
+    }
+
+    // A side's first volley of a pair plays its main skill and formation, and the target's second
+    // skill in defence on a ship hit, with its damage text; that effect goes back to its own pool.
+    [Fact]
+    public void FirstVolleyPlaysSkillFormationAndDefenceBackToItsPool()
+    {
+        SignIn();
+        SkillPoolAll.clean();
+        GConfig.setFightData();
+        GameObject Effect(string name) => System.Array.Find(BattleCfg.self.squares.squareRoot.GetComponentsInChildren<AnimationProc>(), p => p.name == name + "(Clone)")?.gameObject;
+        Until(() => Effect("skill_13") != null);
+        Assert.NotNull(Effect("skill_7"));
+        Assert.NotNull(Effect("zhenxing_7"));
+        GameObject defence = Effect("skill_13");
+        Assert.Contains(defence.transform.parent.GetComponent<Fleet>().mText.entries, e => e.text.StartsWith("-"));
+        Until(() => !defence.active);
+        Assert.Contains(defence, Enumerable.Range(0, 6).Select(i => SkillPoolAll.borrowObj(13)));
         Leave();
     }
 
@@ -172,8 +192,11 @@ public class BattleTests
         GConfig.chgVoyageStatus(6);
         Assert.Equal(6, VoyagesEntity.getSelfByKey(cap.captainID).state);
         Assert.Equal(1, cap.stat);
+        object[] props = PropsEntity.all.ToArray();
         GConfig.setPropData();
         Assert.Contains(PropsEntity.all.ToArray(), p => ((NPropItem)p).type == DjlxEntity.id("礼包") && ((NPropItem)p).type > 0);
+        GConfig.delePropData();
+        Assert.Equal(props, PropsEntity.all.ToArray());
         int hots = MarketEntity.hots.Count;
         GConfig.setMarketData();
         Assert.Equal(700, YhEntity.yh.jb);
