@@ -344,6 +344,7 @@ public class PortTests
         Click("PanelRunTail/ButtonTask");
         Talk();
         Until(() => Shown("PanelRunTail/ButtonVoyage"));
+        Assert.Equal(0, Gifts());
         Assert.False(GlobalControlVar.isNoviceGuide);
         Until(() => (int)GameServer.Server.player["yh"]["xsbz"] == 18);
         Leave();
