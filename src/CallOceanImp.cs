@@ -272,6 +272,7 @@ public class CallOceanImp {
 		if (has (msg, "props")) PropsEntity.all = Records.list<NPropItem> (msg.getList (USocket.key ("props")));
 		if (has (msg, "mailNum")) GlobalMemoryVar.mailNum = msg.getInt (USocket.key ("mailNum"));
 		if (has (msg, "chats")) NPanelChatMini.msgs = Records.list<MsgItem> (msg.getList (USocket.key ("chats")));
+		if (has (msg, "scoreUrl")) GlobalMemoryVar.ScoreUrl = msg.getString (USocket.key ("scoreUrl"));
 		if (has (msg, "notices")) GlobalMemoryVar.notices = (string[])msg.getList (USocket.key ("notices")).ToArray (typeof (string));
 	}
 
@@ -323,6 +324,7 @@ public class CallOceanImp {
 	public static void onChangeDockMz (NewMap msg) {
 		answered (msg, () => {
 			NPanelPortManage.self.requestOK ();
+			NPanelPortManage.self.onSpaceExpansion ();
 			NPanelPortList.self.refreshPanel (null);
 			NPanelRunHead.self.refreshPanel (null);
 		});
@@ -415,6 +417,7 @@ public class CallOceanImp {
 				NPanelMarketBuy.self.OnBuyGoodFail (text (msg));
 			} else {
 				NPanelMarketBuy.self.OnBuyGoodSuccess ();
+				NPanelRunHead.self.refreshPanel (null);
 			}
 		});
 	}
@@ -448,6 +451,7 @@ public class CallOceanImp {
 		answered (msg, () => {
 			NPanelTask.self.OnNetRewardOK ();
 			NPanelRunHead.refreshRsc ();
+			NPanelRunTail.self.onTaskNotify ();
 		});
 	}
 

@@ -52,37 +52,46 @@ public abstract class NGUISeaPanel : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Fills a grid with one copy of the cell prefab for each item: the old cells go, each new one
-	/// gets a component of cellType if the prefab has none, initCell fills it, and the grid lays the
-	/// cells out.
+	/// Fills a grid with one cell for each item and lays the cells out.
 	/// </summary>
 	public void resetList (UIGrid grid, GameObject prefab, IList list, Type cellType, InitCellDelegate initCell) {
-		for (int i = grid.transform.childCount - 1; i >= 0; i--) {
-			NGUITools.Destroy (grid.transform.GetChild (i).gameObject);
+		resetList (grid, prefab, list, cellType, null, true, initCell);
+	}
+
+	/// <summary>
+	/// Fills a grid with one cell for each item: the grid's cells are kept and filled again, copies
+	/// of the cell prefab are made only for the missing ones and the spare ones are hidden. Each cell
+	/// gets a component of cellType if it has none, and param as its listener's parameter; initCell
+	/// fills it, and the grid lays the cells out now when reposition.
+	/// </summary>
+	public void resetList (UIGrid grid, GameObject prefab, IList list, Type cellType, object param, bool reposition, InitCellDelegate initCell) {
+		for (int i = list.Count; i < grid.transform.childCount; i++) {
+			NGUITools.SetActive (grid.transform.GetChild (i).gameObject, false);
 		}
 		for (int i = 0; i < list.Count; i++) {
-			GameObject cell = (GameObject)Instantiate (prefab);
-			cell.name = prefab.name + i.ToString ("000");
-			cell.transform.parent = grid.transform;
-			cell.transform.localPosition = Vector3.zero;
-			cell.transform.localScale = Vector3.one;
+			GameObject cell;
+			if (i < grid.transform.childCount) {
+				cell = grid.transform.GetChild (i).gameObject;
+			} else {
+				cell = (GameObject)Instantiate (prefab);
+				cell.name = prefab.name + i.ToString ("000");
+				cell.transform.parent = grid.transform;
+				cell.transform.localPosition = Vector3.zero;
+				cell.transform.localScale = Vector3.one;
+			}
 			NGUITools.SetActive (cell, true);
 			if (cell.GetComponent (cellType) == null) {
 				cell.AddComponent (cellType);
+			}
+			UIEventListener listener = cell.GetComponent (cellType) as UIEventListener;
+			if (listener != null) {
+				listener.parameter = param;
 			}
 			if (initCell != null) {
 				initCell (cell, list [i]);
 			}
 		}
-		RepositionGrid (grid, true);
-	}
-
-	/// <summary>
-	/// resetList with a parameter the cells do not take (the screens pass null) and the grid laid
-	/// out only when reposition.
-	/// </summary>
-	public void resetList (UIGrid grid, GameObject prefab, IList list, Type cellType, object param, bool reposition, InitCellDelegate initCell) {
-		resetList (grid, prefab, list, cellType, initCell);
+		RepositionGrid (grid, reposition);
 	}
 
 	/// <summary>

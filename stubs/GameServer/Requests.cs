@@ -158,11 +158,13 @@ namespace GameServer {
 				}
 				if (pay (c, (int)good ["gold"] * num (r, "num"))) done (c);
 			},
-			// An order is created unpaid (stat 0), its gold that of the channel's package of that price,
-			// else rmbToGold's; no provider confirms a payment here, so none is ever credited.
+			// An order is created unpaid (stat 0) with the gold its screen showed: on the channels whose
+			// packages are bought through an order, the package of that price; else rmbToGold's (the
+			// other amount of the pay type screen). No provider confirms a payment here, so none is
+			// ever credited.
 			["createOrder"] = (c, r) => {
 				double money = r.getDouble (Net.USocket.key ("money"));
-				BillingPackage bp = BillingPackages.getByChannelInshops (str (r, "channel"), true).Find (p => p.RMB == money);
+				BillingPackage bp = Array.IndexOf (packageOrders, str (r, "channel")) < 0 ? null : BillingPackages.getByChannelInshops (str (r, "channel"), true).Find (p => p.RMB == money);
 				int gold = bp != null ? bp.Diamonds + bp.GiveGold : NPanelPayment.rmbToGold (money);
 				JsonArray orders = (JsonArray)data ["orders"];
 				orders.Add (new JsonObject { ["id"] = orders.Count + 1, ["dat"] = DateTime.Now.ToString ("yyyy-MM-dd HH:mm"), ["gold"] = gold, ["stat"] = 0, ["money"] = money });
@@ -206,6 +208,12 @@ namespace GameServer {
 				done (c, "msg", (string)k ["msg"]);
 			},
 		};
+
+		/// <summary>
+		/// The channels whose payment screen orders a package (NPanelPayment): the others sell none
+		/// or sell them in the store.
+		/// </summary>
+		static readonly string[] packageOrders = { "mob.mm", "open.wo.silver.shell", "lj" };
 
 		static long rule (string name) {
 			return (long)data ["rules"] [name];

@@ -46,6 +46,7 @@ namespace GameServer {
 			host = ep.Address.ToString ();
 			port = ep.Port;
 			Console.WriteLine ("listening on " + host + ":" + port + ", data " + file);
+			CardPayment.start ();
 			while (true) {
 				Connection c = new Connection (listener.AcceptTcpClient (), Interlocked.Increment (ref connections));
 				new Thread (c.run) { IsBackground = true }.Start ();

@@ -79,6 +79,7 @@ public class MarketTests
             // Reopened, the market shows what it has: the server is not asked again.
             lock (Server.data) Server.data["market"]["hots"][0]["mz"] = "Renamed";
             Click("PanelMarket/ButtonClose");
+            FrameLoop.Step(0.05f);
             Click("PanelRunTail/ButtonMenuOther");
             Click("PanelMenuOther/ButtonMarket");
             for (int i = 0; i < 10; i++) FrameLoop.Step(0.05f);
@@ -263,7 +264,7 @@ public class MarketTests
                 Until(() => Shown("PanelAlert") && Text("PanelAlert/LabelMsg") == "Checking");
                 Until(() => !Shown("NGUIGlobalRun/PanelPayMentSZF"));
                 Assert.True(got.Wait(10000));
-                Assert.Equal("GET /pay?v=1&gameid=0&account=Drake&amount=30&paytype=9&billno=" + Orders() + "&cardtype=1&cardmoney=50&cardnum=1234&cardpwd=9%268 HTTP/1.1", got.Result);
+                Assert.Equal("GET /pay?v=1&gameid=" + Config.gameID + "&account=Drake&amount=30&paytype=9&billno=" + Orders() + "&cardtype=1&cardmoney=50&cardnum=1234&cardpwd=9%268 HTTP/1.1", got.Result);
             });
         } finally {
             Config.payment_url_selfUI = oldUrl;

@@ -209,6 +209,11 @@ public class PortTests
         name.text = "港口港口港口港口港";
         Click("PanelPortManage/ButtonRenamed");
         Until(() => Text(Row + "1/portName") == "港口港口港口港口港");
+        // The screen holds the renamed dock: the same name again sends nothing.
+        FrameLoop.Step(0.05f);
+        Click("PanelPortManage/ButtonRenamed");
+        FrameLoop.Step(0.05f);
+        Assert.False(Shown("PanelHotWheel"));
 
         Click("PanelPortManage/ButtonAddSpace");
         Confirm();

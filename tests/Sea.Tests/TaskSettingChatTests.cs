@@ -35,6 +35,10 @@ public class TaskSettingChatTests
         Assert.Equal(new[] { "Raise silver", "Build the dock", "Hire a captain" }, new[] { Text(Cells + "0/LabelName"), Text(Cells + "1/LabelName"), Text(Cells + "2/LabelName") });
         Assert.True(Shown(Cells + "0/Finished") && !Shown(Cells + "1/Finished"));
         Assert.Equal(new Vector3(0f, 65f, -10f), GameObject.Find(Cells + "0/_ArrowFlicker_").transform.localPosition);
+        // The arrow stays on its cell, which each tab fills again.
+        Click("NGUIGlobalRun/PanelTask/PanelTap/Tab2");
+        FrameLoop.Step(0.05f);
+        Assert.True(Shown(Cells + "0/_ArrowFlicker_"));
         Click("NGUIGlobalRun/PanelTask/PanelTap/Tab3");
         Assert.Equal("Collect silver", Text(Cells + "0/LabelName"));
         Assert.Equal("Sail out", Text(Cells + "1/LabelName"));
@@ -42,6 +46,7 @@ public class TaskSettingChatTests
         Click(Cells + "0/ButtonGuide");
         Until(() => Text(Cells + "0/LabelName") == "Sail out" && !Shown(Cells + "1"));
         Assert.Equal(gold + 15, YhEntity.yh.jb);
+        Assert.True(Shown(Cells + "0/_ArrowFlicker_"));
         Click(Cells + "0/ButtonGuide");
         FrameLoop.Step(0.05f);
         Assert.Equal(gold + 15, YhEntity.yh.jb);
@@ -71,13 +76,14 @@ public class TaskSettingChatTests
         Click(Set + "Horn/hornOpen");
         Assert.True(audio.isPlaying && GlobalControlVar.IsHornOpen);
         Assert.Equal(1, PlayerPrefs.GetInt("audioSwitch", -1));
+        // Rating opens the address the sign-in brought; without one it does nothing.
+        Application.lastOpenedURL = null;
+        Click(Set + "ButtonGrade");
+        lock (Server.data) Assert.Equal((string)Server.player["scoreUrl"], Application.lastOpenedURL);
         Application.lastOpenedURL = null;
         GlobalMemoryVar.ScoreUrl = string.Empty;
         Click(Set + "ButtonGrade");
         Assert.Null(Application.lastOpenedURL);
-        GlobalMemoryVar.ScoreUrl = "http://127.0.0.1/rate";
-        Click(Set + "ButtonGrade");
-        Assert.Equal("http://127.0.0.1/rate", Application.lastOpenedURL);
         Click(Set + "ButtonOtherGames");
         Assert.Equal(PDB2.Globals.getById(12).TextValue, Application.lastOpenedURL);
         foreach (string[] b in new[] { new[] { "FiveBtn", "PanelFiveEcaluate" }, new[] { "BindBtn", "PanelBindAccount" }, new[] { "ButtonChangeAccount", "PanelChangeAccount" } }) {

@@ -3,4 +3,6 @@ using UnityEngine;
 
 public class UIEventListener : MonoBehaviour
 {
+	// What the list that made the cell hands it (NGUISeaPanel.resetList).
+	public object parameter;
 }

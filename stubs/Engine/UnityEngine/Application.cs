@@ -19,13 +19,13 @@ namespace UnityEngine
 		// Set by the player to act out a lost network.
 		public static NetworkReachability internetReachability { get; set; } = NetworkReachability.ReachableViaLocalAreaNetwork;
 
-		// The last URL the game asked to open (nothing is opened), for the player to read.
+		// The last URL the game asked to open (nothing is opened, the log tells it), for the player to read.
 		public static string lastOpenedURL { get; set; }
 
 		// Whether the game asked to quit; the player decides what to do.
 		public static bool quitRequested { get; set; }
 
-		public static void OpenURL(string url) { lastOpenedURL = url; }
+		public static void OpenURL(string url) { lastOpenedURL = url; Debug.Log("OpenURL " + url); }
 
 		public static void Quit() { quitRequested = true; }
 	}
