@@ -16,10 +16,13 @@ public static class DoProcess {
 	}
 
 	/// <summary>
-	/// Closes both sockets, drops the player's data and goes back to the splash, which connects
-	/// again.
+	/// Closes the port's screens and both sockets, drops the player's data and goes back to the
+	/// splash, which hides the port scene and connects again.
 	/// </summary>
 	public static void doExitGame () {
+		Main.hideAllPanels ();
+		NPanelRunHead.hide ();
+		NPanelRunTail.hide ();
 		if (GlobalMemoryVar.seasocket != null) {
 			GlobalMemoryVar.seasocket.close ();
 			GlobalMemoryVar.seasocket = null;

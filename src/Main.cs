@@ -73,6 +73,16 @@ public class Main : MonoBehaviour {
 	}
 
 	/// <summary>
+	/// Closes every open screen, opening none of those they hid.
+	/// </summary>
+	public static void hideAllPanels () {
+		foreach (KeyValuePair<NGUISeaPanel, bool> p in topPanels) {
+			p.Key.hidePanel ();
+		}
+		topPanels.Clear ();
+	}
+
+	/// <summary>
 	/// Closes the top screen and opens again the one it hid.
 	/// </summary>
 	public static void hideTopPanel () {

@@ -134,10 +134,13 @@ public class NPanelSetting : NGUISeaPanel
         super.Update();
 
         // The exit request is only flagged in onDeleteMySelf and carried out on the next frame, so
-        // the caller returns first.
+        // the caller returns first. The deleted account is no longer kept, so the next start
+        // registers a new player.
         if (isDeleteMySelf)
         {
             isDeleteMySelf = false;
+            SLogin.saveAccount(0, string.Empty, string.Empty);
+            SeaGlobal.GlobalMemoryVar.IsDeletAccount = true;
             DoProcess.doExitGame();
         }
     }

@@ -44,10 +44,20 @@ public class SLogin : AbstractState {
 		return AState.state.LOGIN;
 	}
 
+	/// <summary>
+	/// A refused sign-in: the wheel hides, and the alert's OK closes the game's socket and goes back
+	/// to the server list, whose Enter connects anew.
+	/// </summary>
 	public override void onNetwork (int succ, String obj) {
 		if (succ < 0) {
-			NAlert.show (succ, obj, true);
+			NHotWheel.hide ();
+			NAlert.show (succ, obj, backToServers, true);
 		}
+	}
+
+	void backToServers (object o) {
+		GlobalMemoryVar.seasocket.close ();
+		GlobalMemoryVar.curStatus.changeTo (GlobalMemoryVar.sStart);
 	}
 
 	public override void before () {

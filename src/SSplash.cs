@@ -143,7 +143,7 @@ public class SSplash : AbstractState {
         }
 
         
-        GlobalControlVar.currScene = 1;
+        Utilities.changeScene(1);
 
         NPanelLoginServers.self.LabelClientName.text = USText.strHelloClient(string.IsNullOrEmpty(SStart.nick)?USText.strVisitor() : SStart.nick);
         if (NGUIGlobal.self.PlaneCurtain != null)

@@ -38,7 +38,8 @@ namespace Net {
 
 		/// <summary>
 		/// Connects on a worker thread. On success the callback gets this socket; without a callback
-		/// the current state hears onNetwork(0). A failure always goes to onNetwork with -1.
+		/// the current state hears onNetwork(0). A failure always goes to onNetwork with -1 and the
+		/// game's no-network text.
 		/// </summary>
 		public void connectAsync (ConfirmLogicDelegate onConnected) {
 			new Thread (() => {
@@ -47,8 +48,8 @@ namespace Net {
 					c.Connect (host, port);
 					client = c;
 					stream = c.GetStream ();
-				} catch (Exception e) {
-					GlobalMemoryVar.curStatus.onNetwork (-1, e.Message);
+				} catch (Exception) {
+					GlobalMemoryVar.curStatus.onNetwork (-1, SeaGUI.USWarnMsg.warnMsgOutOfNet ());
 					return;
 				}
 				new Thread (readLoop) { IsBackground = true }.Start ();

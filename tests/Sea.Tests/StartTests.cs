@@ -20,14 +20,34 @@ public class StartTests
         int uid = PlayerPrefs.GetInt("uid", 0);
         Assert.NotEqual(0, uid);
 
-        // A later start: the server list again, then the saved player signs in without registering.
-        GlobalMemoryVar.IsReLoad = true;
-        DoProcess.doExitGame();
+        // A later start (the screen woken in the port): the server list alone, then the saved player
+        // signs in without registering, into a port that works.
+        GameObject.Find("NGUIGlobal").SendMessage("OnScreenStateChange", "SCREEN_ON");
         Until(() => Shown("PanelLoginServers/GridServers/ServerCell000"));
+        Assert.False(Shown("S_Port") || Shown("NGUIGlobalRun/PanelRunTail"));
         Click("PanelLoginServers/ButtonEnter");
-        Until(() => GlobalMemoryVar.curStatus is SRun);
+        Until(() => Shown("PanelRunTail/ButtonMenuOther"));
         Assert.Equal(uid, PlayerPrefs.GetInt("uid", 0));
         Assert.Equal("Drake", YhEntity.yh.mz);
+        Click("PanelRunTail/ButtonMenuOther");
+        Assert.True(Shown("NGUIGlobalRun/PanelMenuOther"));
+        Leave();
+    }
+
+    [Fact]
+    public void ARefusedSignInAlertsThenGivesTheServerListBack()
+    {
+        NewStart();
+        ServerUp();
+        SLogin.saveAccount(10001, "unknown", "Drake");
+        Until(() => Shown("PanelLoginServers/GridServers/ServerCell000"));
+        Click("PanelLoginServers/ButtonEnter");
+        Until(() => Shown("PanelAlert/ButtonOK"));
+        Assert.False(Shown("PanelHotWheel"));
+        Click("PanelAlert/ButtonOK");
+        Until(() => GlobalMemoryVar.curStatus is SStart && Shown("PanelLoginServers/ButtonEnter") && !Shown("PanelAlert"));
+        Click("PanelLoginServers/ButtonEnter");
+        Until(() => Shown("PanelAlert/ButtonOK"));
         Leave();
     }
 

@@ -85,7 +85,8 @@ public class TaskSettingChatTests
             Assert.True(Shown("NGUIGlobalRun/" + b[1]));
             Click("NGUIGlobalRun/" + b[1] + "/ButtonClose");
         }
-        // Deleting the account asks twice, then the server deletes the player and the game goes back to the start.
+        // Deleting the account asks twice, then the server deletes the player and the game goes back to the start,
+        // where Enter registers a new player.
         Click(Set + "ButtonDeleteAccount");
         Until(() => Shown("PanelConfirm/ButtonOK"));
         Click("PanelConfirm/ButtonOK");
@@ -96,6 +97,8 @@ public class TaskSettingChatTests
         Until(() => Shown("PanelLoginServers/ButtonEnter"));
         lock (Server.data) Assert.Equal(0, (int)Server.player["uid"]);
         Assert.False(Shown("PanelAlert"));
+        Click("PanelLoginServers/ButtonEnter");
+        Until(() => Shown("PanelRegistStep1"));
         Leave();
     }
 
