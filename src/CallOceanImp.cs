@@ -251,7 +251,8 @@ public class CallOceanImp {
 		}
 		// The dockyard's ships are asked for anew after a sign-in.
 		DoProcess.featuresDockId = 0;
-		SLogin.isLogined = true;
+		// Raised on the game thread after the sync's data sent before it is filled: the port is made from it.
+		Main.post (() => SLogin.isLogined = true);
 	}
 
 	/// <summary>

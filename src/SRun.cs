@@ -108,7 +108,8 @@ public class SRun : AbstractState {
 
     void ShowNotices(object obj)
     {
-        if (GlobalMemoryVar.notices.Length > 0)
+        // A port left before its notices open (the reload drops it) shows them no more.
+        if (GlobalMemoryVar.notices.Length > 0 && GlobalMemoryVar.sRun == this)
             Main.post(() => Main.showTopPanel(NPanelNotification.self,true,true));
     }
     /// <summary>

@@ -148,6 +148,7 @@ static class Game
         FrameLoop.Step(0);
         // No state is left for the next start to find.
         GlobalMemoryVar.curStatus = null;
+        GlobalMemoryVar.sRun = null;
         GlobalControlVar.isTaskGuide = GlobalControlVar.isNoviceGuide = false;
     }
 }

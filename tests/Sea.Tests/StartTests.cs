@@ -1,5 +1,6 @@
 using SeaGlobal;
 using SeaPublic;
+using System.Threading;
 using UnityEngine;
 using Xunit;
 using static Game;
@@ -24,7 +25,10 @@ public class StartTests
         // signs in without registering, into a port that works.
         GameObject.Find("NGUIGlobal").SendMessage("OnScreenStateChange", "SCREEN_ON");
         Until(() => Shown("PanelLoginServers/GridServers/ServerCell000"));
-        Assert.False(Shown("S_Port") || Shown("NGUIGlobalRun/PanelRunTail"));
+        // Past the time the left port's notices would open.
+        Thread.Sleep(2100);
+        FrameLoop.Step(0.05f);
+        Assert.False(Shown("S_Port") || Shown("NGUIGlobalRun/PanelRunTail") || Shown("NGUIGlobalRun/PanelNotification"));
         Click("PanelLoginServers/ButtonEnter");
         Until(() => Shown("PanelRunTail/ButtonMenuOther"));
         Assert.Equal(uid, PlayerPrefs.GetInt("uid", 0));
