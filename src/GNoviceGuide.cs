@@ -196,9 +196,7 @@ public class GNoviceGuide : MonoBehaviour {
 			Main.showTopPanel (NPanelCaptainManageCollectAndTrain.self, true, true);
 			break;
 		case "selectedShip":
-			while (Main.topPanel () != null) {
-				Main.hideTopPanel ();
-			}
+			Main.hideAllPanels ();
 			DoProcess.featuresDockId = 0;
 			break;
 		case "m_port_ship_00":

@@ -143,7 +143,7 @@ static class Game
         GlobalMemoryVar.newDisp = null;
         if (GlobalMemoryVar.seasocket != null) GlobalMemoryVar.seasocket.close();
         if (GlobalMemoryVar.serversocket != null) GlobalMemoryVar.serversocket.close();
-        while (Main.topPanel() != null) Main.hideTopPanel();
+        Main.hideAllPanels();
         foreach (GameObject root in FrameLoop.Roots) UnityEngine.Object.Destroy(root);
         FrameLoop.Step(0);
         // No state is left for the next start to find.
