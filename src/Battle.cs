@@ -50,6 +50,9 @@ public class Battle : MonoBehaviour {
 		GlobalMemoryVar.curStatus.changeTo(GlobalMemoryVar.sNgui);
 		Main.showTopPanel(NPanelNewBattle.self);
 		NGUITools.SetActive(BattleCfg.self.camera.gameObject, true);
+		// A battle begun in another's square view gets back the buttons that view hid.
+		foreach (GameObject go in new[] { BattleCfg.self.skipBtn, BattleCfg.self.ButtonViewAngle, BattleCfg.self.dragScreenProc, NPanelNewBattle.self.PanelMiniMapContent })
+			NGUITools.SetActive(go, true);
 		isPlayNext = true;
 	}
 
@@ -139,7 +142,7 @@ public class Battle : MonoBehaviour {
 		foreach (Fleet f in fleets) Destroy(f.gameObject);
 		fleets.Clear();
 		shooter = null;
-		if (Main.topPanel() == NPanelNewBattle.self) Main.hideTopPanel();
+		Main.hidePanel(NPanelNewBattle.self);
 	}
 
 	/// <summary>A berth counts while it has a ship type of the table, crew and durability.</summary>

@@ -122,6 +122,7 @@ public class BattleSquares : MonoBehaviour
 	public void clean()
 	{
 		isClean = true;
+		isPlayNext = false;
 		// Stops pending doBegin, smoothShowSquareView and playAttack timers; FTReposition
 		// callbacks are not covered, which is why doStep1 checks isClean.
 		CancelInvoke();

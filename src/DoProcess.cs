@@ -16,11 +16,13 @@ public static class DoProcess {
 	}
 
 	/// <summary>
-	/// Closes the port's screens and both sockets, drops the player's data and goes back to the
-	/// splash, which hides the port scene and connects again.
+	/// Closes the port's screens and pop-ups and both sockets, drops the player's data and goes back
+	/// to the splash, which hides the port scene and connects again.
 	/// </summary>
 	public static void doExitGame () {
 		Main.hideAllPanels ();
+		NConfirm.self.hideWithEffect (false);
+		NAlert.self.hideWithEffect (false);
 		NPanelRunHead.hide ();
 		NPanelRunTail.hide ();
 		if (GlobalMemoryVar.seasocket != null) {

@@ -88,7 +88,18 @@ public class GNoviceGuide : MonoBehaviour {
 	}
 
 	public void OnClcikMenuOther () {
-		onTap ("menuOther");
+		// Step 11 resumed after a restart: the menu its market is reached from opens first.
+		if (step == 11 && tapped == 0) {
+			openMenuOther ();
+		} else {
+			onTap ("menuOther");
+		}
+	}
+
+	void openMenuOther () {
+		NPanelRunTail.self.twLeftButton.repositionNow (new Vector3 (-130f, 0f, 0f));
+		NPanelRunTail.self.twRightButton.repositionNow (new Vector3 (200f, 0f, 0f));
+		Main.showTopPanel (NPanelMenuOther.self);
 	}
 
 	public void OnClickButtonTask () {
@@ -177,6 +188,10 @@ public class GNoviceGuide : MonoBehaviour {
 	/// The step's next tap is done; any other does nothing.
 	/// </summary>
 	void onTap (string name) {
+		// While step 2 waits for its ship with no screen open, building 11 opens the captain list again.
+		if (step == 2 && tapped > 0 && name == taps [2] [0] && Main.topPanel () == null) {
+			tapped = 0;
+		}
 		if (tapped < 0 || tapped >= taps [step].Length || taps [step] [tapped] != name) {
 			return;
 		}
@@ -215,9 +230,7 @@ public class GNoviceGuide : MonoBehaviour {
 			GConfig.setBuildingData_SJ_1 ();
 			break;
 		case "menuOther":
-			NPanelRunTail.self.twLeftButton.repositionNow (new Vector3 (-130f, 0f, 0f));
-			NPanelRunTail.self.twRightButton.repositionNow (new Vector3 (200f, 0f, 0f));
-			Main.showTopPanel (NPanelMenuOther.self);
+			openMenuOther ();
 			break;
 		case "goBuy":
 			NPanelMarket.self.doButtonBuy_OnClick ();

@@ -83,6 +83,20 @@ public class Main : MonoBehaviour {
 	}
 
 	/// <summary>
+	/// Closes an open screen wherever it sits: the screen over it takes over what it hid.
+	/// </summary>
+	public static void hidePanel (NGUISeaPanel panel) {
+		int i = topPanels.FindIndex (p => p.Key == panel);
+		if (i == topPanels.Count - 1) {
+			hideTopPanel ();
+		} else if (i >= 0) {
+			topPanels [i + 1] = new KeyValuePair<NGUISeaPanel, bool> (topPanels [i + 1].Key, topPanels [i].Value);
+			topPanels.RemoveAt (i);
+			panel.hidePanel ();
+		}
+	}
+
+	/// <summary>
 	/// Closes the top screen and opens again the one it hid.
 	/// </summary>
 	public static void hideTopPanel () {

@@ -74,6 +74,30 @@ public class BattleTests
         Leave();
     }
 
+    // Skip tapped as the square view has its first step queued ends the battle once and leaves the
+    // view empty; a screen opened during the battle and closed after its end gives the port back.
+    [Fact]
+    public void SkipEndsTheBattleOnceAndAScreenOpenedInItGivesThePortBack()
+    {
+        SignIn();
+        int ends = 0;
+        BattleCfg.self.battle.endCallback = o => ends++;
+        GConfig.setFightPirateData();
+        Until(() => BattleCfg.self.squares.IsInvoking("doBegin"));
+        Click("NGUIGlobalRun/PanelRunHead/ButtonPrivateerLic");
+        while (BattleCfg.self.squares.IsInvoking("doBegin")) FrameLoop.Step(0.05f);
+        Click("BattleCfg/skipBtn");
+        for (int i = 0; i < 60; i++) FrameLoop.Step(0.05f);
+        Assert.Equal(1, ends);
+        Assert.Equal(0, BattleCfg.self.squares.squareRoot.transform.childCount);
+        Click("NGUIGlobalRun/PanelPrivateerLicense/ButtonClose");
+        Until(() => GlobalMemoryVar.curStatus is SRun);
+        Assert.False(Shown("NGUIGlobalFight/PanelNewBattle"));
+        Click("NGUIGlobalRun/PanelRunTail/ButtonVoyage");
+        Assert.True(Shown("NGUIGlobalRun/PanelVoyage"));
+        Leave();
+    }
+
     // A side's first volley of a pair plays its main skill and formation, and the target's second
     // skill in defence on a ship hit, with its damage text; that effect goes back to its own pool.
     [Fact]

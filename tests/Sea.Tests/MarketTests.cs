@@ -120,6 +120,7 @@ public class MarketTests
             Click(Buy + "ButtonBuy");
             Until(() => !Shown("NGUIGlobalRun/PanelMarketBuy"));
             Assert.Equal("200", Text("PanelMarket/lbUserGold"));
+            Assert.Equal("200", Text("PanelRunHead/LJB"));
             lock (Server.data) Assert.Equal(200, (int)Server.player["yh"]["jb"]);
         });
     }

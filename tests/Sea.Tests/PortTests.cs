@@ -314,6 +314,10 @@ public class PortTests
         Talk();
         Click("NGUIGlobalRun/PanelBuildingMini/ButtonClose");
         Until(() => GlobalMemoryVar.curStatus is SRun);
+        // The captain list closed while the step waits for its ship opens again.
+        Click(M + "11/" + M + "11");
+        Click("PanelCaptainManageCollectAndTrain/ButtonClose");
+        Until(() => !Shown("PanelCaptainManageCollectAndTrain"));
         Click(M + "11/" + M + "11");
         Click("PanelCaptainManageCollectAndTrain/grid/prefIconCaptain000");
         Click("PanelCaptainManageMarine/parentOfCell/prefSlotCell002");
@@ -336,6 +340,13 @@ public class PortTests
         Assert.Equal(new[] { "ButtonMenuOther" }, NPanelRunTail.self.GetComponentsInChildren<NGUIPubButtonClick>().Select(b => b.name));
         Click("PanelRunTail/ButtonMenuOther");
         Talk();
+        // Quit after step 10 and started again: step 11's menu tap opens the other-menu.
+        Until(() => (int)GameServer.Server.player["yh"]["xsbz"] == 10);
+        NewStart();
+        ServerUp();
+        Register("Drake");
+        Talk();
+        Click("PanelRunTail/ButtonMenuOther");
         Click("NGUIGlobalRun/PanelMenuOther/ButtonMarket");
         Click("PanelMarket/parentGrid/cellItem000/buttonBuy");
         Click("PanelMarketBuy/InputNumber");

@@ -21,14 +21,17 @@ public class StartTests
         int uid = PlayerPrefs.GetInt("uid", 0);
         Assert.NotEqual(0, uid);
 
-        // A later start (the screen woken in the port): the server list alone, then the saved player
-        // signs in without registering, into a port that works.
+        // A later start (the screen woken in the port, a confirm open): the server list alone, then
+        // the saved player signs in without registering, into a port that works.
+        Until(() => Shown("PanelRunHead/ButtonProtection"));
+        Click("PanelRunHead/ButtonProtection");
+        Until(() => Shown("PanelConfirm/ButtonOK"));
         GameObject.Find("NGUIGlobal").SendMessage("OnScreenStateChange", "SCREEN_ON");
         Until(() => Shown("PanelLoginServers/GridServers/ServerCell000"));
         // Past the time the left port's notices would open.
         Thread.Sleep(2100);
         FrameLoop.Step(0.05f);
-        Assert.False(Shown("S_Port") || Shown("NGUIGlobalRun/PanelRunTail") || Shown("NGUIGlobalRun/PanelNotification"));
+        Assert.False(Shown("S_Port") || Shown("NGUIGlobalRun/PanelRunTail") || Shown("NGUIGlobalRun/PanelNotification") || Shown("PanelConfirm"));
         Click("PanelLoginServers/ButtonEnter");
         Until(() => Shown("PanelRunTail/ButtonMenuOther"));
         Assert.Equal(uid, PlayerPrefs.GetInt("uid", 0));
