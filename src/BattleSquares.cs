@@ -124,7 +124,8 @@ public class BattleSquares : MonoBehaviour
 		isClean = true;
 		isPlayNext = false;
 		// Stops pending doBegin, smoothShowSquareView and playAttack timers; FTReposition
-		// callbacks are not covered, which is why doStep1 checks isClean.
+		// callbacks are not covered, which is why doStep1, finishMoveToTarget and finishHoming check
+		// isClean.
 		CancelInvoke();
 		
 		for (int i = squareRoot.transform.childCount - 1; i >= 0; i--) {
@@ -371,6 +372,9 @@ public class BattleSquares : MonoBehaviour
 	
 	void finishMoveToTarget(object obj)
 	{
+		if (isClean)
+			return;
+		
 		FTReposition guiTween = Panel_瞄准.GetComponent<FTReposition>();
 		UIFollowTarget uiTarget = OutMaskShip2.GetComponent<UIFollowTarget>();
 		guiTween.repositionNow(uiTarget.getViewPos(), finishHoming,false);
@@ -378,6 +382,9 @@ public class BattleSquares : MonoBehaviour
 	
 	void finishHoming(object obj)
 	{
+		if (isClean)
+			return;
+		
 		playStep(Step.s3);
 	}
 	

@@ -21,7 +21,7 @@ public class CannonballPool : AbstractObjectPool<MyCannonball> {
     /// </summary>
     public  void ClearAndDestroy() {
         while (queue.Count > 0) {
-            NGUITools.Destroy(queue.Dequeue());
+            NGUITools.Destroy(queue.Dequeue().gameObject);
         }
         queue.Clear();
     }
@@ -45,7 +45,7 @@ public class CannonballPool1 : AbstractObjectPool<MyCannonball> {
 
     public  void ClearAndDestroy() {
         while (queue.Count > 0) {
-            NGUITools.Destroy(queue.Dequeue());
+            NGUITools.Destroy(queue.Dequeue().gameObject);
         }
         queue.Clear();
     }
@@ -65,7 +65,7 @@ public class CannonballPool2 : AbstractObjectPool<MyCannonball> {
 
     public  void ClearAndDestroy() {
         while (queue.Count > 0) {
-            NGUITools.Destroy(queue.Dequeue());
+            NGUITools.Destroy(queue.Dequeue().gameObject);
         }
         queue.Clear();
     }
@@ -85,7 +85,7 @@ public class CannonballPool3 : AbstractObjectPool<MyCannonball> {
 
     public  void ClearAndDestroy() {
         while (queue.Count > 0) {
-            NGUITools.Destroy(queue.Dequeue());
+            NGUITools.Destroy(queue.Dequeue().gameObject);
         }
         queue.Clear();
     }
@@ -105,7 +105,7 @@ public class CannonballPool4 : AbstractObjectPool<MyCannonball> {
 
     public  void ClearAndDestroy() {
         while (queue.Count > 0) {
-            NGUITools.Destroy(queue.Dequeue());
+            NGUITools.Destroy(queue.Dequeue().gameObject);
         }
         queue.Clear();
     }
@@ -125,7 +125,7 @@ public class CannonballPool5 : AbstractObjectPool<MyCannonball> {
 
     public  void ClearAndDestroy() {
         while (queue.Count > 0) {
-            NGUITools.Destroy(queue.Dequeue());
+            NGUITools.Destroy(queue.Dequeue().gameObject);
         }
         queue.Clear();
     }
@@ -145,7 +145,7 @@ public class CannonballPool6 : AbstractObjectPool<MyCannonball> {
 
     public  void ClearAndDestroy() {
         while (queue.Count > 0) {
-            NGUITools.Destroy(queue.Dequeue());
+            NGUITools.Destroy(queue.Dequeue().gameObject);
         }
         queue.Clear();
     }
@@ -165,7 +165,7 @@ public class CannonballPool7 : AbstractObjectPool<MyCannonball> {
 
     public  void ClearAndDestroy() {
         while (queue.Count > 0) {
-            NGUITools.Destroy(queue.Dequeue());
+            NGUITools.Destroy(queue.Dequeue().gameObject);
         }
         queue.Clear();
     }
@@ -185,7 +185,7 @@ public class CannonballPool8 : AbstractObjectPool<MyCannonball> {
 
     public  void ClearAndDestroy() {
         while (queue.Count > 0) {
-            NGUITools.Destroy(queue.Dequeue());
+            NGUITools.Destroy(queue.Dequeue().gameObject);
         }
         queue.Clear();
     }

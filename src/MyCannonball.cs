@@ -141,16 +141,12 @@ public class MyCannonball : MonoBehaviour {
 	private Vector3 mToPos;
 	
 	/// <summary>
-	/// With no target fleet (point-to-point shots) this returns early, so the trail stays on, the
-	/// object stays active and the callback never runs.
+	/// With no target fleet (point-to-point shots) no defence skill plays; the trail goes off, the
+	/// object is deactivated and the callback runs either way.
 	/// </summary>
 	private void finish() {
 		
-		if (toFleet==null) {
-			return;
-		}
-		
-		if (skillOfDefensID>0) {
+		if (skillOfDefensID>0 && toFleet!=null) {
 			Jn jn = JnEntity.getByKey(skillOfDefensID);
 			GameObject skillObj = SkillPoolAll.borrowObj(skillOfDefensID);
 			skillObj.transform.parent = toFleet.transform;
@@ -311,6 +307,7 @@ public class MyCannonball : MonoBehaviour {
 			ySign=1;
 		}
 		calculateAngle(fromPos, toPos);
+		transform.localEulerAngles = Vector3.zero;
 		transform.Rotate(Vector3.up, offsetAngle-90);
 	}
 	

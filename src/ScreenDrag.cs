@@ -178,6 +178,10 @@ public class ScreenDrag
 						}	
 						ScreenMoveProc();
 					}
+					else
+					{
+						procAngleView();
+					}
 				}
 				
 				
@@ -204,7 +208,7 @@ public class ScreenDrag
 				{
 					InertiaOffsetForMove = 0;
 					InertiaOffsetForScaler = 0;
-					beginpos = Input.touches[0].position;
+					beginpos = new Vector2(endpos.x,endpos.y);
 					
 					isCameraMoved = false;
 					
@@ -278,7 +282,7 @@ public class ScreenDrag
 			{
 				endpos = new Vector2(movetarget.transform.position.x, movetarget.transform.position.z);
 				InertiaOffsetForMove = 0;
-				beginpos = new Vector2(cam.transform.position.x, cam.transform.position.z);
+				beginpos = new Vector2(endpos.x,endpos.y);
 				isCameraMoved = false;
 			}
 
@@ -296,7 +300,7 @@ public class ScreenDrag
 				movetoPosition = moveCameraLimit(movetoPosition);
 				movetarget.transform.Translate(movetoPosition,Space.World);
 
-				endpos= new Vector2(movetoPosition.x,movetoPosition.z);
+				endpos = new Vector2(movetarget.transform.position.x, movetarget.transform.position.z);
 				if(endpos!=beginpos)
 				{
 					isCameraMoved= true;
@@ -322,7 +326,7 @@ public class ScreenDrag
 			{
 				endpos = new Vector2(movetarget.transform.position.x, movetarget.transform.position.z);
 				InertiaOffsetForMove = 0;
-				beginpos = new Vector2(cam.transform.position.x, cam.transform.position.z);
+				beginpos = new Vector2(endpos.x,endpos.y);
 				isCameraMoved = false;
 			}
 

@@ -140,7 +140,7 @@ public class BattleTests
     }
 
     // A fleet-to-fleet shot lands on the target, plays the defence skill, returns it to its pool and
-    // calls back; a point-to-point shot lands on its point.
+    // calls back; a point-to-point shot lands on its point and calls back too.
     [Fact]
     public void CannonballFliesLandsAndReturnsItsSkillEffect()
     {
@@ -167,8 +167,9 @@ public class BattleTests
 
         bool called = false;
         ball.fire(0, o => called = true, 0f, Vector3.zero, new Vector3(7, 0, 5), 0f, false, true);
-        Until(() => ball.transform.position.y == -100);
-        Assert.False(called);
+        Until(() => called);
+        Assert.Equal(-100, ball.transform.position.y);
+        Assert.False(ball.gameObject.active);
         Leave();
     }
 
@@ -187,10 +188,11 @@ public class BattleTests
         Assert.Same(back, SkillPoolAll.borrowObj(3));
         SkillPoolAll.returnObj(3, back);
         CannonBallPoolAll.returnObj(2, backBall);
+        GameObject backBallObject = backBall.gameObject;
         SkillPoolAll.clean();
         CannonBallPoolAll.clean();
         FrameLoop.Step(0);
-        Assert.True(back == null && backBall == null);
+        Assert.True(back == null && backBall == null && backBallObject == null);
         Assert.False(kept == null || keptBall == null);
         Assert.NotSame(back, SkillPoolAll.borrowObj(3));
         Assert.Equal("hp=5 id=\"Hook\" 5", PStr.begin("hp=${0}").a(" id=$[1] ${0}", 5, "Hook").end(string.Empty));

@@ -23,27 +23,36 @@ public class ScreenDragTests
         ScreenDrag.Start(false);
         Input.mousePosition = new Vector3(500, 900, 0);
 
-        // The left button drags the target against the mouse, within moveRange.
+        // The left button drags the target against the mouse; released, even right after another
+        // drag, it glides on the way it went a while and stops.
+        ScreenDrag.cam.transform.position = new Vector3(170, 30, 60);
         Input.SetMouseButton(0, true);
         Input.SetAxis("Mouse X", 10);
         Frame();
         Assert.Equal(169f, ScreenDrag.movetarget.transform.position.x, 3);
-        ScreenDrag.movetarget.transform.position = new Vector3(150.5f, 0, 90);
-        Input.SetAxis("Mouse X", 10);
-        Frame();
-        Assert.Equal(150.5f, ScreenDrag.movetarget.transform.position.x, 3);
-
-        // Released, the drag glides on a while and stops.
-        ScreenDrag.movetarget.transform.position = new Vector3(170, 0, 90);
-        Input.SetMouseButton(0, false);
-        Frame();
+        for (int drag = 0; drag < 2; drag++) {
+            Input.SetMouseButton(0, true);
+            Input.SetAxis("Mouse X", 10);
+            Frame();
+            Input.SetMouseButton(0, false);
+            Frame();
+        }
         float released = ScreenDrag.movetarget.transform.position.x;
         Frame();
-        Assert.NotEqual(released, ScreenDrag.movetarget.transform.position.x);
+        Assert.True(ScreenDrag.movetarget.transform.position.x < released);
         for (int i = 0; i < 100; i++) Frame();
         float stopped = ScreenDrag.movetarget.transform.position.x;
         Frame();
         Assert.Equal(stopped, ScreenDrag.movetarget.transform.position.x);
+
+        // Within moveRange only.
+        ScreenDrag.movetarget.transform.position = new Vector3(150.5f, 0, 90);
+        Input.SetMouseButton(0, true);
+        Input.SetAxis("Mouse X", 10);
+        Frame();
+        Assert.Equal(150.5f, ScreenDrag.movetarget.transform.position.x, 3);
+        Input.SetMouseButton(0, false);
+        Frame();
 
         // The right button turns it, the other way with ctrl.
         Input.SetMouseButton(1, true);
@@ -73,6 +82,36 @@ public class ScreenDragTests
         Frame();
         Input.SetMouseButton(1, false);
         Assert.Equal(358f, ScreenDrag.movetarget.transform.rotation.eulerAngles.y, 3);
+
+        // On a phone a quick second drag glides on the way it went too; a finger held still for a
+        // second turns the target as it moves on, instead.
+        RuntimePlatform platform = Application.platform;
+        Application.platform = RuntimePlatform.Android;
+        ScreenDrag.Start(false);
+        Input.mousePosition = new Vector3(500, 900, 0);
+        ScreenDrag.movetarget.transform.position = new Vector3(170, 0, 90);
+        void Finger(TouchPhase phase, float x)
+        {
+            Input.SetTouches(new[] { new Touch { position = new Vector2(500 + x, 900), deltaPosition = new Vector2(x, 0), phase = phase } });
+            Frame();
+        }
+        for (int drag = 0; drag < 2; drag++) {
+            Finger(TouchPhase.Began, 0);
+            Finger(TouchPhase.Moved, 10);
+            Finger(TouchPhase.Ended, 0);
+        }
+        released = ScreenDrag.movetarget.transform.position.x;
+        Frame();
+        Assert.True(ScreenDrag.movetarget.transform.position.x < released);
+        Finger(TouchPhase.Began, 0);
+        System.Threading.Thread.Sleep(1100);
+        Frame();
+        Vector3 held = ScreenDrag.movetarget.transform.position;
+        Finger(TouchPhase.Moved, 100);
+        Assert.Equal(held, ScreenDrag.movetarget.transform.position);
+        Assert.Equal(8f, ScreenDrag.movetarget.transform.rotation.eulerAngles.y, 3);
+        Finger(TouchPhase.Ended, 0);
+        Application.platform = platform;
         Object.Destroy(cam);
         Object.Destroy(ScreenDrag.movetarget);
         FrameLoop.Step(0);
