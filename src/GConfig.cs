@@ -200,9 +200,7 @@ public static class GConfig
         // e.g. departure 12:00:00 and arrival 12:01:00, so the staged voyage ends quickly.
         item.departureTime = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
         item.yhid1 = YhEntity.yh.id;
-        // This value is overwritten by the later assignment to yhmz2, so the name held here does
-        // not survive.
-        item.yhmz2 = YhEntity.yh.mz;
+        item.yhmz1 = YhEntity.yh.mz;
         item.mtid2 = 0;
         item.mtmz2 = XTexts.tid(2834);
         item.yhid2 = 1;

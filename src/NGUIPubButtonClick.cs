@@ -36,16 +36,16 @@ public class NGUIPubButtonClick : UIEventListener
 			
 		}
 
-        // Showing runs before hiding, so a button with both set shows first and then hides the top
-        // panel.
-        if (showPanel != null)
-        {
-            Main.showTopPanel(showPanel);
-        }
-
+        // Hiding runs before showing, so a button with both set closes the top panel and then
+        // opens its own.
         if (hidePanel != null)
         {
             Main.hideTopPanel();
+        }
+
+        if (showPanel != null)
+        {
+            Main.showTopPanel(showPanel);
         }
     }
 }

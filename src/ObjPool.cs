@@ -138,17 +138,17 @@ public class PStr {
     }
 
     public PStr a(char value, int repeatCount) {
-        sb.Append(value);
+        sb.Append(value, repeatCount);
         return this;
     }
 
     public PStr a(char[] value, int startIndex, int charCount) {
-        sb.Append(value);
+        sb.Append(value, startIndex, charCount);
         return this;
     }
 
     public PStr a(string value, int startIndex, int count) {
-        sb.Append(value);
+        sb.Append(value, startIndex, count);
         return this;
     }
 

@@ -1070,8 +1070,8 @@ namespace SeaGUI
 
 		public static string strHadNumber(int nu)
 		{
-            // Formats with id 1221, which other methods use through tid as a plain label.
-            return XTexts.fmtkv(1221, "nu", nu);
+            // Formats the count with template 1363; 1221 is the upgrade label.
+            return XTexts.fmtkv(1363, "nu", nu);
         }
 
 		/// <summary>

@@ -15,6 +15,7 @@ namespace SelraNex {
 		public int mtid1;
 		public string mtmz1 = string.Empty;
 		public string departureTime = string.Empty;
+		public string yhmz1 = string.Empty;
 		public string yhmz2 = string.Empty;
 		public string mtmz2 = string.Empty;
 		public int tonnage;

@@ -12,7 +12,7 @@ public class ButtonTests
     }
 
     [Fact]
-    public void ClickSendsItsMessageOpensItsScreenAndClosesTheTopOne()
+    public void ClickSendsItsMessageOpensItsScreenAndClosesTheTopOneOrBoth()
     {
         GameObject receiver = new GameObject("receiver");
         Receiver r = receiver.AddComponent<Receiver>();
@@ -40,7 +40,18 @@ public class ButtonTests
         FrameLoop.Step(0.3f);
         Assert.Equal("plain", r.got);
         Assert.False(screen.gameObject.active);
-        Object.Destroy(receiver); Object.Destroy(screen.gameObject); Object.Destroy(button);
+
+        // A button with both closes its screen and opens the other one.
+        NPanelVIP other = new GameObject("other").AddComponent<NPanelVIP>();
+        Main.showTopPanel(screen);
+        click.showPanel = other;
+        button.SendMessage("OnClick");
+        FrameLoop.Step(0.3f);
+        Assert.False(screen.gameObject.active);
+        Assert.True(other.gameObject.active);
+        Assert.Same(other, Main.topPanel());
+        Main.hideTopPanel();
+        Object.Destroy(receiver); Object.Destroy(screen.gameObject); Object.Destroy(other.gameObject); Object.Destroy(button);
         FrameLoop.Step(0);
     }
 }

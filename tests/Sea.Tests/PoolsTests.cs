@@ -30,4 +30,10 @@ public class PoolsTests
         strings.returnObject(sb);
         Assert.Equal(string.Empty, strings.borrowObject().ToString());
     }
+
+    [Fact]
+    public void PStrAppendsTheRepeatsAndRangesAskedFor()
+    {
+        Assert.Equal("<xxx|bc|de>", PStr.begin("<").a('x', 3).a('|').a("abcd".ToCharArray(), 1, 2).a('|').a("cdef", 1, 2).end(">"));
+    }
 }

@@ -12,7 +12,7 @@ public class TextsTests
         string file = Path.Combine(Path.GetTempPath(), "sea-texts-test.txt");
         File.WriteAllLines(file, new[] {
             "1232\tRepair", "1233\tSalvage", "1105\tForce ${coast}", "1106\tForce ${coast} for ${gold}",
-            "1116\tWait ${time}", "1188\tCollect ${number}", "2852\tB ${name} ${lev}", "2853\tA ${name} ${lev}", "2854\tC $[name] ${lev}" });
+            "1116\tWait ${time}", "1221\tUpgrade", "1363\tOwned ${nu}", "1188\tCollect ${number}", "2852\tB ${name} ${lev}", "2853\tA ${name} ${lev}", "2854\tC $[name] ${lev}" });
         XTexts.path = file;
     }
 
@@ -26,6 +26,7 @@ public class TextsTests
         Assert.Equal("Repair", USText.strShip(1));
         Assert.Equal("Salvage", USText.strShip(2));
         Assert.Equal(string.Empty, USText.strShip(3));
+        Assert.Equal("Owned 4", USText.strHadNumber(4));
         Assert.Equal("Wait 01:02:05", USWarnMsg.warnMsgCollectionJewelryCooldown(3725000));
     }
 
