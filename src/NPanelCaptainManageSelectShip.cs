@@ -125,6 +125,12 @@ public class NPanelCaptainManageSelectShip : NGUISeaPanelPop
 				this.shipList.AddRange(subDockyardFeature.strongList);
 			}
 		}
+		else
+		{
+			// showShipList hands the slot's ships back again, so the ones handed back before are
+			// taken out first.
+			this.rollbackOldMarinePosInfor();
+		}
 		this.showShipList();
 	}
 
@@ -421,8 +427,10 @@ public class NPanelCaptainManageSelectShip : NGUISeaPanelPop
 
 	private void OnSubmit()
 	{
-		// Keeps the slider in step with typed input as a fraction of the maximum.
-		this.SliderNumber.sliderValue = float.Parse(this.InputNumber.text) / float.Parse(this.LabelMaxConfigNu.text);
+		// Keeps the slider in step with typed input as a fraction of the maximum; text that is no
+		// number counts as 0, and a maximum of 0 puts the slider at 0.
+		float max = (float)NumEx.stringToDouble(this.LabelMaxConfigNu.text);
+		this.SliderNumber.sliderValue = (max == 0f) ? 0f : (float)NumEx.stringToDouble(this.InputNumber.text) / max;
 	}
 
 	private void OnSliderChange(float stepV)
@@ -474,9 +482,8 @@ public class NPanelCaptainManageSelectShip : NGUISeaPanelPop
 		num = Mathf.Max(num, 0);
 		num = Mathf.Min(num, num2);
 		this.InputNumber.text = string.Empty + num;
-		// With a maximum of 0 this divides by zero in float, giving a non-finite slider value
-		// instead of an exception.
-		float sliderValue = (float)num * 1f / (float)num2 * 1f;
+		// With a maximum of 0 the slider goes to 0 rather than 0/0.
+		float sliderValue = (num2 == 0) ? 0f : (float)num * 1f / (float)num2 * 1f;
 		this.SliderNumber.sliderValue = sliderValue;
 	}
 

@@ -159,7 +159,7 @@ public class NPanelChangeSkillLineup : NGUISeaPanel
 		if (this.oldSkillLineUp != null && this.oldSkillLineUp != string.Empty)
 		{
 			NConfirm.show(USWarnMsg.warnMsgChgSkillLineup(this.SelectedProp.mz,
-				this.oldSkillLineUp, false), new ConfirmLogicDelegate(this.useProp),
+				this.oldSkillLineUp, this.showType == 2), new ConfirmLogicDelegate(this.useProp),
 				      null, true);
 		}
 		else

@@ -884,7 +884,7 @@ namespace SeaGUI{
 				tmpstr = XTexts.tid(1182);
 			}
 
-			return XTexts.fmtkv(1183, "tmpstrnewSkill", newSkill, "tmpstroldskill", oldskill);
+			return XTexts.fmtkv(1183, "tmpstrnewSkill", tmpstr + newSkill, "tmpstroldskill", tmpstr + oldskill);
 		}
 
 		public static string warnMsgNoSkillLineup(int type)

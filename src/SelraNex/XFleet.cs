@@ -88,12 +88,11 @@ namespace SelraNex
 			map.Add(121,y);
 			map.Add(-825148320,tech_strong);
 			map.Add(836742544,tech_gunpowder);
-			// mainSkill, auxSkill and formation are dereferenced without a null check, so toMap
-			// throws if any of them is unset; parse can leave them null when their entries are
-			// absent.
-			map.Add(-262373352,mainSkill.toMap());
-			map.Add(1528068589,auxSkill.toMap());
-			map.Add(1811581105,formation.toMap());
+			// An unset mainSkill, auxSkill or formation is written as null, which parse reads back
+			// as null.
+			map.Add(-262373352,mainSkill==null?null:mainSkill.toMap());
+			map.Add(1528068589,auxSkill==null?null:auxSkill.toMap());
+			map.Add(1811581105,formation==null?null:formation.toMap());
 			map.Add(-1961866777,attackGain);
 			map.Add(507915743,defenseGain);
 			map.Add(1990785392,skillGain);

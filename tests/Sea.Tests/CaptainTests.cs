@@ -1,4 +1,6 @@
+using System.IO;
 using System.Linq;
+using PBS;
 using SeaGlobal;
 using UnityEngine;
 using Xunit;
@@ -60,6 +62,9 @@ public class CaptainTests
         Assert.Equal("4", GameObject.Find(Ship + "InputNumber").GetComponent<UIInput>().text);
         Click(Ship + "ReduceBtn");
         Assert.Equal("3", GameObject.Find(Ship + "InputNumber").GetComponent<UIInput>().text);
+        // A refresh of the open list hands the slot's ships back no second time.
+        NPanelCaptainManageSelectShip.self.refreshPanel(null);
+        FrameLoop.Step(0.05f);
         Click(Ship + "ButtonClose");
         OpenSlot(0);
         Assert.Equal("17", Text(Cell + "0/LabelNum"));
@@ -113,6 +118,13 @@ public class CaptainTests
         Assert.Equal("401", GameObject.Find(Skill + "SpriteIcon").GetComponent<UISprite>().spriteName);
         Click(Skill + "ButtonChangeSkill");
         Assert.True(Shown(Change + "parentOfCell/prefEquipCell000"));
+        // Replacing the formation asks first with the formation's text (a table of the test's own).
+        string texts = XTexts.path;
+        XTexts.path = Path.GetTempFileName();
+        File.WriteAllLines(XTexts.path, new[] { "1181\tF", "1182\tS", "1183\t${tmpstrnewSkill}|${tmpstroldskill}" });
+        Click(Change + "ButtonOK");
+        Until(() => Reads("PanelConfirm/LabelMsg", "F|F Lv2"));
+        XTexts.path = texts;
         Leave();
     }
 

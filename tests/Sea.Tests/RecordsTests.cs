@@ -53,7 +53,8 @@ public class RecordsTests
         Assert.Null(XFleet.parse(null));
         Assert.Null(CaptainItem.parse(null));
         Assert.Null(SkillItem.parse(null));
-        XFleet fleet = new XFleet { mainSkill = Skill(1, 1), auxSkill = Skill(1, 1), formation = new FormationItem() };
+        XFleet fleet = new XFleet { mainSkill = Skill(1, 1), formation = new FormationItem() };
         Assert.Empty((ArrayList)fleet.toMap()[-1392523888]);
+        Assert.Null(XFleet.parse(fleet.toMap()).auxSkill);
     }
 }
