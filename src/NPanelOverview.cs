@@ -78,10 +78,10 @@ public class NPanelOverview : NGUISeaPanel
 		string unionName = "未加入";
 		string jobTitle = XTexts.tid(1313);
 		string job = jobTitle;
-		// When lmid is above 0, union and job both show text 1313. Otherwise the union keeps the
-		// default string.
+		// When lmid is above 0, the union shows its name and the job text 1313. Otherwise the union
+		// keeps the default string.
 		if(user.lmid > 0) {
-			unionName = jobTitle;
+			unionName = user.lmmz;
 			job = jobTitle;
 		}
 		

@@ -315,12 +315,12 @@ public class NPanelRunTail : NGUISeaPanel
 			arrowTask.Play(true);
 		}
 		
-		// taskJump holds Year+Month+Day from the last task click; the button pulses while the
-		// current sum is larger than the stored one, and the sum is rewritten when the task panel
-		// is opened.
+		// taskJump holds the day (Year*10000+Month*100+Day) of the last task click; the button
+		// pulses while the current day is later than the stored one, and the day is rewritten when
+		// the task panel is opened.
 		int curDate = PlayerPrefs.GetInt("taskJump",0);
 		DateTime dt = Utilities.GameNowTime();				
-		int now = dt.Year + dt.Month + dt.Day;
+		int now = dt.Year * 10000 + dt.Month * 100 + dt.Day;
 		
 		if(now - curDate > 0)
 		{
@@ -350,7 +350,7 @@ public class NPanelRunTail : NGUISeaPanel
 		Main.showTopPanel(NPanelTask.self);
 		
 		DateTime dt = Utilities.GameNowTime();
-		int now = dt.Year + dt.Month + dt.Day;
+		int now = dt.Year * 10000 + dt.Month * 100 + dt.Day;
 		
 		PlayerPrefs.SetInt("taskJump",now);
 	}

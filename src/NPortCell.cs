@@ -47,7 +47,7 @@ public class NPortCell : UIEventListener
         // The port name gets a suffix in brackets only when unionMz is non-empty.
         if (v.unionMz != null && v.unionMz.Length > 0)
         {
-            portName.text = v.dockName + "(" + v.portMz + ")";
+            portName.text = v.dockName + "(" + v.unionMz + ")";
         }
         ShowCDTime();
 
@@ -89,6 +89,8 @@ public class NPortCell : UIEventListener
 
 		stat01.gameObject.SetActiveRecursively(true);
 
+		if (timer != null)
+			timer.Dispose();
 		countDownTime(null);
     }
 

@@ -136,10 +136,10 @@ public class SRun : AbstractState {
         if (YhEntity.yh.vip>0)
         {
             // A missing key reads as 0, so a VIP player sees the chest until a stored value at
-            // least equal to the Year+Month+Day sum exists.
+            // least equal to today's Year*10000+Month*100+Day exists.
             int logTimes = PlayerPrefs.GetInt("vipRwword", 0);
             DateTime dt = Utilities.GameNowTime();
-            int nowT = dt.Year + dt.Month + dt.Day;
+            int nowT = dt.Year * 10000 + dt.Month * 100 + dt.Day;
             if ((nowT - logTimes) > 0)//不是当天登录
             {
                 S_Port.self.baoxiang.SetActiveRecursively(true);
@@ -226,6 +226,7 @@ public class SRun : AbstractState {
 
         //城镇
         bObj = S_Port.self.getBuilding(3);
+        ro = null;
         if (bObj != null)
             ro = (OBuilding)bObj.GetComponentInChildren(typeof(OBuilding));
 
@@ -237,6 +238,7 @@ public class SRun : AbstractState {
 
         //造船
         bObj = S_Port.self.getBuilding(4);
+        ro = null;
         if (bObj != null) 
             ro = (OBuilding)bObj.GetComponentInChildren(typeof(OBuilding));
         
@@ -246,6 +248,7 @@ public class SRun : AbstractState {
 
         //科研所
         bObj = S_Port.self.getBuilding(5);
+        ro = null;
         if (bObj != null) 
             ro = (OBuilding)bObj.GetComponentInChildren(typeof(OBuilding));
         

@@ -29,7 +29,12 @@ public class PortTests
     [Fact]
     public void PortShowsItsBuildingsBoardsAndTheVipChest()
     {
-        SignIn();
+        // The chest and the task button were last seen on the last day of the month before.
+        System.DateTime day = System.DateTime.Now.AddDays(-System.DateTime.Now.Day);
+        int seen = day.Year * 10000 + day.Month * 100 + day.Day;
+        SignIn(p => { PlayerPrefs.SetInt("vipRwword", seen); PlayerPrefs.SetInt("taskJump", seen); });
+        NPanelRunTail.show();
+        Assert.True(NPanelRunTail.self.ButtonTaskTW.enabled);
         Assert.Equal("城镇 Lv5", Text(Board(3) + "LabelName"));
         Assert.True(Shown(Board(3) + "LabelTime") && Shown(Board(5) + "LabelTime"));
         Assert.Equal("港口", Text(Board(7) + "LabelName"));
@@ -38,6 +43,11 @@ public class PortTests
         Assert.False(Shown(M + "5/texiao"));
         Assert.True(Shown(M + "1/texiao") && Shown("S_Port/baoxiang"));
         Assert.False(Shown("S_Port/silverFull"));
+        // Seen today: the button pulses no more.
+        Click("PanelRunTail/ButtonTask");
+        Click("PanelTask/ButtonClose");
+        NPanelRunTail.show();
+        Assert.False(NPanelRunTail.self.ButtonTaskTW.enabled);
         Leave();
     }
 
@@ -148,8 +158,9 @@ public class PortTests
     [Fact]
     public void PortListShowsTheRowsAndEntersAnotherDock()
     {
-        SignIn();
+        SignIn(p => p["ports"][1]["unionMz"] = "Tortuga");
         OpenList();
+        Assert.Equal("Nassau(Tortuga)", Text(Row + "1/portName"));
         Assert.Equal("3/3", Text("PanelPortList/LabelPortsNum"));
         Until(() => Shown(Row + "0/stat03") && Text(Row + "1/LabelTime2") != "");
         Assert.True(Shown(Row + "0/currDockFlag") && !Shown(Row + "0/buttonEnter"));
