@@ -111,8 +111,8 @@ public class NPanelMarket : NGUISeaPanel {
 			arr = MarketEntity.others;
 		}
 		// 初始化列表
-		if(arr==null || arr.Count==0) {
-			return;
+		if(arr==null) {
+			arr = new ArrayList();
 		}
 		resetList(parentGrid ,cellItem , arr , typeof(NMarketCell) , initCell);
 	}

@@ -133,7 +133,7 @@ public class NPanelMarketBuy : NGUISeaPanelPop
 		int nu = 0;
 		if( !string.IsNullOrEmpty(InputNumber.text) )
 		{
-			nu = int.Parse(InputNumber.text);
+			int.TryParse(InputNumber.text, out nu);
 		}
 		LabelTotleGold.text = string.Empty + nu * content.gold;
 	}

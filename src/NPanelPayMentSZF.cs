@@ -17,6 +17,8 @@ public class NPanelPayMentSZF : NGUISeaPanel
 	private double money;
 	private string cardMoney = string.Empty;
 	private NToast toast = null;
+	private TouchScreenKeyboard keyboard;
+	private UIInput keyboardInput;
 
 	#region NGUISeaPanel
 
@@ -74,8 +76,8 @@ public class NPanelPayMentSZF : NGUISeaPanel
 		if (curType == 1) {
 //		    未展示泰坦和E卡
 		} else if (curType == 2) {
-			// The grid is never reset to all children active, so a card value hidden on one tab
-			// stays hidden after switching to another tab.
+			// NGUITools.SetActive above shows the grid's card values again, so a card value hidden
+			// on one tab is shown again on another tab.
 			Transform t = cardGrid.transform.FindChild ("010");
 			NGUITools.SetActive (t.gameObject, false);
         } else {
@@ -113,10 +115,8 @@ public class NPanelPayMentSZF : NGUISeaPanel
 		// The native number pad is opened only on Android and iOS; on other platforms the field is
 		// just cleared.
 		if (Application.platform == RuntimePlatform.Android || Application.platform == RuntimePlatform.IPhonePlayer) {
-						TouchScreenKeyboard keyboard = new TouchScreenKeyboard (InputCardMimaV.text, TouchScreenKeyboardType.NumberPad, true, true, true, true, string.Empty);
 						keyboard = TouchScreenKeyboard.Open (InputCardMimaV.text, TouchScreenKeyboardType.NumberPad);
-						if (keyboard != null)
-								InputCardMimaV.text = keyboard.text;
+						keyboardInput = InputCardMimaV;
 				}
 	}
 	
@@ -124,11 +124,20 @@ public class NPanelPayMentSZF : NGUISeaPanel
 	{
 		InputCardNumberV.text = string.Empty;
 		if (Application.platform == RuntimePlatform.Android || Application.platform == RuntimePlatform.IPhonePlayer) {
-						TouchScreenKeyboard keyboard = new TouchScreenKeyboard (InputCardNumberV.text, TouchScreenKeyboardType.NumberPad, true, true, true, true, string.Empty);
 						keyboard = TouchScreenKeyboard.Open (InputCardNumberV.text, TouchScreenKeyboardType.NumberPad);
-						if (keyboard != null)
-								InputCardNumberV.text = keyboard.text;
+						keyboardInput = InputCardNumberV;
 				}
+	}
+
+	void Update ()
+	{
+		super.Update ();
+		// The card number or PIN is read from its keyboard as it is typed, until the keyboard is done.
+		if (keyboard != null) {
+			keyboardInput.text = keyboard.text;
+			if (keyboard.done)
+				keyboard = null;
+		}
 	}
 
 	private void OnClickButtonOK ()

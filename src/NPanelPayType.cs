@@ -206,7 +206,6 @@ public class NPanelPayType : NGUISeaPanel
 			super.Update ();
 			if (isOnPaymentGetOrdersOK) {
 					isOnPaymentGetOrdersOK = false;
-					LabelPageCount.text = (page) + "/" + (pageCount);
 					// The page is clamped to pageCount as returned by the server, and the buttons
 					// are shown or hidden for the new bounds before the list is rebuilt.
 					if (page >= pageCount) {
@@ -219,6 +218,7 @@ public class NPanelPayType : NGUISeaPanel
 						NGUITools.SetActive (ButtonPre, false);
 					} else
 						NGUITools.SetActive (ButtonPre, true);
+					LabelPageCount.text = (page) + "/" + (pageCount);
 					
 					resetList (parentOfCell, prefPaymentOrder, orderList, typeof(NPaymentOrderCell), initCell);
 			}
@@ -240,6 +240,8 @@ public class NPanelPayType : NGUISeaPanel
 	private void OnClickTabType (string index)
 	{
 			curIndex = int.Parse (index);
+			if (curIndex != oldIndex)
+					page = 1;
 			resetTabButton (PanelType, oldIndex, curIndex,true);
 			// The background and history tweens play only on the first tab click after showPanel,
 			// which clears backgroundTwPlay; later clicks just reload the orders.
@@ -263,11 +265,10 @@ public class NPanelPayType : NGUISeaPanel
 	
 	public void OnPaymentGetOrdersOK (bool isok, ArrayList list, int pageCount)
 	{
-			this.pageCount = pageCount;
 			// A result is kept only when its isok flag matches the current tab, so a late reply
-			// for the other tab cannot overwrite the list. pageCount is stored even when the reply
-			// is discarded.
+			// for the other tab cannot overwrite the list or its page count.
 			if ((isok && curIndex == 1) || (!isok && curIndex == 2)) {
+					this.pageCount = pageCount;
 					orderList = list;
 					isOnPaymentGetOrdersOK = true;
 			}

@@ -32,6 +32,7 @@ public class NPanelPayment : NGUISeaPanelPop
 
 	private NToast toast;
 	private bool isPaymentChargeOK;
+	private TouchScreenKeyboard kb;
 
 	/// <summary>
 	/// The static self is set here, so other code reaches the panel through NPanelPayment.self.
@@ -312,6 +313,14 @@ public class NPanelPayment : NGUISeaPanelPop
 	{
 		super.Update();
 
+        // The amount is read from the keyboard as it is typed, until the keyboard is done.
+        if(kb != null) {
+            InputOtherRMB.text = kb.text;
+            // Previews the gold for the typed amount without starting a purchase.
+            LabelBuyOtherGood.text = rmbToGold(NumEx.stringToDouble(kb.text)) + "金币";
+            if(kb.done) kb = null;
+        }
+
         // Flags set by callbacks are cleared before they are acted on, so each event is handled
         // once per frame.
         if (isPaymentChargeOK)
@@ -385,14 +394,7 @@ public class NPanelPayment : NGUISeaPanelPop
         var ps = Application.platform;
     
         if(ps == RuntimePlatform.IPhonePlayer || ps == RuntimePlatform.Android) {
-            var kb = new TouchScreenKeyboard(InputOtherRMB.text, TouchScreenKeyboardType.NumberPad, true, true, true, true, string.Empty);
             kb = TouchScreenKeyboard.Open(InputOtherRMB.text, TouchScreenKeyboardType.NumberPad);
-
-            if(kb != null) {
-                InputOtherRMB.text = kb.text;
-                // Previews the gold for the typed amount without starting a purchase.
-                LabelBuyOtherGood.text = rmbToGold(NumEx.stringToDouble(kb.text)) + "金币";
-            }
         }
     }
 

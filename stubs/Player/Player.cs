@@ -112,8 +112,9 @@ namespace Player
 					case "input":
 						UIInput field = Object(w[1])?.GetComponent<UIInput>();
 						if (field == null) { Console.WriteLine("no input field at " + w[1]); break; }
-						// Typed, then the keyboard's done: the field loses the focus.
+						// Typed, then the keyboard's done: the field loses the focus. A keyboard the game opened gets the text too.
 						field.text = Rest(line, 2);
+						if (TouchScreenKeyboard.last != null && !TouchScreenKeyboard.last.done) { TouchScreenKeyboard.last.text = field.text; TouchScreenKeyboard.last.done = true; }
 						field.gameObject.SendMessage("OnSelect", false, SendMessageOptions.DontRequireReceiver);
 						if (selected == field.gameObject) selected = null;
 						break;

@@ -41,7 +41,7 @@ public class MarketTests
     {
         Click("PanelRunTail/ButtonMenuOther");
         Click("PanelMenuOther/ButtonMarket");
-        Until(() => Shown(Grid + "0"));
+        Until(() => Shown(Grid + "0") && MarketEntity.hadContent);
     }
 
     static void Cell(int i) { Click(Grid + i + "/buttonBuy"); FrameLoop.Step(0.05f); }
@@ -54,18 +54,22 @@ public class MarketTests
     public void MarketAsksOnceListsItsTabsAndBuyOpensByGold()
     {
         Run(1000, "system", () => {
+            JsonNode others;
+            lock (Server.data) { others = Server.data["market"]["others"]; Server.data["market"]["others"] = new JsonArray(); }
             OpenMarket();
             Assert.Equal("Speed-up", Text(Grid + "0/szName"));
             Assert.Equal("400", Text(Grid + "1/szGold"));
             Assert.Equal("1000", Text("PanelMarket/lbUserGold"));
             Assert.True(GameObject.Find("PanelMarket/panelTab/Tab1").GetComponent<UICheckbox>().isChecked);
-            string[] firsts = { "Captain card", "Treasure chest", "Rename card" };
+            string[] firsts = { "Captain card", "Treasure chest", null };
             for (int tab = 2; tab <= 4; tab++) {
                 Click("PanelMarket/panelTab/Tab" + tab);
                 FrameLoop.Step(0.05f);
-                Assert.Equal(firsts[tab - 2], Text(Grid + "0/szName"));
+                // The last tab has no goods: it lists none.
+                Assert.Equal(firsts[tab - 2], Shown(Grid + "0") ? Text(Grid + "0/szName") : null);
                 Assert.False(Shown(Grid + "1"));
             }
+            lock (Server.data) Server.data["market"]["others"] = others;
             Click("PanelMarket/panelTab/Tab3");
             Cell(0);
             Assert.Equal("Short", Text("PanelCharge/LabelMsg"));
@@ -165,6 +169,15 @@ public class MarketTests
             Click(Pay + "PanelGoods/Goods0");
             Until(() => Shown("PanelAlert/ButtonOK"));
             Click("PanelAlert/ButtonOK");
+            // On a phone the amount comes from the keyboard as it is typed.
+            RuntimePlatform platform = Application.platform;
+            Application.platform = RuntimePlatform.Android;
+            Click(Pay + "InputOtherRMB");
+            Application.platform = platform;
+            TouchScreenKeyboard.last.text = "30";
+            TouchScreenKeyboard.last.done = true;
+            FrameLoop.Step(0.05f);
+            Assert.Equal("3150金币", Text(Pay + "LabelBuyOtherGood"));
             OtherAmount("");
             Assert.Equal("Empty", Toast());
             OtherAmount("3x");
@@ -232,6 +245,12 @@ public class MarketTests
             Until(() => Text(Type + "LabelPageCount") == "2/" + ((Orders() + 9) / 10));
             Assert.Equal((Orders() - 10).ToString(), Text(Type + "parentOfCell/prefPaymentOrder000/LabelOrderNumber"));
             Assert.True(Shown(Type + "ButtonPre"));
+            // The other tab (the closed orders) starts at its first page.
+            lock (Server.data) foreach (JsonNode o in (JsonArray)Server.data["orders"]) o["stat"] = -1;
+            Click(Type + "PanelType/Tab2");
+            Until(() => Text(Type + "LabelPageCount") == "1/" + ((Orders() + 9) / 10));
+            Assert.Equal(Orders().ToString(), Text(Type + "parentOfCell/prefPaymentOrder000/LabelOrderNumber"));
+            lock (Server.data) foreach (JsonNode o in (JsonArray)Server.data["orders"]) o["stat"] = 0;
         });
     }
 
