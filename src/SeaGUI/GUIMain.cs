@@ -1070,7 +1070,7 @@ namespace SeaGUI
 
 		public static string strHadNumber(int nu)
 		{
-            // Formats the count with template 1363; 1221 is the upgrade label.
+            // Formats the count with template 1363.
             return XTexts.fmtkv(1363, "nu", nu);
         }
 

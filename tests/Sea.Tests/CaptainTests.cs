@@ -6,7 +6,7 @@ using UnityEngine;
 using Xunit;
 using static Game;
 
-// The captains' screens (issue 8): a captain's fleet slots, skills and formation, from building 11.
+// The captains' screens: a captain's fleet slots, skills and formation, from building 11.
 [Collection("Scene")]
 public class CaptainTests
 {

@@ -11,7 +11,7 @@ using UnityEngine;
 using Xunit;
 using static Game;
 
-// The market and the gold purchase screens (issue 7), from sign-in, as the player taps them.
+// The market and the gold purchase screens, from sign-in, as the player taps them.
 [Collection("Scene")]
 public class MarketTests
 {

@@ -4,7 +4,7 @@ using UnityEngine;
 using Xunit;
 using static Game;
 
-// The home port (issue 5), from sign-in, as the player taps it and reads it with show.
+// The home port, from sign-in, as the player taps it and reads it with show.
 [Collection("Scene")]
 public class PortTests
 {

@@ -5,7 +5,7 @@ using UnityEngine;
 using Xunit;
 using static Game;
 
-// Tasks, settings, invitation code and chat bubbles (issue 6), from sign-in, as the player taps them.
+// Tasks, settings, invitation code and chat bubbles, from sign-in, as the player taps them.
 [Collection("Scene")]
 public class TaskSettingChatTests
 {
