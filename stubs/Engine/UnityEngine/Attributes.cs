@@ -3,8 +3,7 @@ using System;
 
 namespace UnityEngine
 {
-	// The game also puts it on a delegate.
-	[AttributeUsage(AttributeTargets.Class | AttributeTargets.Delegate)]
+	[AttributeUsage(AttributeTargets.Class)]
 	public sealed class AddComponentMenu : Attribute
 	{
 		public AddComponentMenu(string menuName) { }
