@@ -508,7 +508,7 @@ public class BattleSquares : MonoBehaviour
 
 			// Target slots are paired with the attacker by its index m in pos1List, so list order
 			// matters.
-			ArrayList n = getTargetPos(m);
+			ArrayList targets = getTargetPos(m);
 
 			if (currAttack.skillID > 0)
 			{
@@ -548,9 +548,9 @@ public class BattleSquares : MonoBehaviour
 			skillDelay = (currAttack.skillID > 0 || currAttack.lineupID > 0) ? 2f : 0;
 			
 			//应该播放的开炮动画
-			for (int k = 0;k<n.Count;k++)
+			for (int k = 0;k<targets.Count;k++)
 			{
-				int desI = (int)n[k];
+				int desI = (int)targets[k];
 				Fleet defen= fleet2.camp.isAttacker
 						? (Fleet)fleet1Map[desI]	: (Fleet)fleet2Map[desI];
 				MyCannonball ball;
@@ -640,10 +640,10 @@ public class BattleSquares : MonoBehaviour
         
 		Fleet defen = ball.toFleet;
 		if (defen == null) return;
-		double targetPos = (double)ball.callbackParam;
-        Debug.Log("targetPos======    " + targetPos);
+		double hurt = (double)ball.callbackParam;
+        Debug.Log("targetPos======    " + hurt);
 
-		defen.doHurt_ShowText(-(int)targetPos);
+		defen.doHurt_ShowText(-(int)hurt);
 
 		//战船剩余耐久
 		Berth xB = (Berth)fleet2.attr.berths[defen.mBerth.pos];
@@ -654,7 +654,7 @@ public class BattleSquares : MonoBehaviour
 			Jc jc = JcEntity.getByKey(xB.jcid);
 			if (jc == null) return;
 			
-			defen.mBerth.durable2 -= targetPos;
+			defen.mBerth.durable2 -= hurt;
 			//这艘船存活
 			if (defen.mBerth.durable2 > 0)
 			{

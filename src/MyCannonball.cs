@@ -62,8 +62,8 @@ public class MyCannonball : MonoBehaviour {
 		if (isFirNow) {
 			// The end point follows a moving target fleet each frame, while the start stays where
 			// the shot was fired.
-			Vector3 fromPos = (toFleet!=null)?toFleet.transform.position:mToPos;
-			mDistance = (fromPos - mFromPos);
+			Vector3 toPos = (toFleet!=null)?toFleet.transform.position:mToPos;
+			mDistance = (toPos - mFromPos);
 
 			Vector3 pos = transform.position;
 			// Each frame adds between 0.03 and 0.4 to the curve time, so frame rate and speed both

@@ -54,9 +54,9 @@ public class NLabelChatMsgCell : UIEventListener
 		this.LabelUserName.text = NGUIPublic.getSendOrRecvName(this.msg);
 		NGUIPublic.setChatMsgStyle2(this.labelChatCell, chat, false);
 		this.callbackFunc = callback;
-		Vector2 vector = this.labelChatCell.font.CalculatePrintedSize(this.labelChatCell.processedText, this.labelChatCell.supportEncoding, this.labelChatCell.symbolStyle);
-		float num = this.labelChatCell.relativeSize.y * this.labelChatCell.transform.localScale.y;
-		anchor += num + 55f;
+		Vector2 textSize = this.labelChatCell.font.CalculatePrintedSize(this.labelChatCell.processedText, this.labelChatCell.supportEncoding, this.labelChatCell.symbolStyle);
+		float textHeight = this.labelChatCell.relativeSize.y * this.labelChatCell.transform.localScale.y;
+		anchor += textHeight + 55f;
 		base.transform.localPosition = new Vector3(0f, anchor, 0f);
 		BoxCollider boxCollider = base.transform.GetComponent(typeof(BoxCollider)) as BoxCollider;
 		Vector3 size = boxCollider.size;
@@ -68,11 +68,11 @@ public class NLabelChatMsgCell : UIEventListener
 		Vector3 center = boxCollider.center;
 		center.y = -boxCollider.size.y / 2f;
 		boxCollider.center = center;
-		Vector2 vector2 = this.LabelUserName.font.CalculatePrintedSize(this.LabelUserName.processedText, this.LabelUserName.supportEncoding, this.LabelUserName.symbolStyle);
+		Vector2 nameSize = this.LabelUserName.font.CalculatePrintedSize(this.LabelUserName.processedText, this.LabelUserName.supportEncoding, this.LabelUserName.symbolStyle);
 		// Bubble width follows the wider of name and text plus 50; the background is 20 shorter
 		// than the collider.
-		float num2 = ((vector2.x <= vector.x) ? vector.x : vector2.x) * this.labelChatCell.transform.localScale.x + 50f;
-		this.SlicedSpriteBg.transform.localScale = new Vector3(num2, size.y - 20f, 1f);
+		float bubbleWidth = ((nameSize.x <= textSize.x) ? textSize.x : nameSize.x) * this.labelChatCell.transform.localScale.x + 50f;
+		this.SlicedSpriteBg.transform.localScale = new Vector3(bubbleWidth, size.y - 20f, 1f);
 		if (this.msg.uid == YhEntity.yh.id)
 		{
 			this.initSelfChatMsg();

@@ -144,17 +144,17 @@ public class NPanelCaptainManageSelectShip : NGUISeaPanelPop
 		// Hands the slot's current ships back to the owned counts first, so a slot holding the
 		// last ships of a type still lists that type.
 		this.procOldMarinePosInfor();
-		ArrayList arrayList = new ArrayList();
+		ArrayList ownedShips = new ArrayList();
 		for (int i = 0; i < this.shipList.Count; i++)
 		{
 			SubProductInfor subProductInfor = (SubProductInfor)this.shipList[i];
 			// Only types with at least one ship owned at this level are offered.
 			if (subProductInfor.hadnumbercurrlev > 0)
 			{
-				arrayList.Add(subProductInfor);
+				ownedShips.Add(subProductInfor);
 			}
 		}
-		if (arrayList.Count == 0)
+		if (ownedShips.Count == 0)
 		{
 			// With nothing to choose, the panel closes itself and shows a warning instead of an
 			// empty list.
@@ -166,7 +166,7 @@ public class NPanelCaptainManageSelectShip : NGUISeaPanelPop
 		this.resetList(
 			this.parentOfCell,
 			this.prefShipCellCaptainManage,
-			arrayList,
+			ownedShips,
 			typeof(NCaptainManageSelectShipCell),
 			new InitCellDelegate(this.initCell));
 		if (SeaGlobal.GlobalControlVar.isTaskGuide)
@@ -177,12 +177,12 @@ public class NPanelCaptainManageSelectShip : NGUISeaPanelPop
 
 	private void initCell(GameObject go, object obj)
 	{
-		NCaptainManageSelectShipCell component = go.GetComponent<NCaptainManageSelectShipCell>();
-		component.init((SubProductInfor)obj, new ConfirmLogicDelegate(this.OnSelectedShip));
+		NCaptainManageSelectShipCell cell = go.GetComponent<NCaptainManageSelectShipCell>();
+		cell.init((SubProductInfor)obj, new ConfirmLogicDelegate(this.OnSelectedShip));
 		if (this.isFirstCell)
 		{
 			this.isFirstCell = false;
-			component.setSelectBg();
+			cell.setSelectBg();
 		}
 	}
 
@@ -250,23 +250,23 @@ public class NPanelCaptainManageSelectShip : NGUISeaPanelPop
 		{
 			return;
 		}
-		int num = 0;
-		Jc byKey = JcEntity.getByKey(this.selectedShip.objectid);
+		int maxCount = 0;
+		Jc jc = JcEntity.getByKey(this.selectedShip.objectid);
 		if (this.captain.marine != null)
 		{
-			Jc byKey2 = JcEntity.getByKey(this.oldMarineShipInfor.id);
-			double num2 = (byKey2 == null) ? 0.0 : byKey2.dw;
+			Jc oldJc = JcEntity.getByKey(this.oldMarineShipInfor.id);
+			double oldTonnage = (oldJc == null) ? 0.0 : oldJc.dw;
 			// Spare tonnage counts the tonnage this slot already uses as free, because the slot is
 			// being replaced; e.g. total 1000, used 800, old slot 5 ships of 40T, new ship 50T
 			// gives (1000-800+200)/50 = 8.
-			num = (int)((this.captain.marine.totaltonnage - NPanelCaptainManageMarine.self.gettotalUsedTonnage() + num2 * (double)this.oldMarineShipInfor.usednumber) / byKey.dw);
+			maxCount = (int)((this.captain.marine.totaltonnage - NPanelCaptainManageMarine.self.gettotalUsedTonnage() + oldTonnage * (double)this.oldMarineShipInfor.usednumber) / jc.dw);
 			// The tonnage limit is further capped by how many of this type are owned.
-			if (num > this.selectedShip.hadnumbercurrlev)
+			if (maxCount > this.selectedShip.hadnumbercurrlev)
 			{
-				num = this.selectedShip.hadnumbercurrlev;
+				maxCount = this.selectedShip.hadnumbercurrlev;
 			}
-			this.LabelMaxConfigNu.text = num.ToString();
-			this.InputNumber.text = num.ToString();
+			this.LabelMaxConfigNu.text = maxCount.ToString();
+			this.InputNumber.text = maxCount.ToString();
 			// The slider starts at full, matching an input preset to the maximum.
 			this.SliderNumber.sliderValue = 1f;
 		}
@@ -296,13 +296,13 @@ public class NPanelCaptainManageSelectShip : NGUISeaPanelPop
 			NGUITools.SetActive(this.AddBtn, false);
 			NGUITools.SetActive(this.ReduceBtn, false);
 		}
-		this.LabelShipName.text = byKey.mz + "(" + byKey.dw + "T)";
-		this.LabelVolume.text = byKey.cw.ToString();
-		this.LabelDepartCoast.text = byKey.xhyb.ToString();
-		this.LabelSpeed.text = byKey.sd.ToString();
-		this.LabelAttack.text = byKey.gjl.ToString();
-		this.LabelDefence.text = byKey.fyl.ToString();
-		this.LabelDurable.text = byKey.nj.ToString();
+		this.LabelShipName.text = jc.mz + "(" + jc.dw + "T)";
+		this.LabelVolume.text = jc.cw.ToString();
+		this.LabelDepartCoast.text = jc.xhyb.ToString();
+		this.LabelSpeed.text = jc.sd.ToString();
+		this.LabelAttack.text = jc.gjl.ToString();
+		this.LabelDefence.text = jc.fyl.ToString();
+		this.LabelDurable.text = jc.nj.ToString();
 	}
 
 	private void OnClickButtonSelected()
@@ -315,8 +315,8 @@ public class NPanelCaptainManageSelectShip : NGUISeaPanelPop
 		{
 			// The maximum is read back from its label, so it is the number computed in
 			// showShipContent.
-			int num = NumEx.stringToInt(this.LabelMaxConfigNu.text);
-			if (num <= 0)
+			int maxCount = NumEx.stringToInt(this.LabelMaxConfigNu.text);
+			if (maxCount <= 0)
 			{
 				string text = PBS.XTexts.tid(3369);
 				NAlert.show(text);
@@ -324,7 +324,7 @@ public class NPanelCaptainManageSelectShip : NGUISeaPanelPop
 			}
 			string msg = string.Empty;
 			// The entered count must lie between 1 and the computed maximum.
-			if (!SeaPublic.Utilities.checkInputNumber(this.InputNumber.text, 1, (long)num, out msg))
+			if (!SeaPublic.Utilities.checkInputNumber(this.InputNumber.text, 1, (long)maxCount, out msg))
 			{
 				NAlert.show(msg);
 				return;
@@ -402,11 +402,11 @@ public class NPanelCaptainManageSelectShip : NGUISeaPanelPop
 			if (this.isCheckInput && !this.InputNumber.selected)
 			{
 				this.isCheckInput = false;
-				string empty = string.Empty;
+				string msg = string.Empty;
 				// During the novice guide the entry is accepted only between 1 and 2.
-				if (!SeaPublic.Utilities.checkInputNumber(this.InputNumber.text, 1, 2L, out empty))
+				if (!SeaPublic.Utilities.checkInputNumber(this.InputNumber.text, 1, 2L, out msg))
 				{
-					this.toast = NGUIPublic.toast(this.toast, empty);
+					this.toast = NGUIPublic.toast(this.toast, msg);
 				}
 				else
 				{
@@ -437,8 +437,8 @@ public class NPanelCaptainManageSelectShip : NGUISeaPanelPop
 	{
 		// Adding 0.5 before truncating rounds to the nearest whole ship; e.g. max 7 at 0.5 gives
 		// 4.
-		int num = (int)((float)NumEx.stringToInt(this.LabelMaxConfigNu.text) * stepV + 0.5f);
-		this.InputNumber.text = num + string.Empty;
+		int count = (int)((float)NumEx.stringToInt(this.LabelMaxConfigNu.text) * stepV + 0.5f);
+		this.InputNumber.text = count + string.Empty;
 	}
 
 	private void AddValue()
@@ -447,12 +447,12 @@ public class NPanelCaptainManageSelectShip : NGUISeaPanelPop
 		{
 			this.InputNumber.text = "1";
 		}
-		int num = int.Parse(this.InputNumber.text);
-		int num2 = NumEx.stringToInt(this.LabelMaxConfigNu.text);
-		num += 1;
+		int count = int.Parse(this.InputNumber.text);
+		int maxCount = NumEx.stringToInt(this.LabelMaxConfigNu.text);
+		count += 1;
 		// Increment stops at the maximum; decrement in ReduceValue stops at 0.
-		num = Mathf.Min(num, num2);
-		string text = string.Empty + num;
+		count = Mathf.Min(count, maxCount);
+		string text = string.Empty + count;
 		this.InputNumber.text = text;
 		this.OnInput(text);
 	}
@@ -463,10 +463,10 @@ public class NPanelCaptainManageSelectShip : NGUISeaPanelPop
 		{
 			this.InputNumber.text = "1";
 		}
-		int num = int.Parse(this.InputNumber.text);
-		num--;
-		num = Mathf.Max(num, 0);
-		string text = string.Empty + num;
+		int count = int.Parse(this.InputNumber.text);
+		count--;
+		count = Mathf.Max(count, 0);
+		string text = string.Empty + count;
 		this.InputNumber.text = text;
 		this.OnInput(text);
 	}
@@ -477,13 +477,13 @@ public class NPanelCaptainManageSelectShip : NGUISeaPanelPop
 		{
 			this.InputNumber.text = "1";
 		}
-		int num = int.Parse(this.InputNumber.text);
-		int num2 = NumEx.stringToInt(this.LabelMaxConfigNu.text);
-		num = Mathf.Max(num, 0);
-		num = Mathf.Min(num, num2);
-		this.InputNumber.text = string.Empty + num;
+		int count = int.Parse(this.InputNumber.text);
+		int maxCount = NumEx.stringToInt(this.LabelMaxConfigNu.text);
+		count = Mathf.Max(count, 0);
+		count = Mathf.Min(count, maxCount);
+		this.InputNumber.text = string.Empty + count;
 		// With a maximum of 0 the slider goes to 0 rather than 0/0.
-		float sliderValue = (num2 == 0) ? 0f : (float)num * 1f / (float)num2 * 1f;
+		float sliderValue = (maxCount == 0) ? 0f : (float)count * 1f / (float)maxCount * 1f;
 		this.SliderNumber.sliderValue = sliderValue;
 	}
 

@@ -58,27 +58,27 @@ public class NPanelCaptainManageSkill : NGUISeaPanelPop
 	{
 		if (this.showType == 0 || this.showType == 1)
 		{
-			Jn byKey = JnEntity.getByKey(this.skill.id);
-			if (byKey == null)
+			Jn skillJn = JnEntity.getByKey(this.skill.id);
+			if (skillJn == null)
 			{
 				// An unknown id leaves the previous labels showing.
 				return;
 			}
-			this.LabelDesc.text = byKey.js;
-			this.LabelName.text = byKey.mz + "(Lv" + this.skill.lev + ")";
+			this.LabelDesc.text = skillJn.js;
+			this.LabelName.text = skillJn.mz + "(Lv" + this.skill.lev + ")";
 			this.LabelExperience.text = this.skill.experience + "/" + this.skill.nextExperience;
-			NGUIPublic.setPropIcon(this.SpriteIcon, JnEntity.getIconID(byKey.id));
+			NGUIPublic.setPropIcon(this.SpriteIcon, JnEntity.getIconID(skillJn.id));
 		}
 		else if (this.showType == 2)
 		{
-			Zx byKey2 = ZxEntity.getByKey(this.skill.id);
-			if (byKey2 == null)
+			Zx lineupZx = ZxEntity.getByKey(this.skill.id);
+			if (lineupZx == null)
 			{
 				return;
 			}
-			this.LabelDesc.text = byKey2.fdtj;
-			this.LabelName.text = byKey2.mz;
-			this.LabelName.text = byKey2.mz + "(Lv" + this.skill.lev + ")";
+			this.LabelDesc.text = lineupZx.fdtj;
+			this.LabelName.text = lineupZx.mz;
+			this.LabelName.text = lineupZx.mz + "(Lv" + this.skill.lev + ")";
 			this.LabelExperience.text = this.skill.experience + "/" + this.skill.nextExperience;
 			NGUIPublic.setPropIcon(this.SpriteIcon, ZxEntity.getIconID(this.skill.id));
 		}

@@ -75,39 +75,39 @@ public class NPanelChangeSkillLineup : NGUISeaPanel
 		this.LabelDesc.text = string.Empty;
 		// Cleared so OK cannot apply an item from a previous opening.
 		this.SelectedProp = null;
-		ArrayList arrayList = new ArrayList();
+		ArrayList props = new ArrayList();
 		// 0 main skill, 1 sub skill, 2 formation, matching NPanelCaptainManageSkill.
 		switch (this.showType)
 		{
 		case 0:
-			arrayList = PropsEntity.getMainSkill();
-			Jn byKey = (this.captain.mainSkill == null) ? null : JnEntity.getByKey(this.captain.mainSkill.id);
+			props = PropsEntity.getMainSkill();
+			Jn mainSkillJn = (this.captain.mainSkill == null) ? null : JnEntity.getByKey(this.captain.mainSkill.id);
 			this.oldSkillLineUp = string.Empty;
-			if (byKey != null && this.captain.mainSkill != null)
+			if (mainSkillJn != null && this.captain.mainSkill != null)
 			{
-				this.oldSkillLineUp = byKey.mz + " Lv" + this.captain.mainSkill.lev;
+				this.oldSkillLineUp = mainSkillJn.mz + " Lv" + this.captain.mainSkill.lev;
 			}
 			break;
 		case 1:
-			arrayList = PropsEntity.getSubSkill();
-			Jn byKey2 = (this.captain.subSkill == null) ? null : JnEntity.getByKey(this.captain.subSkill.id);
+			props = PropsEntity.getSubSkill();
+			Jn subSkillJn = (this.captain.subSkill == null) ? null : JnEntity.getByKey(this.captain.subSkill.id);
 			this.oldSkillLineUp = string.Empty;
-			if (byKey2 != null && this.captain.subSkill != null)
+			if (subSkillJn != null && this.captain.subSkill != null)
 			{
-				this.oldSkillLineUp = byKey2.mz + " Lv" + this.captain.subSkill.lev;
+				this.oldSkillLineUp = subSkillJn.mz + " Lv" + this.captain.subSkill.lev;
 			}
 			break;
 		case 2:
-			arrayList = PropsEntity.getLineup();
-			Zx byKey3 = (this.captain.lineup == null) ? null : ZxEntity.getByKey(this.captain.lineup.id);
+			props = PropsEntity.getLineup();
+			Zx lineupZx = (this.captain.lineup == null) ? null : ZxEntity.getByKey(this.captain.lineup.id);
 			this.oldSkillLineUp = string.Empty;
-			if (byKey3 != null && this.captain.lineup != null)
+			if (lineupZx != null && this.captain.lineup != null)
 			{
-				this.oldSkillLineUp = byKey3.mz + " Lv" + this.captain.lineup.lev;
+				this.oldSkillLineUp = lineupZx.mz + " Lv" + this.captain.lineup.lev;
 			}
 			break;
 		}
-		if (arrayList == null || arrayList.Count == 0)
+		if (props == null || props.Count == 0)
 		{
 			// Nothing owned of this kind, so the panel closes and warns.
 			NPanelLayerProc.hideTopPanelImmed();
@@ -117,20 +117,20 @@ public class NPanelChangeSkillLineup : NGUISeaPanel
 		this.isFirst = true;
 		this.resetList(
 			this.parentOfCell, this.prefEquipCell,
-			arrayList, typeof(NEquipageCell),
+			props, typeof(NEquipageCell),
 			new InitCellDelegate(this.initCell));
 	}
 
 	private void initCell(GameObject go, object obj)
 	{
-		NEquipageCell component = go.GetComponent<NEquipageCell>();
-		component.init((NPropItem)obj, new ClickCellLogicDelegate(this.onClickCell));
+		NEquipageCell cell = go.GetComponent<NEquipageCell>();
+		cell.init((NPropItem)obj, new ClickCellLogicDelegate(this.onClickCell));
 		if (this.isFirst)
 		{
 			this.isFirst = false;
 			// Clicking the first cell selects it as soon as the list is built, so there is always
 			// a choice shown.
-			component.OnClick();
+			cell.OnClick();
 		}
 	}
 

@@ -263,11 +263,11 @@ public class NPanelPayType : NGUISeaPanel
 			oldIndex = curIndex;
 	}
 	
-	public void OnPaymentGetOrdersOK (bool isok, ArrayList list, int pageCount)
+	public void OnPaymentGetOrdersOK (bool mod, ArrayList list, int pageCount)
 	{
-			// A result is kept only when its isok flag matches the current tab, so a late reply
+			// A result is kept only when its mod flag matches the current tab, so a late reply
 			// for the other tab cannot overwrite the list or its page count.
-			if ((isok && curIndex == 1) || (!isok && curIndex == 2)) {
+			if ((mod && curIndex == 1) || (!mod && curIndex == 2)) {
 					this.pageCount = pageCount;
 					orderList = list;
 					isOnPaymentGetOrdersOK = true;

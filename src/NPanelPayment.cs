@@ -143,11 +143,11 @@ public class NPanelPayment : NGUISeaPanelPop
 
 	private void setApplePriceInEachGoods(Transform goods, PDB2.BillingPackage bp)
 	{
-		Transform t1 = goods.FindChild("LabelPrice");
+		Transform priceTrans = goods.FindChild("LabelPrice");
 
-		if (t1 != null)
+		if (priceTrans != null)
 		{
-			UILabel lbPrice = t1.GetComponent<UILabel>();
+			UILabel lbPrice = priceTrans.GetComponent<UILabel>();
 
 			// Packages with bonus gold shift the price to the left, leaving room for the bonus
 			// label.
@@ -161,42 +161,42 @@ public class NPanelPayment : NGUISeaPanelPop
 				lbPrice.text = bp.RMB + PBS.XTexts.tid(3166);
 			}
 
-			NGUITools.SetActive(t1.gameObject, true);
+			NGUITools.SetActive(priceTrans.gameObject, true);
 		}
 
-		Transform t2 = goods.FindChild("LabelGoodName");
+		Transform nameTrans = goods.FindChild("LabelGoodName");
 
-		if (t2 != null)
+		if (nameTrans != null)
 		{
-			NGUITools.SetActive(t2.gameObject, true);
+			NGUITools.SetActive(nameTrans.gameObject, true);
 
-			UILabel lbName = t2.GetComponent<UILabel>();
+			UILabel lbName = nameTrans.GetComponent<UILabel>();
 			lbName.text = bp.Diamonds + PBS.XTexts.tid(1279);
 		}
 
-		Transform t3 = goods.FindChild("LabelPresent");
+		Transform presentTrans = goods.FindChild("LabelPresent");
 
-		Transform pre3 = goods.FindChild("Sprite (商品折扣条)");
+		Transform discountTrans = goods.FindChild("Sprite (商品折扣条)");
 
 		// The bonus label and its discount strip are shown only when the package gives extra gold.
 		if (bp.GiveGold > 0)
 		{
-			if (t3 != null)
+			if (presentTrans != null)
 			{
-				NGUITools.SetActive(t3.gameObject, true);
-				NGUITools.SetActive(pre3.gameObject, true);
+				NGUITools.SetActive(presentTrans.gameObject, true);
+				NGUITools.SetActive(discountTrans.gameObject, true);
 				
-				UILabel lbName = t3.GetComponent<UILabel>();
-				lbName.text = "+" + bp.GiveGold + PBS.XTexts.tid(1279);
+				UILabel lbPresent = presentTrans.GetComponent<UILabel>();
+				lbPresent.text = "+" + bp.GiveGold + PBS.XTexts.tid(1279);
 			}
 		}
 		else
 		{
-			if(t3 != null && pre3 != null)
+			if(presentTrans != null && discountTrans != null)
 			{
-				NGUITools.SetActive(t3.gameObject, false);
+				NGUITools.SetActive(presentTrans.gameObject, false);
 			}
-			NGUITools.SetActive(pre3.gameObject, false);
+			NGUITools.SetActive(discountTrans.gameObject, false);
 		}
 	}
 
@@ -481,15 +481,15 @@ public class NPaymentOrderCell : UIEventListener
 
 	public void init(NOrderItem porder)
 	{
-		var tmp = string.Empty; 
+		var orderNumber = string.Empty; 
 		// On channel 91 the order number starts with "1", followed by a filler sized as 31 minus
 		// the id's digit count, then the id. This gives the number a fixed width.
 		if(SeaPublic.Config.Channel == "91"){
-			tmp = "1" + NumEx.nStrForLen(0, 31 - porder.id.ToString().Length) + porder.id;
+			orderNumber = "1" + NumEx.nStrForLen(0, 31 - porder.id.ToString().Length) + porder.id;
 		}else{
-			tmp = porder.id.ToString();
+			orderNumber = porder.id.ToString();
 		}
-		LabelOrderNumber.text = tmp;
+		LabelOrderNumber.text = orderNumber;
 		LabelData.text = porder.dat;
 		LabelProductName.text = porder.gold + SeaGUI.USText.strGlod();
 		LabelStatus.text = SeaGUI.USText.strPaymentOrderStatus(porder.stat);

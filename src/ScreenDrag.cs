@@ -246,28 +246,28 @@ public class ScreenDrag
 			
 			if(isCanAcceleration)
 			{
-				Vector3 key = Input.acceleration;
+				Vector3 tilt = Input.acceleration;
 				
 				if(Application.platform == RuntimePlatform.IPhonePlayer)
 				{//陀螺仪控制飞机
-					key.y = 0.0f;
-					key.z = 0.0f;
+					tilt.y = 0.0f;
+					tilt.z = 0.0f;
 					
 					// Tilt at or below 0.15 is a dead zone. iPhone uses acceleration x and Android
 					// uses y. Example: 0.5 rotates 30 degrees per second.
-					if(Mathf.Abs(key.x)>0.15f)
+					if(Mathf.Abs(tilt.x)>0.15f)
 					{
-						movetarget.transform.Rotate(key*Time.deltaTime*60.0f);
+						movetarget.transform.Rotate(tilt*Time.deltaTime*60.0f);
 					}
 				}
 				else if(Application.platform == RuntimePlatform.Android)
 				{//陀螺仪控制飞机
-					key.x = 0.0f;
-					key.z = 0.0f;
+					tilt.x = 0.0f;
+					tilt.z = 0.0f;
 					
-					if(Mathf.Abs(key.y)>0.15f)
+					if(Mathf.Abs(tilt.y)>0.15f)
 					{
-						movetarget.transform.Rotate(key*Time.deltaTime*60.0f);
+						movetarget.transform.Rotate(tilt*Time.deltaTime*60.0f);
 					}
 				}
 				
