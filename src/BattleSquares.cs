@@ -558,12 +558,12 @@ public class BattleSquares : MonoBehaviour
 					
 					// A shot at an empty slot flies to the grid point with 0 damage and no target
 					// ship.
-					ball = (MyCannonball)CannonBallPoolAll.borrowObj(currAttack.skillID);
+					ball = CannonBallPoolAll.borrowObj(currAttack.skillID);
 					Vector3 targetPos = fleet2.camp.isAttacker ? (Vector3)squaresPos1[desI] : (Vector3)squaresPos2[desI];
 					ball.fire(currAttack.skillID, finishFire, 0f, att.transform.position,
 						targetPos + transform.localPosition,skillDelay, false, true);
 				} else {
-					ball = (MyCannonball)CannonBallPoolAll.borrowObj(currAttack.skillID);
+					ball = CannonBallPoolAll.borrowObj(currAttack.skillID);
 					object hurtObj = currAttack == null ? null : currAttack.hurt[defen.mBerth.pos];
 					// A defender with no hurt entry takes 1 damage; stored values must be boxed
 					// doubles for this cast.
@@ -619,7 +619,7 @@ public class BattleSquares : MonoBehaviour
 		}
 		else
 		{
-			if ((int)p2List.Count > 0) {
+			if (p2List.Count > 0) {
 				// With more attackers, targets wrap round: 3 attackers on 2 targets hit 0, 1, 0.
 				// No targets means no shots.
 				int index = i % p2List.Count;

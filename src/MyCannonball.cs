@@ -288,8 +288,8 @@ public class MyCannonball : MonoBehaviour {
 	private Vector2 circle(float angle) {
 		
 		
-		float x = (float)(	this.circlePoint.x+radius*Mathf.Cos((angle/360.0f)*2.0f*Mathf.PI) );
-		float y = (float)(	this.circlePoint.y+radius*Mathf.Sin((angle/360.0f)*2.0f*Mathf.PI) );
+		float x = this.circlePoint.x+radius*Mathf.Cos((angle/360.0f)*2.0f*Mathf.PI);
+		float y = this.circlePoint.y+radius*Mathf.Sin((angle/360.0f)*2.0f*Mathf.PI);
 		
 		
 		return new Vector2(x,y);
@@ -324,12 +324,12 @@ public class MyCannonball : MonoBehaviour {
 		float b = getDistance(new Vector2(fromPos.x, toPos.y), toPos);
 		float c = getDistance(fromPos, toPos);
 		
-		float cc = (float)( (a*a+c*c-b*b)/(2*a*c) );
+		float cc = (a*a+c*c-b*b)/(2*a*c);
 		
 		float q = Mathf.Acos(cc);
 		
 
-		float degree = (float)(q*180.0f/Mathf.PI);
+		float degree = q*180.0f/Mathf.PI;
 		
 		Angle=degree;
 		

@@ -259,7 +259,7 @@ public class NPanelCaptainManageSelectShip : NGUISeaPanelPop
 			// Spare tonnage counts the tonnage this slot already uses as free, because the slot is
 			// being replaced; e.g. total 1000, used 800, old slot 5 ships of 40T, new ship 50T
 			// gives (1000-800+200)/50 = 8.
-			maxCount = (int)((this.captain.marine.totaltonnage - NPanelCaptainManageMarine.self.gettotalUsedTonnage() + oldTonnage * (double)this.oldMarineShipInfor.usednumber) / jc.dw);
+			maxCount = (int)((this.captain.marine.totaltonnage - NPanelCaptainManageMarine.self.gettotalUsedTonnage() + oldTonnage * this.oldMarineShipInfor.usednumber) / jc.dw);
 			// The tonnage limit is further capped by how many of this type are owned.
 			if (maxCount > this.selectedShip.hadnumbercurrlev)
 			{
@@ -324,7 +324,7 @@ public class NPanelCaptainManageSelectShip : NGUISeaPanelPop
 			}
 			string msg = string.Empty;
 			// The entered count must lie between 1 and the computed maximum.
-			if (!SeaPublic.Utilities.checkInputNumber(this.InputNumber.text, 1, (long)maxCount, out msg))
+			if (!SeaPublic.Utilities.checkInputNumber(this.InputNumber.text, 1, maxCount, out msg))
 			{
 				NAlert.show(msg);
 				return;
@@ -437,7 +437,7 @@ public class NPanelCaptainManageSelectShip : NGUISeaPanelPop
 	{
 		// Adding 0.5 before truncating rounds to the nearest whole ship; e.g. max 7 at 0.5 gives
 		// 4.
-		int count = (int)((float)NumEx.stringToInt(this.LabelMaxConfigNu.text) * stepV + 0.5f);
+		int count = (int)(NumEx.stringToInt(this.LabelMaxConfigNu.text) * stepV + 0.5f);
 		this.InputNumber.text = count + string.Empty;
 	}
 
@@ -483,7 +483,7 @@ public class NPanelCaptainManageSelectShip : NGUISeaPanelPop
 		count = Mathf.Min(count, maxCount);
 		this.InputNumber.text = string.Empty + count;
 		// With a maximum of 0 the slider goes to 0 rather than 0/0.
-		float sliderValue = (maxCount == 0) ? 0f : (float)count * 1f / (float)maxCount * 1f;
+		float sliderValue = (maxCount == 0) ? 0f : (float)count / maxCount;
 		this.SliderNumber.sliderValue = sliderValue;
 	}
 

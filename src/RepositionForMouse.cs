@@ -42,7 +42,7 @@ public class RepositionForMouse : MonoBehaviour {
 			
 			// If the ray hits no collider the object stays where it is.
 			if (Physics.Raycast(ray, out hitt)) {
-				Vector3 pos = (Vector3)hitt.point;
+				Vector3 pos = hitt.point;
 				// Flattens the hit point to y = 0 so the object stays on the water plane.
 				pos.y=0;
 				this.transform.localPosition = pos;
