@@ -159,7 +159,7 @@ public class NPanelCaptainManageSelectShip : NGUISeaPanelPop
 			// With nothing to choose, the panel closes itself and shows a warning instead of an
 			// empty list.
 			NPanelLayerProc.hideTopPanelImmed();
-			NAlert.show(-8, USWarnMsg.warnMsgNoShipForMarine(), true);
+			NAlert.show(USWarnMsg.SHIP_NOT_ENOUGH, USWarnMsg.warnMsgNoShipForMarine(), true);
 			return;
 		}
 		this.isFirstCell = true;

@@ -111,7 +111,7 @@ public class NPanelChangeSkillLineup : NGUISeaPanel
 		{
 			// Nothing owned of this kind, so the panel closes and warns.
 			NPanelLayerProc.hideTopPanelImmed();
-			NAlert.show(-10, USWarnMsg.warnMsgNoSkillLineup(this.showType), true);
+			NAlert.show(USWarnMsg.NEED_PROP, USWarnMsg.warnMsgNoSkillLineup(this.showType), true);
 			return;
 		}
 		this.isFirst = true;

@@ -135,7 +135,7 @@ public class NPanelPortList : NGUISeaPanel
 		// showType 1 makes the world scene open for placing a new port.
 		s_world.self.showType = 1;//新
 		
-		SeaPublic.Utilities.changeScene(3); 
+		SeaPublic.Utilities.changeScene(NCurScene.OCEAN); 
 	}
 
 	public Transform getManageButton()

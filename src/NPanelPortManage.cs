@@ -173,7 +173,7 @@ public class NPanelPortManage : NGUISeaPanelPop
 
 		s_world.self.showType = 2;
 		
-		SeaPublic.Utilities.changeScene(3);  
+		SeaPublic.Utilities.changeScene(NCurScene.OCEAN);  
 	}
 
 	void OnClickButtonDelete()

@@ -156,7 +156,7 @@ public class SSplash : AbstractState {
         iPhoneSettings.screenCanDarken = false;
 
         // The audio switch defaults to 1, meaning on.
-        UIRoot.isAudioSwitch = PlayerPrefs.GetInt("audioSwitch", 1) == 1 ? true : false;
+        UIRoot.isAudioSwitch = PlayerPrefs.GetInt("audioSwitch", (int)AudioSwitch.AUDIO_ON) == (int)AudioSwitch.AUDIO_ON ? true : false;
         if (!UIRoot.isAudioSwitch)
         {
             NGUIGlobal.self.pubCamera.audio.Stop();

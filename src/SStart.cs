@@ -56,7 +56,7 @@ public class SStart : AbstractState {
 
 	public override void onNetwork(int succ, string obj) {
         // Code -2 raises no alert.
-        if (succ < 0 && succ != -2)
+        if (succ < 0 && succ != USWarnMsg.OFFLINE)
         {
             NAlert.show(succ, obj, true);
         }

@@ -84,7 +84,7 @@ namespace Net {
 			} catch (Exception e) {
 				if (client != null) {
 					client = null;
-					GlobalMemoryVar.curStatus.onNetwork (-2, e.Message);
+					GlobalMemoryVar.curStatus.onNetwork (SeaGUI.USWarnMsg.OFFLINE, e.Message);
 				}
 			}
 		}
