@@ -195,7 +195,6 @@ public class NGUIGlobal : MonoBehaviour
 		}
 	}
 	
-	private static Dictionary<string, int> ee;
 	/// <summary>
 	/// Called from the socket connect callback; it only sets a flag, and Update performs the
 	/// registration.

@@ -32,7 +32,6 @@ public class SSplash : AbstractState {
 
     
     #region 登录平台后获取UCID，从线程传到主线程
-    private static Dictionary<String, int> ge;
     /// <summary>
     /// Set by onGetUcid and consumed in update, so checkNetWork runs from the main loop rather than
     /// from the platform callback.
