@@ -81,29 +81,25 @@ public class MyCannonball : MonoBehaviour {
 
 				isFirNow=false;
 				if (isFireBomb) {
-					GameObject targetObj = null;
-					
-					targetObj = Instantiate(prefabBomb) as GameObject;
+					GameObject bomb = Instantiate(prefabBomb) as GameObject;
 					if (toFleet!=null) {
-						targetObj.transform.parent = toFleet.transform;
-						targetObj.transform.localPosition = new Vector3(0,0.5f,0);
+						bomb.transform.parent = toFleet.transform;
+						bomb.transform.localPosition = new Vector3(0,0.5f,0);
 					} else {
-						targetObj.transform.position = mToPos;
+						bomb.transform.position = mToPos;
 					}
 					
-					targetObj.transform.localScale = new Vector3(0.3f,0.3f,0.3f);
+					bomb.transform.localScale = new Vector3(0.3f,0.3f,0.3f);
 				} else {
-					GameObject targetObj = null;
-					
-					targetObj = Instantiate(prefabBombWater) as GameObject;
+					GameObject bomb = Instantiate(prefabBombWater) as GameObject;
 					if (toFleet!=null) {
-						targetObj.transform.parent = toFleet.transform;
-						targetObj.transform.localPosition = new Vector3(0,0.5f,0);
+						bomb.transform.parent = toFleet.transform;
+						bomb.transform.localPosition = new Vector3(0,0.5f,0);
 					} else {
-						targetObj.transform.position = mToPos;
+						bomb.transform.position = mToPos;
 					}
 					
-					targetObj.transform.localScale = new Vector3(0.1f,0.1f,0.1f);
+					bomb.transform.localScale = new Vector3(0.1f,0.1f,0.1f);
 				}
 				
 

@@ -102,8 +102,7 @@ public class NPanelMarketBuy : NGUISeaPanelPop
 	
 	void Update()
 	{
-		NGUISeaPanel s = this;
-		s.Update();
+		super.Update();
 		
 		if(isCheckInputNumber && !InputNumber.selected){
 			isCheckInputNumber = false;

@@ -58,9 +58,6 @@ public class NPanelPortList : NGUISeaPanel
 
 	public void showContent ()
 	{
-		int count = parent.transform.childCount;
-
-		Transform myTransform = parent.transform;
 		ArrayList list = PortsEntity.getAll ();
 		int mycount = list.Count;
         
