@@ -185,7 +185,7 @@ public class Battle : MonoBehaviour {
 			for (int m = 0; m < fight.pos1List.Count; m++)
 				foreach (int pos in targetPos(fight, m)) {
 					double d = (double)left[pos] - (double)fight.hurt[pos];
-					left[pos] = d / (JcEntity.getByKey(((XBerth)berthAt(to, pos)).jcid).nj * ((XBerth)berthAt(to, pos)).num) < 0.01 ? 0 : d;
+					left[pos] = d / (JcEntity.getByKey(berthAt(to, pos).jcid).nj * berthAt(to, pos).num) < 0.01 ? 0 : d;
 				}
 		}
 		if (hit) foreach (XBerth b in to.berths) b.durable2 = (double)left[b.pos];

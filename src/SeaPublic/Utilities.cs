@@ -102,7 +102,7 @@ namespace SeaPublic {
 		public static void changeScene (int scene) {
 			GlobalControlVar.currScene = scene;
 			S_Port.self.gameObject.active = scene == 2;
-			s_world.self.gameObject.active = scene == 3;
+			s_world.self.gameObject.active = scene == NCurScene.OCEAN;
 		}
 
 		/// <summary>
