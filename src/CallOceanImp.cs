@@ -169,6 +169,7 @@ public class CallOceanImp {
 	}
 	#endregion
 
+	/// <summary>
 	/// Takes the reward of a finished task.
 	/// </summary>
 	public void getRwReward (int rwid) {
