@@ -82,7 +82,7 @@ namespace GameServer {
 				JsonObject p = dock (c, r);
 				if (p == null || !pay (c, Globals.getById (27).NumberValue)) return;
 				long from = Math.Max ((long)p ["endNoFightTime"], DateTime.Now.ToFileTime ());
-				p ["endNoFightTime"] = from + (long)rule ("shieldHours") * 36000000000L;
+				p ["endNoFightTime"] = from + rule ("shieldHours") * 36000000000L;
 				done (c);
 			},
 			["changeCurrentDock"] = (c, r) => {
@@ -141,7 +141,7 @@ namespace GameServer {
 			["spaceExpansion"] = (c, r) => {
 				JsonObject p = dock (c, r);
 				if (p == null || !pay (c, (int)rule ("spaceGold"))) return;
-				p ["maxCapacity"] = (long)p ["maxCapacity"] + (long)rule ("spaceCapacity");
+				p ["maxCapacity"] = (long)p ["maxCapacity"] + rule ("spaceCapacity");
 				done (c);
 			},
 			["getBuildingInfor"] = buildingInfor,

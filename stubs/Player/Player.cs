@@ -122,10 +122,10 @@ namespace Player
 						if (w[1] == "down" || w[1] == "up") Input.SetMouseButton(int.Parse(w[2]), w[1] == "down");
 						else
 						{
-							Vector3 to2 = new Vector3(Num(w[1]), Num(w[2]), 0);
-							Input.SetAxis("Mouse X", to2.x - mouse.x);
-							Input.SetAxis("Mouse Y", to2.y - mouse.y);
-							Input.mousePosition = mouse = to2;
+							Vector3 mouseTo = new Vector3(Num(w[1]), Num(w[2]), 0);
+							Input.SetAxis("Mouse X", mouseTo.x - mouse.x);
+							Input.SetAxis("Mouse Y", mouseTo.y - mouse.y);
+							Input.mousePosition = mouse = mouseTo;
 						}
 						break;
 					case "wheel":

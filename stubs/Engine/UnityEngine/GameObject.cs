@@ -121,7 +121,7 @@ namespace UnityEngine
 				foreach (FieldInfo f in type.GetFields(BindingFlags.Instance | BindingFlags.Public))
 				{
 					Type ft = f.FieldType;
-					if (f.IsInitOnly || f.IsDefined(typeof(NonSerializedAttribute), false) || f.IsDefined(typeof(HideInInspector), true) || (object)f.GetValue(c) != null) continue;
+					if (f.IsInitOnly || f.IsDefined(typeof(NonSerializedAttribute), false) || f.IsDefined(typeof(HideInInspector), true) || f.GetValue(c) != null) continue;
 					if (ft == typeof(GameObject)) f.SetValue(c, NewChild(c, f.Name));
 					else if (ft == typeof(Transform)) f.SetValue(c, NewChild(c, f.Name).transform);
 					else if (typeof(Component).IsAssignableFrom(ft) && !ft.IsAbstract && !ft.ContainsGenericParameters
