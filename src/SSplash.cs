@@ -1,6 +1,5 @@
 using UnityEngine;
 using System;
-using System.Collections.Generic;
 using SeaPublic;
 using SeaGlobal;
 using SeaGUI;
