@@ -184,8 +184,9 @@ public class Battle : MonoBehaviour {
 			records.Add(fight);
 			for (int m = 0; m < fight.pos1List.Count; m++)
 				foreach (int pos in targetPos(fight, m)) {
+					XBerth b = berthAt(to, pos);
 					double d = (double)left[pos] - (double)fight.hurt[pos];
-					left[pos] = d / (JcEntity.getByKey(berthAt(to, pos).jcid).nj * berthAt(to, pos).num) < 0.01 ? 0 : d;
+					left[pos] = d / (JcEntity.getByKey(b.jcid).nj * b.num) < 0.01 ? 0 : d;
 				}
 		}
 		if (hit) foreach (XBerth b in to.berths) b.durable2 = (double)left[b.pos];
